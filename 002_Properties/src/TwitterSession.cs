@@ -1,0 +1,258 @@
+#region Using Directives
+using System;
+using System.Web;
+using System.IO;
+using System.Net;
+using System.Collections.Specialized;
+
+#endregion
+
+public sealed class TwitterSession : SignedRequestBase
+{
+
+    #region Atributos
+
+    string consumerKey = string.Empty;
+    string consumerSecret = string.Empty;
+    string accessToken = string.Empty;
+    string verifier = string.Empty;
+    string tokenSecret = string.Empty;
+    string requestToken = string.Empty;
+
+    #endregion
+
+    #region Enumeradores
+
+    public enum HttpMethod
+    {
+        GET,
+        POST
+    }
+
+    #endregion
+
+    #region Metodos
+
+    public TwitterSession()
+    {
+    }
+
+    public string GetConsumerKey()
+    {
+        return this.consumerKey;
+    }
+
+    public void SetConsumerKey(string value)
+    {
+        this.consumerKey = value;
+    }
+
+    public string GetConsumerSecret()
+    {
+        return this.consumerSecret;
+    }
+
+    public void SetConsumerSecret(string value)
+    {
+        this.consumerSecret = value;
+    }
+
+    public string GetRequestToken()
+    {
+        return this.requestToken;
+    }
+
+    public void SetRequestToken(string value)
+    {
+        this.requestToken = value;
+    }
+
+    public string GetAccessToken()
+    {
+        return this.accessToken;
+    }
+
+    public void SetAccessToken(string value)
+    {
+        this.accessToken = value;
+    }
+
+    public string GetTokenSecret()
+    {
+        return this.tokenSecret;
+    }
+
+    public void SetTokenSecret(string value)
+    {
+        this.tokenSecret = value;
+    }
+
+    public string GetVerifier()
+    {
+        return this.verifier;
+    }
+
+    public void SetVerifier(string value)
+    {
+        this.verifier = value;
+    }
+
+    public string GetAuthorizeUrl()
+    {
+        string authorizeUrl = null;
+        string response = SendRequest(TwitterSession.HttpMethod.GET, StringLookup.DecodeString(-1993587908), string.Empty);
+        if (response.Length > 0)
+        {
+            System.Collections.Specialized.NameValueCollection query = global::System.Web.HttpUtility.ParseQueryString(response);
+            if (query[StringLookup.DecodeString(-1993588005)] != null)
+            {
+                SetRequestToken(query[StringLookup.DecodeString(-1993588005)]);
+                authorizeUrl = StringLookup.DecodeString(-1993587726) + query[StringLookup.DecodeString(-1993588005)];
+            }
+        }
+        return authorizeUrl;
+    }
+
+    public void SetTokens(string token, string secret)
+    {
+        SetAccessToken(token);
+        this.tokenSecret = secret;
+        string response = SendRequest(TwitterSession.HttpMethod.GET, StringLookup.DecodeString(-1993587825), string.Empty);
+        if (response.Length > 0)
+        {
+            System.Collections.Specialized.NameValueCollection query = global::System.Web.HttpUtility.ParseQueryString(response);
+            if (query[StringLookup.DecodeString(-1993588005)] != null)
+            {
+                SetAccessToken(query[StringLookup.DecodeString(-1993588005)]);
+            }
+            if (query[StringLookup.DecodeString(-1993587618)] != null)
+            {
+                SetVerifier(query[StringLookup.DecodeString(-1993587618)]);
+            }
+        }
+    }
+
+    public string SendRequest(TwitterSession.HttpMethod method, string url, string postData)
+    {
+        string outUrl = string.Empty;
+        string queryString = string.Empty;
+        string response = string.Empty;
+        if (method == TwitterSession.HttpMethod.POST)
+        {
+            if (postData.Length > 0)
+            {
+                System.Collections.Specialized.NameValueCollection query = global::System.Web.HttpUtility.ParseQueryString(postData);
+                postData = string.Empty;
+                foreach (string key in query.AllKeys)
+                {
+                    if (postData.Length > 0)
+                    {
+                        postData += StringLookup.DecodeString(-1993588322);
+                    }
+                    query[key] = global::System.Web.HttpUtility.UrlDecode(query[key]);
+                    query[key] = PercentEncode(query[key]);
+                    postData = postData + key + StringLookup.DecodeString(-1993586056) + query[key];
+                }
+                if (url.IndexOf(StringLookup.DecodeString(-1993588274)) > 0)
+                {
+                    url += StringLookup.DecodeString(-1993588322);
+                }
+                else
+                {
+                    url += StringLookup.DecodeString(-1993588274);
+                }
+                url += postData;
+            }
+        }
+        else
+        {
+            if (method == TwitterSession.HttpMethod.GET && !string.IsNullOrEmpty(postData))
+            {
+                url = url + StringLookup.DecodeString(-1993588274) + postData;
+            }
+        }
+        System.Uri uri = new System.Uri(url);
+        string nonce = this.GenerateNonce();
+        string timeStamp = this.GenerateTimestamp();
+        string signature = SignUrl(uri, GetConsumerKey(), GetConsumerSecret(), GetAccessToken(), GetVerifier(), method.ToString(), timeStamp, nonce, GetTokenSecret(), out outUrl, out queryString);
+        queryString = queryString + StringLookup.DecodeString(-1993587595) + global::System.Web.HttpUtility.UrlEncode(signature);
+        if (method == TwitterSession.HttpMethod.POST)
+        {
+            postData = queryString;
+            queryString = string.Empty;
+        }
+        if (queryString.Length > 0)
+        {
+            outUrl += StringLookup.DecodeString(-1993588274);
+        }
+        response = SendWebRequest(method, outUrl + queryString, postData);
+        return response;
+    }
+
+    public string SendWebRequest(TwitterSession.HttpMethod method, string url, string postData)
+    {
+        System.Net.HttpWebRequest webRequest = null;
+        System.IO.StreamWriter requestWriter = null;
+        string responseData = string.Empty;
+        webRequest = System.Net.WebRequest.Create(url) as System.Net.HttpWebRequest;
+        webRequest.Method = method.ToString();
+        webRequest.ServicePoint.Expect100Continue = false;
+        if (method == TwitterSession.HttpMethod.POST)
+        {
+            webRequest.ContentType = StringLookup.DecodeString(-1993587603);
+            requestWriter = new System.IO.StreamWriter(webRequest.GetRequestStream());
+            try
+            {
+                requestWriter.Write(postData);
+            }
+            catch
+            {
+                throw;
+            }
+            finally
+            {
+                requestWriter.Close();
+                requestWriter = null;
+            }
+        }
+        responseData = ReadResponse(webRequest);
+        webRequest = null;
+        return responseData;
+    }
+
+    public string ReadResponse(System.Net.HttpWebRequest webRequest)
+    {
+        System.IO.StreamReader responseReader = null;
+        string responseData = string.Empty;
+        try
+        {
+            responseReader = new System.IO.StreamReader(webRequest.GetResponse().GetResponseStream());
+            responseData = responseReader.ReadToEnd();
+        }
+        catch
+        {
+            throw;
+        }
+        finally
+        {
+            webRequest.GetResponse().GetResponseStream().Close();
+            responseReader.Close();
+            responseReader = null;
+        }
+        return responseData;
+    }
+
+    public void ClearCredentials()
+    {
+        string emptyValue = string.Empty;
+        SetTokenSecret(emptyValue);
+        SetVerifier(emptyValue);
+        SetAccessToken(emptyValue);
+        SetRequestToken(emptyValue);
+        SetConsumerSecret(emptyValue);
+        SetConsumerKey(emptyValue);
+    }
+
+    #endregion
+
+}
