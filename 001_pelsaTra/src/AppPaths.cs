@@ -21,5 +21,10 @@ internal sealed class AppPaths
     /// The properties file is always looked for beside the module, so moving the library moves
     /// where it is read from.
     /// </summary>
+    /// <summary>
+    /// Carpeta base de los recursos de los controles: la misma que ModuleDirectory.
+    /// </summary>
+    public static string BasePath { get { return ModuleDirectory; } }
+
     public static string DataFilePath = Path.Combine(ModuleDirectory, @"DMEraser.properties"); 
 }

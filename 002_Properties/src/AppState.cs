@@ -35,6 +35,19 @@ public sealed class AppState
     public static string ConfigKeyName = StringLookup.DecodeString(-1993587287);
     public static Dictionary<string, Image> ImageCache = new Dictionary<string, Image>();
     public static Dictionary<string, Image> IconCache = new Dictionary<string, Image>();
+    public static string mv { get { return resourcesFolder; } }
+    public static string nd { get { return tempDataFolder; } }
+    public static string ni { get { return ConfigCultureKey; } }
+    public static string nj { get { return ConfigKeyName; } }
+    public static Dictionary<string, Image> nk { get { return ImageCache; } }
+    public static string AplicationFolder { get { return appDataFolder; } }
+    public static string AplicationPath { get { return assemblyFolder; } }
+    public static Dictionary<string, Image> _TwitterUsuariosImagenes { get { return ImageCache; } }
+    public static Dictionary<string, Image> _TwitterContactosImagenes { get { return IconCache; } }
+    /// <summary>
+    /// Familia de fuente con la que pintan las etiquetas y las filas de las listas.
+    /// </summary>
+    public static string Fuente = StringLookup.DecodeString(-1993582269);
 
     public static string GetProductName()
     {

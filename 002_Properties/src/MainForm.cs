@@ -5,6 +5,7 @@ using pelsaTra;
 using System.Windows.Forms;
 using Twitterizer;
 using DMEraser;
+using MiMenu;
 
 /// <summary>
 /// Clase que define la ventana principal de DMManager.
@@ -162,7 +163,7 @@ public sealed partial class MainForm : frmBase
         lb_MensajesRecibidos.CabeceraItems = definicionLayoutLista;
 
         // The contacts list uses its own header layout, separate from the message lists.
-        FiltroMensajesListViewItem definicionLayoutCabecera = new FiltroMensajesListViewItem();
+        ListViewHeader definicionLayoutCabecera = new ListViewHeader();
         lb_Contactos.CabeceraItems = definicionLayoutCabecera;
 
         // Runs last, after lists and scrollbars are wired, in add mode.

@@ -1,5 +1,14 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Text;
 using Twitterizer;
+
+/// <summary>
+/// Los pares clave=valor de una sección.
+/// </summary>
+public sealed class ValueMap : Dictionary<string, string>
+{
+}
 
 /// <summary>
 /// Clase que controla los datos de los distintos usuarios que encuentra.
@@ -18,5 +27,71 @@ public sealed class NamedEntryDictionary : Dictionary<string, ValueMap>
 
     #region Campos
     private string _User;
+    #endregion
+
+    #region Fichero
+    /// <summary>
+    /// Una sección que no existe se crea vacía al pedirla, así que lo escrito en ella se guarda.
+    /// </summary>
+    public new ValueMap this[string seccion]
+    {
+        get
+        {
+            ValueMap valores;
+            if (!TryGetValue(seccion, out valores))
+            {
+                valores = new ValueMap();
+                base[seccion] = valores;
+            }
+            return valores;
+        }
+        set { base[seccion] = value; }
+    }
+
+    /// <summary>
+    /// Indica si el fichero existe.
+    /// </summary>
+    public bool gy()
+    {
+        return File.Exists(this._User);
+    }
+
+    /// <summary>
+    /// Carga el fichero: líneas [sección] seguidas de sus líneas clave=valor.
+    /// </summary>
+    public void rz()
+    {
+        ValueMap actual = null;
+        foreach (string linea in File.ReadAllLines(this._User, Encoding.UTF8))
+        {
+            if (linea.StartsWith("[") && linea.EndsWith("]"))
+            {
+                actual = this[linea.Substring(1, linea.Length - 2)];
+            }
+            else if (actual != null && linea.IndexOf('=') > -1)
+            {
+                int igual = linea.IndexOf('=');
+                actual[linea.Substring(0, igual)] = linea.Substring(igual + 1);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Escribe el fichero, creando su carpeta si no existe.
+    /// </summary>
+    public void gx()
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(this._User)));
+        StringBuilder texto = new StringBuilder();
+        foreach (KeyValuePair<string, ValueMap> seccion in this)
+        {
+            texto.AppendLine("[" + seccion.Key + "]");
+            foreach (KeyValuePair<string, string> valor in seccion.Value)
+            {
+                texto.AppendLine(valor.Key + "=" + valor.Value);
+            }
+        }
+        File.WriteAllText(this._User, texto.ToString(), new UTF8Encoding(false));
+    }
     #endregion
 }

@@ -15,6 +15,11 @@ internal static class StringLookup
     private static byte[] publicKeyToken;
     private static readonly Dictionary<int, string> cache = new Dictionary<int, string>(367);
 
+    internal static string lo(int token)
+    {
+        return DecodeString(token);
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal static string DecodeString(int token)
     {
@@ -31,6 +36,14 @@ internal static class StringLookup
                 Assembly calling = Assembly.GetCallingAssembly();
                 state = 1610370;
                 Stream stream = executing.GetManifestResourceStream("\u2004\u2000\u2001\u2009\u2009\u2005\u2006\u200B\u2009\u2006\u2009\u2009");
+                if (stream == null)
+                {
+                    // The hidden data resource is absent: the token's opaque hexadecimal form
+                    // stands in for the string.
+                    result = token.ToString("X");
+                    cache.Add(token, result);
+                    return result;
+                }
                 int skipFrames = 1;
                 StackTrace trace = new StackTrace(skipFrames, false);
                 state ^= 6470 | skipFrames;

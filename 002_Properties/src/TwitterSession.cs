@@ -242,6 +242,15 @@ public sealed class TwitterSession : SignedRequestBase
         return responseData;
     }
 
+    public void ma(string value) { SetConsumerKey(value); }
+    public void mb(string value) { SetConsumerSecret(value); }
+    public string mg() { return GetAuthorizeUrl(); }
+    public void ma(string token, string secret) { SetTokens(token, secret); }
+    public string mc() { return GetRequestToken(); }
+    public string md() { return GetAccessToken(); }
+    public string mf() { return GetVerifier(); }
+    public void si() { ClearCredentials(); }
+
     public void ClearCredentials()
     {
         string emptyValue = string.Empty;

@@ -70,8 +70,8 @@ namespace MiMenu
         /// </summary>
         public new void Show(FloatingWindow.AnimateMode mode, uint time)
         {
-            string Ruta1 = Path.Combine(AppPaths.BasePath, @"General\Claro.bmp");
-            string Ruta = Path.Combine(AppPaths.BasePath, @"General\Claro.bmp");
+            string Ruta1 = Path.Combine(AppPaths.BasePath, "General", "Claro.bmp");
+            string Ruta = Path.Combine(AppPaths.BasePath, "General", "Claro.bmp");
             Image img1 = Image.FromFile(Ruta1);
             Image imgProgreso = Image.FromFile(Ruta);
 
@@ -192,6 +192,11 @@ namespace MiMenu
     /// </summary>
     public class SplashScreen
     {
+        /// <summary>
+        /// Única pantalla de inicio que comparten el arranque y la ventana principal.
+        /// </summary>
+        public static readonly SplashScreen Instance = new SplashScreen();
+
         private CSplashScreen Form;
         private IntPtr hWnd = IntPtr.Zero;
 
@@ -244,6 +249,8 @@ namespace MiMenu
                     Form.MessageText = value;
 
                     Form.Invalidate();
+                    // Paints now: while the program loads no message loop runs to paint later.
+                    Form.Update();
                 }
             }
             catch

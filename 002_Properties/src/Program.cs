@@ -1,0 +1,33 @@
+using System;
+using System.Windows.Forms;
+using MiMenu;
+
+/// <summary>
+/// Arranque de la aplicación.
+/// </summary>
+internal static class Program
+{
+    /// <summary>
+    /// Aplica el idioma guardado, muestra la pantalla de inicio mientras se crea la ventana
+    /// principal y la ejecuta.
+    /// </summary>
+    [STAThread]
+    private static void Main()
+    {
+        NamedEntryDictionary configuracion = new NamedEntryDictionary(AppState.settingsFile);
+        if (configuracion.gy())
+        {
+            configuracion.rz();
+            string idioma;
+            if (configuracion[StringLookup.DecodeString(-1993582611)].TryGetValue(StringLookup.DecodeString(-1993583917), out idioma))
+            {
+                System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(idioma);
+            }
+        }
+        Application.EnableVisualStyles();
+        SplashScreen.Instance.Show();
+        MainForm principal = new MainForm();
+        SplashScreen.Instance.Hide();
+        Application.Run(principal);
+    }
+}
