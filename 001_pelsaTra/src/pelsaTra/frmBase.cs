@@ -29,6 +29,10 @@ namespace pelsaTra
         /// Punto de la banda donde se pulsó, mientras se arrastra la ventana; null si no se arrastra.
         /// </summary>
         private Point? _PuntoArrastre;
+        /// <summary>
+        /// Posición y tamaño de la ventana antes de maximizarla con el botón de restaurar.
+        /// </summary>
+        private Rectangle? _LimitesNormales;
         #endregion
 
         #region Constructor
@@ -175,9 +179,23 @@ namespace pelsaTra
             this.WindowState = FormWindowState.Minimized;
         }
 
+        /// <summary>
+        /// Maximiza la ventana ocupando el área de trabajo de su pantalla, o la devuelve al tamaño
+        /// que tenía; una ventana que abrió maximizada vuelve a tres cuartos de la pantalla.
+        /// </summary>
         private void btRestaurar_Click(object sender, EventArgs e)
         {
-            this.WindowState = this.WindowState == FormWindowState.Maximized ? FormWindowState.Normal : FormWindowState.Maximized;
+            Rectangle pantalla = Screen.FromControl(this).WorkingArea;
+            if (this.WindowState == FormWindowState.Maximized || this.Bounds == pantalla)
+            {
+                this.WindowState = FormWindowState.Normal;
+                this.Bounds = this._LimitesNormales ?? new Rectangle(pantalla.X + pantalla.Width / 8, pantalla.Y + pantalla.Height / 8, pantalla.Width * 3 / 4, pantalla.Height * 3 / 4);
+            }
+            else
+            {
+                this._LimitesNormales = this.Bounds;
+                this.Bounds = pantalla;
+            }
         }
 
         private void btCerrar_Click(object sender, EventArgs e)
