@@ -144,7 +144,7 @@ namespace ProgramTests
                         if (f.Modal)
                         {
                             reloj.Stop();
-                            texto = TextoDe(f);
+                            texto = f.GetType().Name + "\n" + TextoDe(f);
                             f.Close();
                             return;
                         }
