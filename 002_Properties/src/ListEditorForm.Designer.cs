@@ -90,6 +90,7 @@ public sealed partial class ListEditorForm
         // 
         // lstDisponibles
         // 
+        this.lstDisponibles.BackColor = System.Drawing.SystemColors.Window;
         this.lstDisponibles.Location = new System.Drawing.Point(8, 28);
         this.lstDisponibles.Name = "lstDisponibles";
         this.lstDisponibles.Size = new System.Drawing.Size(246, 160);
@@ -136,6 +137,7 @@ public sealed partial class ListEditorForm
         // 
         // lstSeleccionados
         // 
+        this.lstSeleccionados.BackColor = System.Drawing.SystemColors.Window;
         this.lstSeleccionados.Location = new System.Drawing.Point(8, 28);
         this.lstSeleccionados.Name = "lstSeleccionados";
         this.lstSeleccionados.Size = new System.Drawing.Size(246, 160);

@@ -327,11 +327,13 @@ public sealed partial class MainForm
         this.pnlFiltroFechas.Name = "pnlFiltroFechas";
         this.pnlFiltroFechas.Size = new System.Drawing.Size(250, 88);
         this.lblFiltroTitulo.AutoSize = true;
+        this.lblFiltroTitulo.BackColor = System.Drawing.Color.Transparent;
         this.lblFiltroTitulo.Font = new System.Drawing.Font(AppState.Fuente, 9F, System.Drawing.FontStyle.Bold);
         this.lblFiltroTitulo.ForeColor = System.Drawing.Color.White;
         this.lblFiltroTitulo.Location = new System.Drawing.Point(6, 5);
         this.lblFiltroTitulo.Name = "lblFiltroTitulo";
         this.lblDesde.AutoSize = true;
+        this.lblDesde.BackColor = System.Drawing.Color.Transparent;
         this.lblDesde.ForeColor = System.Drawing.Color.White;
         this.lblDesde.Location = new System.Drawing.Point(6, 32);
         this.lblDesde.Name = "lblDesde";
@@ -342,6 +344,7 @@ public sealed partial class MainForm
         this.dtpDesde.Checked = false;
         this.dtpDesde.Size = new System.Drawing.Size(170, 20);
         this.lblHasta.AutoSize = true;
+        this.lblHasta.BackColor = System.Drawing.Color.Transparent;
         this.lblHasta.ForeColor = System.Drawing.Color.White;
         this.lblHasta.Location = new System.Drawing.Point(6, 60);
         this.lblHasta.Name = "lblHasta";
@@ -363,11 +366,13 @@ public sealed partial class MainForm
         this.pnlFiltroEmisor.Name = "pnlFiltroEmisor";
         this.pnlFiltroEmisor.Size = new System.Drawing.Size(250, 88);
         this.lblFiltroEmisor.AutoSize = true;
+        this.lblFiltroEmisor.BackColor = System.Drawing.Color.Transparent;
         this.lblFiltroEmisor.Font = new System.Drawing.Font(AppState.Fuente, 9F, System.Drawing.FontStyle.Bold);
         this.lblFiltroEmisor.ForeColor = System.Drawing.Color.White;
         this.lblFiltroEmisor.Location = new System.Drawing.Point(6, 5);
         this.lblFiltroEmisor.Name = "lblFiltroEmisor";
         this.lblEmisor.AutoSize = true;
+        this.lblEmisor.BackColor = System.Drawing.Color.Transparent;
         this.lblEmisor.ForeColor = System.Drawing.Color.White;
         this.lblEmisor.Location = new System.Drawing.Point(6, 32);
         this.lblEmisor.Name = "lblEmisor";
@@ -375,6 +380,7 @@ public sealed partial class MainForm
         this.txtEmisor.Name = "txtEmisor";
         this.txtEmisor.Size = new System.Drawing.Size(160, 20);
         this.lblReceptor.AutoSize = true;
+        this.lblReceptor.BackColor = System.Drawing.Color.Transparent;
         this.lblReceptor.ForeColor = System.Drawing.Color.White;
         this.lblReceptor.Location = new System.Drawing.Point(6, 60);
         this.lblReceptor.Name = "lblReceptor";
@@ -393,11 +399,13 @@ public sealed partial class MainForm
         this.pnlFiltroTexto.Name = "pnlFiltroTexto";
         this.pnlFiltroTexto.Size = new System.Drawing.Size(250, 88);
         this.lblFiltroTexto.AutoSize = true;
+        this.lblFiltroTexto.BackColor = System.Drawing.Color.Transparent;
         this.lblFiltroTexto.Font = new System.Drawing.Font(AppState.Fuente, 9F, System.Drawing.FontStyle.Bold);
         this.lblFiltroTexto.ForeColor = System.Drawing.Color.White;
         this.lblFiltroTexto.Location = new System.Drawing.Point(6, 5);
         this.lblFiltroTexto.Name = "lblFiltroTexto";
         this.lblBuscar.AutoSize = true;
+        this.lblBuscar.BackColor = System.Drawing.Color.Transparent;
         this.lblBuscar.ForeColor = System.Drawing.Color.White;
         this.lblBuscar.Location = new System.Drawing.Point(6, 32);
         this.lblBuscar.Name = "lblBuscar";
@@ -405,6 +413,7 @@ public sealed partial class MainForm
         this.txtBuscar.Name = "txtBuscar";
         this.txtBuscar.Size = new System.Drawing.Size(160, 20);
         this.lblContiene.AutoSize = true;
+        this.lblContiene.BackColor = System.Drawing.Color.Transparent;
         this.lblContiene.ForeColor = System.Drawing.Color.White;
         this.lblContiene.Location = new System.Drawing.Point(6, 60);
         this.lblContiene.Name = "lblContiene";

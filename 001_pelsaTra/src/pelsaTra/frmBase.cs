@@ -63,7 +63,7 @@ namespace pelsaTra
             this.pnBanda.Dock = DockStyle.Top;
             this.pnBanda.Height = 57;
             this.pnBanda.Name = "pnBanda";
-            this.pnBanda.Resize += new EventHandler(this.pnBanda_Resize);
+            this.pnBanda.Layout += new LayoutEventHandler(this.pnBanda_Layout);
             // 
             // lbTitulo
             // 
@@ -169,7 +169,7 @@ namespace pelsaTra
             }
         }
 
-        private void pnBanda_Resize(object sender, EventArgs e)
+        private void pnBanda_Layout(object sender, LayoutEventArgs e)
         {
             ColocarBotones();
         }
