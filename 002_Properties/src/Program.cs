@@ -24,7 +24,6 @@ internal static class Program
                 System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(idioma);
             }
         }
-        Application.EnableVisualStyles();
         SplashScreen.Instance.Show();
         MainForm principal = new MainForm();
         SplashScreen.Instance.Hide();

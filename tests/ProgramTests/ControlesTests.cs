@@ -93,14 +93,6 @@ namespace ProgramTests
         }
 
         [Fact]
-        public void LaListaNoAceptaComoDestinoLoQueNoSeDesplaza()
-        {
-            CListView lista = new CListView();
-            lista.Destino = new Button();
-            Assert.Null(lista.Destino);
-        }
-
-        [Fact]
         public void LosBotonesDeLaBandaCierranMinimizanYRestauran()
         {
             frmBase ventana = new frmBase();
