@@ -42,10 +42,9 @@ namespace Twitterizer
         /// </summary>
         public static TwitterResponse<TwitterDirectMessage> Delete(OAuthTokens tokens, decimal id)
         {
-            TwitterDirectMessage borrado = null;
-            TwitterResponse<TwitterDirectMessage> r = ServiceData.Call(tokens, true, (data, user) =>
+            return ServiceData.Call(tokens, true, (data, user) =>
             {
-                borrado = data.Messages.FirstOrDefault(m => m.Id == id);
+                TwitterDirectMessage borrado = data.Messages.FirstOrDefault(m => m.Id == id);
                 if (borrado == null)
                     throw new ServiceException(RequestResult.FileNotFound);
                 if (borrado.SenderScreenName != user.ScreenName && borrado.RecipientScreenName != user.ScreenName)
@@ -53,7 +52,6 @@ namespace Twitterizer
                 data.Messages.Remove(borrado);
                 return borrado;
             });
-            return r;
         }
     }
 }
