@@ -148,13 +148,17 @@ namespace ProgramTests
         [Fact]
         public void ElFormularioDeProgresoMuestraTituloEstadoYBarra()
         {
+            CProgressBar barra;
             using (FormProgreso progreso = new FormProgreso("Borrando mensajes", "Mensajes"))
             {
                 progreso.Show();
                 Assert.Equal("Mensajes", progreso.Titulo);
                 Assert.Equal("Borrando mensajes", Ventanas.Control<Label>(progreso, "lbEstado").Text);
-                Assert.True(Ventanas.Control<CProgressBar>(progreso, "progressBar1").Visible);
+                barra = Ventanas.Control<CProgressBar>(progreso, "progressBar1");
+                Assert.True(barra.Visible);
             }
+            // Closing the form stops the bar's repaint timer.
+            Assert.False(Ayudantes.Campo<System.Timers.Timer>(barra, "temporizador").Enabled);
             using (FormProgreso progreso = new FormProgreso(null, null))
             {
                 Assert.Equal("Procesando", progreso.Titulo);

@@ -153,6 +153,7 @@ namespace NorraRix
         }
         protected override void Dispose(bool disposing)
         {
+            this.temporizador.Stop();
             base.Dispose(disposing);
             this.Terminar = false;
         }
