@@ -219,11 +219,7 @@ public sealed partial class ListEditorForm
     /// </summary>
     private void CargarListas()
     {
-        NamedEntryDictionary configuracion = new NamedEntryDictionary(AppState.settingsFile);
-        if (configuracion.gy())
-        {
-            configuracion.rz();
-        }
+        NamedEntryDictionary configuracion = NamedEntryDictionary.Leer(AppState.settingsFile);
         this.lstDisponibles.Items.Clear();
         this.lstDisponibles.Items.AddRange(new System.Collections.Generic.List<string>(configuracion[SeccionDisponibles].Values).ToArray());
         this.lstSeleccionados.Items.Clear();
@@ -235,11 +231,7 @@ public sealed partial class ListEditorForm
     /// </summary>
     private void GuardarListas()
     {
-        NamedEntryDictionary configuracion = new NamedEntryDictionary(AppState.settingsFile);
-        if (configuracion.gy())
-        {
-            configuracion.rz();
-        }
+        NamedEntryDictionary configuracion = NamedEntryDictionary.Leer(AppState.settingsFile);
         configuracion[SeccionDisponibles] = ValoresDe(this.lstDisponibles);
         configuracion[SeccionSeleccionados] = ValoresDe(this.lstSeleccionados);
         configuracion.gx();

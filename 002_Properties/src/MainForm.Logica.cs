@@ -126,11 +126,7 @@ public sealed partial class MainForm
         _ResultadosCuentas = new List<RequestResult>();
         _TwitterUsuario = new List<TwitterUser>();
         _TwitterUsuario_OAuthTokens = new List<OAuthTokens>();
-        NamedEntryDictionary cuentas = new NamedEntryDictionary(AppState.nd);
-        if (cuentas.gy())
-        {
-            cuentas.rz();
-        }
+        NamedEntryDictionary cuentas = NamedEntryDictionary.Leer(AppState.nd);
         foreach (KeyValuePair<string, ValueMap> cuenta in cuentas)
         {
             string token, secreto;
@@ -618,11 +614,7 @@ public sealed partial class MainForm
     /// </summary>
     private void QuitarCuenta(string nombre)
     {
-        NamedEntryDictionary cuentas = new NamedEntryDictionary(AppState.nd);
-        if (cuentas.gy())
-        {
-            cuentas.rz();
-        }
+        NamedEntryDictionary cuentas = NamedEntryDictionary.Leer(AppState.nd);
         cuentas.Remove(nombre);
         cuentas.gx();
         _CuentaActual = 0;

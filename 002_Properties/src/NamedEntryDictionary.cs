@@ -31,6 +31,19 @@ public sealed class NamedEntryDictionary : Dictionary<string, ValueMap>
 
     #region Fichero
     /// <summary>
+    /// El fichero dado, cargado si existe; si no, vacío.
+    /// </summary>
+    public static NamedEntryDictionary Leer(string ruta)
+    {
+        NamedEntryDictionary entradas = new NamedEntryDictionary(ruta);
+        if (entradas.gy())
+        {
+            entradas.rz();
+        }
+        return entradas;
+    }
+
+    /// <summary>
     /// Una sección que no existe se crea vacía al pedirla, así que lo escrito en ella se guarda.
     /// </summary>
     public new ValueMap this[string seccion]

@@ -14,15 +14,10 @@ internal static class Program
     [STAThread]
     private static void Main()
     {
-        NamedEntryDictionary configuracion = new NamedEntryDictionary(AppState.settingsFile);
-        if (configuracion.gy())
+        string idioma;
+        if (NamedEntryDictionary.Leer(AppState.settingsFile)[StringLookup.DecodeString(-1993582611)].TryGetValue(StringLookup.DecodeString(-1993583917), out idioma))
         {
-            configuracion.rz();
-            string idioma;
-            if (configuracion[StringLookup.DecodeString(-1993582611)].TryGetValue(StringLookup.DecodeString(-1993583917), out idioma))
-            {
-                System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(idioma);
-            }
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(idioma);
         }
         SplashScreen.Instance.Show();
         MainForm principal = new MainForm();
