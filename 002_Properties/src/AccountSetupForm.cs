@@ -369,9 +369,11 @@ public sealed class AccountSetupForm : frmBase
 			Process.Start (requestUrl);
 
 		} catch (Exception ex) {
-			// Clearing both values means a later attempt starts from empty consumer values.
+			// Clearing both values means a later attempt starts from empty consumer values, from
+			// the first screen.
 			this.objAccount.ma(string.Empty);
 			this.objAccount.mb(string.Empty);
+			ShowScreen(PanelView.First);
 			MessageBox.Show (this, this.msgConnectionError + Environment.NewLine + ex.Message, StringLookup.lo(-1993585365), MessageBoxButtons.OK);
 		}
 	}

@@ -30,8 +30,8 @@ public sealed class ColumnHeaderPainter : AListViewCabecera {
         
         //************** FONDO DE LA CABECERA ******************
         HeaderHeight = 40;
-        // These brushes, pens, the font and the StringFormat are created on every paint and are
-        // not disposed in this method.
+        // These brushes, pens, the font and the StringFormat are created on every paint and freed
+        // at its end.
         Brush backgroundBrush = new SolidBrush(backgroundColor);
         Brush columnBrush = new SolidBrush(columnFillColor);
         Pen borderPen = new Pen(borderColor);
@@ -94,6 +94,13 @@ public sealed class ColumnHeaderPainter : AListViewCabecera {
         g.DrawString(StringLookup.lo(-1993587659) + Localizer.kg.GetString(StringLookup.lo(-1993587652)), headerFont, cabeçaRelatorioTextBrush, firstColumn, sf);
         g.DrawString(StringLookup.lo(-1993587659) + Localizer.kg.GetString(StringLookup.lo(-1993587080)), headerFont, cabeçaRelatorioTextBrush, secondColumn, sf);
         g.DrawString(StringLookup.lo(-1993586829), headerFont, cabeçaRelatorioTextBrush, thirdColumn, sf);
+        backgroundBrush.Dispose();
+        columnBrush.Dispose();
+        borderPen.Dispose();
+        highlightPen.Dispose();
+        cabeçaRelatorioTextBrush.Dispose();
+        headerFont.Dispose();
+        sf.Dispose();
         
         // -----------------------------------------------
             

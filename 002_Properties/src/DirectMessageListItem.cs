@@ -71,7 +71,8 @@ public sealed class DirectMessageListItem : DMEraser.AListViewItem
 		if (showAvatar)
 		{
 			Image correo;
-			// The mail image is read from disk on every paint; Checked picks the marked variant.
+			// The mail image is read from disk on every paint and freed once drawn; Checked picks the
+			// marked variant.
 			if (this.Checked){
 				correo = Image.FromFile(Path.Combine(AppState.mv, "correoMarcado.png"));
 			}else{
@@ -79,6 +80,7 @@ public sealed class DirectMessageListItem : DMEraser.AListViewItem
 			}
 			
 			graf.DrawImage(correo, cx+10, cy+10);
+			correo.Dispose();
 		}
 
 
@@ -107,7 +109,7 @@ public sealed class DirectMessageListItem : DMEraser.AListViewItem
 				graf.DrawImage (message_user_img_Sender, ix1, iy1);
 			else {
 				Color colorback = (IsHighlighted) ? colorEven : colorOdd;
-				graf.FillRectangle(new SolidBrush(colorback), new Rectangle(ix1, iy1, 26, 26));
+				using (SolidBrush cuadro = new SolidBrush(colorback)) graf.FillRectangle(cuadro, new Rectangle(ix1, iy1, 26, 26));
 			}
 		} else {
 			// o destinatario.
@@ -118,7 +120,7 @@ public sealed class DirectMessageListItem : DMEraser.AListViewItem
 				graf.DrawImage (message_user_img_Recipient, ix, iy);
 			else {
 				Color colorback = (IsHighlighted) ? colorEven : colorOdd;
-				graf.FillRectangle(new SolidBrush(colorback), new Rectangle(ix, iy, 26, 26));
+				using (SolidBrush cuadro = new SolidBrush(colorback)) graf.FillRectangle(cuadro, new Rectangle(ix, iy, 26, 26));
 			}
 		}
 		
@@ -146,6 +148,10 @@ public sealed class DirectMessageListItem : DMEraser.AListViewItem
 		StringFormat sfLeft = new StringFormat();
 		sfLeft.LineAlignment = StringAlignment.Center;			
 		graf.DrawString(reply, userFont, userbrush, rMessage, sfLeft);
+		debg.Dispose();
+		userbrush.Dispose();
+		userFont.Dispose();
+		sfLeft.Dispose();
 		
 		return ItemHeight;
 	

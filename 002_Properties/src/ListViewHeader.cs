@@ -66,6 +66,13 @@ public sealed class ListViewHeader : DMEraser.AListViewCabecera
         System.Drawing.StringFormat format = new System.Drawing.StringFormat();
         format.LineAlignment = System.Drawing.StringAlignment.Center;
         g.DrawString(StringLookup.DecodeString(-1993587659) + Localizer.kg.GetString(StringLookup.DecodeString(-1993587652)), fuenteTabla, textBrush, rectangleMoneda, format);
+        bgBrush.Dispose();
+        monedaBrush.Dispose();
+        pen.Dispose();
+        penBlanco.Dispose();
+        textBrush.Dispose();
+        fuenteTabla.Dispose();
+        format.Dispose();
 
         if (iconImage == null)
         {

@@ -33,12 +33,13 @@ public sealed class PageListItem : AListViewItem
 
         //Color de fondo
         Color Fondo = IsSelected ? FondoAgua : fuenteAgua;
-        g.FillRectangle(new SolidBrush(Fondo), new Rectangle(auxx, aux, anchoTemplate, ItemHeight));
+        using (SolidBrush fondoBrush = new SolidBrush(Fondo)) g.FillRectangle(fondoBrush, new Rectangle(auxx, aux, anchoTemplate, ItemHeight));
 
         //Color de mensaje
         Image mensaje;
 
-        // Checked chooses which texture is loaded; the file is read from disk on every paint.
+        // Checked chooses which texture is loaded; the file is read from disk on every paint and
+        // freed once drawn.
         if (this.Checked)
         {
             mensaje = Image.FromFile(Path.Combine(AppState.AplicationPath, "_Textures", "mensaje.png"));
@@ -49,6 +50,7 @@ public sealed class PageListItem : AListViewItem
         }
 
         g.DrawImage(mensaje, auxx + 10, aux + 10);
+        mensaje.Dispose();
 
         //Bloque de la imagen de usuario.
         int auxx2 = auxx + 35;
@@ -70,7 +72,7 @@ public sealed class PageListItem : AListViewItem
             // Without a cached avatar, a square in the opposite shade fills the slot so the row
             // layout stays the same.
             Color cuadroColor = IsSelected ? fuenteAgua : FondoAgua;
-            g.FillRectangle(new SolidBrush(cuadroColor), new Rectangle(auxx2, auxy2, 26, 26));
+            using (SolidBrush cuadro = new SolidBrush(cuadroColor)) g.FillRectangle(cuadro, new Rectangle(auxx2, auxy2, 26, 26));
         }
 
 
@@ -84,6 +86,8 @@ public sealed class PageListItem : AListViewItem
         // The count is drawn 25 px from the right edge, so counts wider than that get clipped.
         rect.X = anchoTemplate - 25;
         g.DrawString(this.ItemCount.ToString(), fuente, sb, rect);
+        sb.Dispose();
+        fuente.Dispose();
 
         return ItemHeight;
     }

@@ -170,9 +170,11 @@ public partial class SignedRequestBase
                 return global::System.Web.HttpUtility.UrlEncode(string.Format(StringLookup.DecodeString(-1993588040), consumerSecret, tokenSecret));
             case SignedRequestBase.SignatureMethod.HMACSHA1:
                 string signatureBase = this.BuildSignatureBase(url, consumerKey, token, tokenSecret, httpMethod, timeStamp, nonce, verifier, StringLookup.DecodeString(-1993588054), out normalizedUrl, out normalizedRequestParameters);
-                System.Security.Cryptography.HMACSHA1 hmacsha1 = new System.Security.Cryptography.HMACSHA1();
-                hmacsha1.Key = System.Text.Encoding.ASCII.GetBytes(string.Format(StringLookup.DecodeString(-1993588040), this.PercentEncode(consumerSecret), string.IsNullOrEmpty(tokenSecret) ? string.Empty : this.PercentEncode(tokenSecret)));
-                return this.ComputeSignature(signatureBase, hmacsha1);
+                using (System.Security.Cryptography.HMACSHA1 hmacsha1 = new System.Security.Cryptography.HMACSHA1())
+                {
+                    hmacsha1.Key = System.Text.Encoding.ASCII.GetBytes(string.Format(StringLookup.DecodeString(-1993588040), this.PercentEncode(consumerSecret), string.IsNullOrEmpty(tokenSecret) ? string.Empty : this.PercentEncode(tokenSecret)));
+                    return this.ComputeSignature(signatureBase, hmacsha1);
+                }
         }
         throw new ArgumentException(StringLookup.DecodeString(-1993587878), StringLookup.DecodeString(-1993588309));
     }
@@ -213,11 +215,11 @@ public partial class SignedRequestBase
         {
             if (first.lr() == second.lr())
             {
-                return string.Compare(first.ls(), second.ls());
+                return string.CompareOrdinal(first.ls(), second.ls());
             }
             else
             {
-                return System.String.Compare(first.lr(), second.lr());
+                return System.String.CompareOrdinal(first.lr(), second.lr());
             }
         }
     }

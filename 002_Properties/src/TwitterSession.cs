@@ -223,10 +223,12 @@ public sealed class TwitterSession : SignedRequestBase
     public string ReadResponse(System.Net.HttpWebRequest webRequest)
     {
         System.IO.StreamReader responseReader = null;
+        System.Net.WebResponse response = null;
         string responseData = string.Empty;
         try
         {
-            responseReader = new System.IO.StreamReader(webRequest.GetResponse().GetResponseStream());
+            response = webRequest.GetResponse();
+            responseReader = new System.IO.StreamReader(response.GetResponseStream());
             responseData = responseReader.ReadToEnd();
         }
         catch
@@ -235,8 +237,14 @@ public sealed class TwitterSession : SignedRequestBase
         }
         finally
         {
-            webRequest.GetResponse().GetResponseStream().Close();
-            responseReader.Close();
+            if (response != null)
+            {
+                response.Close();
+            }
+            if (responseReader != null)
+            {
+                responseReader.Close();
+            }
             responseReader = null;
         }
         return responseData;

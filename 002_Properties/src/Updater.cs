@@ -46,7 +46,7 @@ internal sealed partial class Updater
         {
             line = sr.ReadLine();
             releaseNotes.AppendLine(line);
-            if ((serverVersion == string.Empty))
+            if ((serverVersion == string.Empty) && (line != null))
             {
                 if ((line.ToUpper().IndexOf(StringLookup.DecodeString(-1993587490)) != -1) || (line.ToUpper().IndexOf(StringLookup.DecodeString(-1993587505)) != -1))
                 {
@@ -59,8 +59,8 @@ internal sealed partial class Updater
 
         bool hayNuevaVersion = false;
 
-        int intVersionVieja = Updater.ParseVersion(serverVersion);
-        int intVersionActual = Updater.ParseVersion(Updater.GetCurrentVersion());
+        long intVersionVieja = Updater.ParseVersion(serverVersion);
+        long intVersionActual = Updater.ParseVersion(Updater.GetCurrentVersion());
 
         if ((intVersionActual < intVersionVieja))
         {
@@ -137,15 +137,18 @@ internal sealed partial class Updater
         return System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
     }
 
-    public static int ParseVersion(string vStr)
+    /// <summary>
+    /// Five decimal places for each part, so no part up to 99999 reaches the next one.
+    /// </summary>
+    public static long ParseVersion(string vStr)
     {
-        int r = 0;
+        long r = 0;
         try
         {
             string[] strPartes = vStr.Split('.');
-            r += (1000 * Convert.ToInt32(strPartes[0]));
-            r += (100 * Convert.ToInt32(strPartes[1]));
-            r += (10 * Convert.ToInt32(strPartes[2]));
+            r += (1000000000000000L * Convert.ToInt32(strPartes[0]));
+            r += (10000000000L * Convert.ToInt32(strPartes[1]));
+            r += (100000L * Convert.ToInt32(strPartes[2]));
             r += Convert.ToInt32(strPartes[3]);
         }
         catch { }

@@ -77,35 +77,35 @@ public sealed partial class UserListItem : AListViewItem
 
         if (this.ObtenerDatosUsuario() != null)
         {
-            g.DrawString("@" + this.ObtenerDatosUsuario().ScreenName, fuenteBold, sb, rect);
+            g.DrawString("@" + this.ObtenerDatosUsuario().ScreenName, fuenteBold, sb, rect, sf);
 
             fuenteBold = new Font(AppState.Fuente, 8, FontStyle.Regular);
             rect.Y += 15; sb = new SolidBrush(Color.White);
-            g.DrawString(Localizer.Resources.GetString("FRIENDS_TITTLE") + " :" + this.ObtenerDatosUsuario().NumberOfFriends, fuenteBold, new SolidBrush(Color.White), rect);
+            g.DrawString(Localizer.Resources.GetString("FRIENDS_TITTLE") + " :" + this.ObtenerDatosUsuario().NumberOfFriends, fuenteBold, new SolidBrush(Color.White), rect, sf);
 
             rect.Y += 15;
-            g.DrawString(Localizer.Resources.GetString("FOLLOWERS_TITTLE") + " :" + this.ObtenerDatosUsuario().NumberOfFollowers, fuenteBold, new SolidBrush(Color.White), rect);
+            g.DrawString(Localizer.Resources.GetString("FOLLOWERS_TITTLE") + " :" + this.ObtenerDatosUsuario().NumberOfFollowers, fuenteBold, new SolidBrush(Color.White), rect, sf);
 
             rect.Y += 15;
-            g.DrawString("Twits: " + this.ObtenerDatosUsuario().NumberOfStatuses, fuenteBold, new SolidBrush(Color.White), rect);
+            g.DrawString("Twits: " + this.ObtenerDatosUsuario().NumberOfStatuses, fuenteBold, new SolidBrush(Color.White), rect, sf);
         }
         else
         {
             // Without user data only the id is shown, then either an in-progress note or the error
             // from the last add request.
-            g.DrawString("@" + this.ObtenerUserId(), fuenteBold, sb, rect);
+            g.DrawString("@" + this.ObtenerUserId(), fuenteBold, sb, rect, sf);
 
             if (ComprobarRequestAddFriend())
             {
                 rect.Y += 15;
-                g.DrawString("Añadiendo ...", fuenteBold, sb, rect);
+                g.DrawString("Añadiendo ...", fuenteBold, sb, rect, sf);
             }
             else
             {
                 //Escribimos si ha habido algún error al añadir el contacto anteriormente
                 rect.Y += 15;
                 sb = new SolidBrush(Color.Red);
-                g.DrawString(FormatHelper.GetErrorMessage(this.ObtenerRequestResult()), fuenteBold, sb, rect);
+                g.DrawString(FormatHelper.GetErrorMessage(this.ObtenerRequestResult()), fuenteBold, sb, rect, sf);
             }
         }
 

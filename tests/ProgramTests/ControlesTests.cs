@@ -1,4 +1,9 @@
+using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using DMEraser;
 using DMEraser.Controls.Forms;
@@ -64,6 +69,71 @@ namespace ProgramTests
 
             Assert.Equal(-1, seleccionado);
             Assert.Equal(-50, Ayudantes.Campo<int>(lista, "_scroll"));
+        }
+
+        [Fact]
+        public void LosItemsYLaCabeceraSePintanDondeSeLesDice()
+        {
+            // Two items of 50 px: the second one's frame ends at y 100.
+            CListView lista = ListaDe(2, 300);
+            Assert.Equal(Color.Green.ToArgb(), Ayudantes.Campo<Bitmap>(lista, "_bmp").GetPixel(100, 100).ToArgb());
+
+            // The header goes at x 2, below the 36 px title.
+            CListView conCabecera = new CListView { Size = new Size(200, 300), Titulo = "Mensajes", TituloFont = SystemFonts.DefaultFont, CabeceraItems = new AListViewCabecera() };
+            Ventanas.Pintar(conCabecera);
+            Assert.Equal(Color.Green.ToArgb(), Ayudantes.Campo<Bitmap>(conCabecera, "_bmp").GetPixel(2, 60).ToArgb());
+        }
+
+        [Fact]
+        public void UnItemAnadidoConLaListaDesplazadaSigueAlAlcance()
+        {
+            CListView lista = ListaDe(10, 200);
+            lista.SetScroll(100);
+            lista.AddItem(new AListViewItem());
+            Ventanas.Pintar(lista);
+
+            // 550 px of content in 200 px: the end is at -350.
+            lista.SetScroll(100);
+            Assert.Equal(200 - 550, Ayudantes.Campo<int>(lista, "_scroll"));
+        }
+
+        /// <summary>
+        /// A partner that notes the thread each position arrives on.
+        /// </summary>
+        private sealed class Pareja : IScrollable
+        {
+            public readonly List<int> Hilos = new List<int>();
+
+            public void SetScroll(decimal nPorcentaje)
+            {
+                lock (Hilos) { Hilos.Add(Thread.CurrentThread.ManagedThreadId); }
+            }
+        }
+
+        [Fact]
+        public void MantenerUnaFlechaDesplazaDesdeElHiloDeLaVentanaYUnaBarraHorizontalNoTieneFlechas()
+        {
+            using (Form ventana = new Form())
+            {
+                CScrollBar barra = new CScrollBar { Size = new Size(14, 200) };
+                Pareja pareja = new Pareja();
+                barra.Destino = pareja;
+                ventana.Controls.Add(barra);
+                ventana.Show();
+                Ventanas.Pintar(barra);
+
+                // The down arrow is the 1 px picture in the bottom corner.
+                Ayudantes.Invocar(barra, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 13, 199, 0));
+                Assert.True(Ventanas.Esperar(() => { lock (pareja.Hilos) { return pareja.Hilos.Count >= 3; } }));
+                Ayudantes.Invocar(barra, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 13, 199, 0));
+                Assert.True(barra.Valor > 0);
+                lock (pareja.Hilos) { Assert.All(pareja.Hilos, h => Assert.Equal(Thread.CurrentThread.ManagedThreadId, h)); }
+            }
+
+            // A click on a horizontal bar, which has no arrows, moves nothing.
+            CScrollBar horizontal = new CScrollBar { Modo = CScrollBar.EModo.Horizontal };
+            Ayudantes.Invocar(horizontal, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Assert.Equal(0, horizontal.Valor);
         }
 
         [Fact]
@@ -156,6 +226,12 @@ namespace ProgramTests
                 Assert.Equal("Borrando mensajes", Ventanas.Control<Label>(progreso, "lbEstado").Text);
                 barra = Ventanas.Control<CProgressBar>(progreso, "progressBar1");
                 Assert.True(barra.Visible);
+
+                // The stripe moves through repaints asked from the window's own thread.
+                List<int> hilos = new List<int>();
+                barra.Invalidated += delegate { lock (hilos) { hilos.Add(Thread.CurrentThread.ManagedThreadId); } };
+                Assert.True(Ventanas.Esperar(() => { lock (hilos) { return hilos.Count >= 3; } }));
+                lock (hilos) { Assert.All(hilos, h => Assert.Equal(Thread.CurrentThread.ManagedThreadId, h)); }
             }
             // Closing the form stops the bar's repaint timer.
             Assert.False(Ayudantes.Campo<System.Timers.Timer>(barra, "temporizador").Enabled);
@@ -178,6 +254,103 @@ namespace ProgramTests
                 Assert.Equal(20, barra.ValorActual);
                 barra.ValorMaximo = 10;
                 Assert.Equal(10, barra.ValorActual);
+            }
+        }
+
+        [Fact]
+        public void LaImagenCompuestaSigueAlAnchoPedidoYALaImagenDeEncima()
+        {
+            // Side pieces alone give the height.
+            CEstructuraBoton estructura = new CEstructuraBoton();
+            estructura.ImagenLeft = new Bitmap(5, 20);
+            estructura.ImagenRight = new Bitmap(5, 20);
+            Assert.Equal(new Size(30, 20), estructura.ObtenerImagenCompleta(30).Size);
+            Assert.Equal(50, estructura.ObtenerImagenCompleta(50).Width);
+
+            // A picture set on top after a build shows in the next one, centred.
+            Bitmap encima = new Bitmap(2, 2);
+            using (Graphics g = Graphics.FromImage(encima)) { g.Clear(Color.Red); }
+            estructura.ImagenHover = encima;
+            Assert.Equal(Color.Red.ToArgb(), estructura.ObtenerImagenCompleta(50).GetPixel(25, 10).ToArgb());
+
+            CEstructuraBotonSimple simple = new CEstructuraBotonSimple(new Bitmap(20, 20));
+            simple.ObtenerImagenCompleta();
+            simple.ImagenHover = encima;
+            Assert.Equal(Color.Red.ToArgb(), simple.ObtenerImagenCompleta().GetPixel(10, 10).ToArgb());
+        }
+
+        [Fact]
+        public void UnBotonPequenoTomaElAltoDeSuImagen()
+        {
+            string imagen = Path.Combine(Path.GetDirectoryName(typeof(CBotonPequeño).Assembly.Location), "BotonOn.png");
+            using (Bitmap cara = new Bitmap(73, 30)) { cara.Save(imagen, ImageFormat.Png); }
+            try
+            {
+                CBotonPequeño boton = new CBotonPequeño();
+                boton.Size = new Size(100, 40);
+                Assert.Equal(new Size(73, 30), boton.Size);
+            }
+            finally
+            {
+                File.Delete(imagen);
+            }
+        }
+
+        [Fact]
+        public void LosBotonesAvisanASusSuscriptoresYLaPestanaSeRepintaConSuTexto()
+        {
+            foreach (Control boton in new Control[] { new CBoton(), new CBotonPequeño() })
+            {
+                List<string> avisos = new List<string>();
+                boton.MouseDown += delegate { avisos.Add("abajo"); };
+                boton.MouseUp += delegate { avisos.Add("arriba"); };
+                boton.GotFocus += delegate { avisos.Add("foco"); };
+                boton.LocationChanged += delegate { avisos.Add("sitio"); };
+                Ayudantes.Invocar(boton, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+                Ayudantes.Invocar(boton, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+                Ayudantes.Invocar(boton, "OnGotFocus", EventArgs.Empty);
+                boton.Location = new Point(5, 5);
+                Assert.Equal(new[] { "abajo", "arriba", "foco", "sitio" }, avisos.ToArray());
+            }
+
+            using (Form ventana = new Form())
+            {
+                CBotonPestaña pestana = new CBotonPestaña();
+                ventana.Controls.Add(pestana);
+                ventana.Show();
+                Application.DoEvents();
+                bool repintada = false;
+                pestana.Invalidated += delegate { repintada = true; };
+                pestana.Texto = "Contactos";
+                Assert.True(repintada);
+            }
+        }
+
+        [Fact]
+        public void AlCambiarDeTamanoElPanelYElBotonLiberanSusCopias()
+        {
+            using (Form ventana = new Form())
+            {
+                CPanelOscuro panel = new CPanelOscuro { Size = new Size(100, 80) };
+                CBotonMas boton = new CBotonMas { Size = new Size(100, 28) };
+                ventana.Controls.Add(panel);
+                ventana.Controls.Add(boton);
+                ventana.Show();
+                Ventanas.Pintar(panel);
+                using (Bitmap b = new Bitmap(100, 28))
+                using (Graphics g = Graphics.FromImage(b))
+                {
+                    Ayudantes.Invocar(boton, "OnPaintBackground", new PaintEventArgs(g, boton.ClientRectangle));
+                }
+                Bitmap buffer = panel.oBuffer;
+                Bitmap fondo = Ayudantes.Campo<Bitmap>(boton, "BitMapFondo");
+
+                panel.Size = new Size(120, 90);
+                boton.Width = 120;
+
+                // A freed bitmap no longer gives its size.
+                Assert.Throws<ArgumentException>(() => buffer.Width);
+                Assert.Throws<ArgumentException>(() => fondo.Width);
             }
         }
     }

@@ -127,9 +127,12 @@ namespace ProgramTests
         [Fact]
         public void LaVersionSeLeePorPartesYUnaPartePerdidaCuentaCero()
         {
-            Assert.Equal(1234, Updater.ParseVersion("1.2.3.4"));
+            Assert.Equal(1000020000300004L, Updater.ParseVersion("1.2.3.4"));
             Assert.True(Updater.ParseVersion("1.3.0.0") > Updater.ParseVersion("1.2.9.9"));
-            Assert.Equal(2100, Updater.ParseVersion("2.1"));
+            // A part of 10 or more stays within its own place.
+            Assert.True(Updater.ParseVersion("1.0.1.0") > Updater.ParseVersion("1.0.0.10"));
+            Assert.True(Updater.ParseVersion("1.2.0.0") > Updater.ParseVersion("1.1.15.0"));
+            Assert.Equal(Updater.ParseVersion("2.1.0.0"), Updater.ParseVersion("2.1"));
             Assert.Equal(0, Updater.ParseVersion(null));
         }
 
@@ -174,6 +177,66 @@ namespace ProgramTests
                 Assert.False(segunda.Visible);
                 // The consumer pair was set for the request, then cleared when it failed.
                 Assert.Equal(string.Empty, Ayudantes.Campo<TwitterSession>(asistente, "objAccount").GetConsumerKey());
+            }
+        }
+
+        /// <summary>
+        /// Reaches the comparer that puts the signed parameters in order.
+        /// </summary>
+        private sealed class Firma : SignedRequestBase
+        {
+            public static int Comparar(string nombre1, string valor1, string nombre2, string valor2)
+            {
+                return new QueryParameterComparer().Compare(new QueryParameter(nombre1, valor1), new QueryParameter(nombre2, valor2));
+            }
+        }
+
+        [Fact]
+        public void LosParametrosFirmadosSeOrdenanPorSusCodigos()
+        {
+            // Upper case comes before lower case, in names and then in values.
+            Assert.True(Firma.Comparar("Z", "1", "a", "1") < 0);
+            Assert.True(Firma.Comparar("a", "B", "a", "a") < 0);
+        }
+
+        [Fact]
+        public void UnaRespuestaDeErrorLlegaComoTal()
+        {
+            int puerto = new Random().Next(20000, 40000);
+            string direccion = "http://localhost:" + puerto + "/";
+            using (System.Net.HttpListener servidor = new System.Net.HttpListener())
+            {
+                servidor.Prefixes.Add(direccion);
+                servidor.Start();
+                servidor.BeginGetContext(r =>
+                {
+                    System.Net.HttpListenerContext contexto = servidor.EndGetContext(r);
+                    contexto.Response.StatusCode = 401;
+                    contexto.Response.Close();
+                }, null);
+
+                System.Net.WebException error = Assert.Throws<System.Net.WebException>(() => new TwitterSession().SendWebRequest(TwitterSession.HttpMethod.GET, direccion, null));
+                Assert.Equal(System.Net.HttpStatusCode.Unauthorized, ((System.Net.HttpWebResponse)error.Response).StatusCode);
+            }
+        }
+
+        [Fact]
+        public void UnaListaDeVersionesSinVersionNoEsNuevaYLoDice()
+        {
+            string carpeta = Ayudantes.PrepararDatos(null);
+            string versiones = Path.Combine(carpeta, "versiones.txt");
+            File.WriteAllText(versiones, "Notas de la version\nsin numero\n");
+            string url = AppState.VersionInfoUrl, actualizaciones = AppState.updateFolder;
+            AppState.VersionInfoUrl = new Uri(versiones).AbsoluteUri;
+            AppState.updateFolder = Path.Combine(carpeta, "actualizar");
+            try
+            {
+                Assert.NotNull(Ventanas.CerrarModal(() => Updater.CheckForUpdates(true)));
+            }
+            finally
+            {
+                AppState.VersionInfoUrl = url;
+                AppState.updateFolder = actualizaciones;
             }
         }
     }

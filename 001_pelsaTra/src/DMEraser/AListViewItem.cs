@@ -38,8 +38,8 @@ namespace DMEraser
         public virtual int Pintar(Graphics g, int Left, int Top, int AnchoMaximo, int Margen)
         {
             int AltoItem = 50;
-            g.DrawRectangle(new Pen(Color.Green), new Rectangle(Top, Left, AnchoMaximo, AltoItem));
-            g.DrawRectangle(new Pen(Color.Red), new Rectangle(Top + Margen, Left + Margen, AnchoMaximo - 2 * Margen, AltoItem - 2 * Margen - 3));
+            using (Pen verde = new Pen(Color.Green)) g.DrawRectangle(verde, new Rectangle(Left, Top, AnchoMaximo, AltoItem));
+            using (Pen rojo = new Pen(Color.Red)) g.DrawRectangle(rojo, new Rectangle(Left + Margen, Top + Margen, AnchoMaximo - 2 * Margen, AltoItem - 2 * Margen - 3));
             return AltoItem;
         }
 

@@ -263,6 +263,7 @@ namespace DMEraser
             this.TituloFormato = new StringFormat();
             this.TituloFormato.Alignment = StringAlignment.Near;
             this.TituloFormato.LineAlignment = StringAlignment.Center;
+            this.TituloFont = this.Font;
 
             this.Items = new List<AListViewItem>();
         }
@@ -352,19 +353,19 @@ namespace DMEraser
                 if (!string.IsNullOrEmpty(this.Titulo)) 
                 {
                     #region SI HAY TITULO PINTARLO
-                    g.DrawRectangle(new Pen(this.ColorBackground1), new Rectangle(1, 1, this.Width - 3, TituloHeight - 3));
-                    g.DrawRectangle(new Pen(this.ColorBackground2), new Rectangle(0, 0, this.Width - 1, TituloHeight));
+                    using (Pen claro = new Pen(this.ColorBackground1)) g.DrawRectangle(claro, new Rectangle(1, 1, this.Width - 3, TituloHeight - 3));
+                    using (Pen oscuro = new Pen(this.ColorBackground2)) g.DrawRectangle(oscuro, new Rectangle(0, 0, this.Width - 1, TituloHeight));
                     g.FillRectangle(Texturas.BrushTextura, new Rectangle(2, 2, this.Width - 4, TituloHeight - 4));
                     // The text is drawn twice, one pixel lower in ColorForeground1 first, so the
                     // second colour shows a drop shadow under it.
-                    g.DrawString(this.Titulo, this.TituloFont, new SolidBrush(this.ColorForeground1), new RectangleF(12, 1, this.Width, 36), this.TituloFormato);
-                    g.DrawString(this.Titulo, this.TituloFont, new SolidBrush(this.ColorForeground2), new RectangleF(12, 0, this.Width, 36), this.TituloFormato);
+                    using (SolidBrush sombra = new SolidBrush(this.ColorForeground1)) g.DrawString(this.Titulo, this.TituloFont, sombra, new RectangleF(12, 1, this.Width, 36), this.TituloFormato);
+                    using (SolidBrush texto = new SolidBrush(this.ColorForeground2)) g.DrawString(this.Titulo, this.TituloFont, texto, new RectangleF(12, 0, this.Width, 36), this.TituloFormato);
                     top = this.TituloHeight;
                     #endregion
                 }
 
                 #region PINTAR CUERPO
-                g.DrawRectangle(new Pen(ColorBordeItems), new Rectangle(1, top, this.Width - 3, this.Height - 1 - top));
+                using (Pen borde = new Pen(ColorBordeItems)) g.DrawRectangle(borde, new Rectangle(1, top, this.Width - 3, this.Height - 1 - top));
                 g.FillRectangle(Texturas.BrushTextura, new Rectangle(2, top + 2, this.Width - 4, this.Height - 4 - top));
                 #endregion
 
@@ -380,13 +381,14 @@ namespace DMEraser
                 }
                 // Clip to the items area so items scrolled above the top cannot paint over the
                 // title or header.
-                g.Clip = new Region(new RectangleF(2f, (float)top, (float)(this.Width - 4), (float)(this.Height - top)));
+                using (Region zona = new Region(new RectangleF(2f, (float)top, (float)(this.Width - 4), (float)(this.Height - top)))) g.Clip = zona;
                 this._ItemsRect = new Rectangle(2, top, this.Width - 4, this.Height - top);
 
                 #region COMPROBACIONES
                 // Uses _scroll before the clamping below, so this paint can draw with a value past
                 // the limits. The clamped value takes effect on the next paint.
                 int tempScroll = this._scroll + top;
+                int scrollPintado = this._scroll;
                 if (this._AltoTotal < Height) 
                 {
                     this._scroll = 0;
@@ -423,11 +425,11 @@ namespace DMEraser
                 #endregion
 
                 #region INICIALIZAR ALTO TOTAL
-                // Measured only while unknown. tempScroll started at _scroll + top, so this height
-                // includes the title and header.
+                // Measured only while unknown. tempScroll started at _scroll + top, so the offset
+                // it was drawn with is taken off; the height includes the title and header.
                 if (this._AltoTotal == 0)
                 {
-                    this._AltoTotal = tempScroll;
+                    this._AltoTotal = tempScroll - scrollPintado;
                 }
                 #endregion
 
@@ -459,13 +461,15 @@ namespace DMEraser
         {
             base.OnResize(eventargs);
 
-            // The buffer has the old size, so drop it. OnPaint makes a new one at the new size.
+            // The buffer has the old size, so free it. OnPaint makes a new one at the new size.
+            if (this._bmp != null) { this._bmp.Dispose(); }
             this._bmp = null;
             Invalidate();
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            base.OnMouseDown(e);
             this._Click = 0;
             if (e.Button == MouseButtons.Left)
             {

@@ -62,9 +62,10 @@ namespace DMEraser
             set
             {
                 this._Modo = value;
+                if (this._bmp != null) { this._bmp.Dispose(); }
                 this._bmp = null;
                 this._UpArrowfixed = null;
-                this._UpArrowfixed = null;
+                this._UpArrowPressed = null;
                 this._DownArrowFixed = null;
                 this._DownArrowPressed = null;
                 this._Scroll = null;
@@ -134,7 +135,7 @@ namespace DMEraser
                 {
                     r = new Rectangle(0, 0, this.Width, 14);
                 }
-                this._g.FillRectangle(new SolidBrush(Color.FromArgb(51, 51, 51)), r);
+                using (SolidBrush fondo = new SolidBrush(Color.FromArgb(51, 51, 51))) this._g.FillRectangle(fondo, r);
                 #endregion
 
                 #region SI ES VERTICAL -> PINTAR SCROLL FLECHAS
@@ -199,8 +200,8 @@ namespace DMEraser
                     // The track is the space between the two arrows. It is stored for wheel hit
                     // tests and for the thumb's travel limits.
                     this._bkgRect = new Rectangle(1, _UpArrowfixed.Height + 2, r.Width - 2, r.Height - 1 - _UpArrowfixed.Height - 2 - this._DownArrowFixed.Height - 2);
-                    this._g.FillRectangle(new SolidBrush(Color.FromArgb(125, 125, 125)), new Rectangle(1, _UpArrowfixed.Height + 2, r.Width - 2, r.Height - 1 - _UpArrowfixed.Height - 2 - this._DownArrowFixed.Height - 2));
-                    this._g.FillRectangle(new SolidBrush(Color.FromArgb(160, 158, 158)), new Rectangle(2, _UpArrowfixed.Height + 3, r.Width - 4, r.Height - 2 - _UpArrowfixed.Height - 2 - this._DownArrowFixed.Height - 2));
+                    using (SolidBrush borde = new SolidBrush(Color.FromArgb(125, 125, 125))) this._g.FillRectangle(borde, new Rectangle(1, _UpArrowfixed.Height + 2, r.Width - 2, r.Height - 1 - _UpArrowfixed.Height - 2 - this._DownArrowFixed.Height - 2));
+                    using (SolidBrush pista = new SolidBrush(Color.FromArgb(160, 158, 158))) this._g.FillRectangle(pista, new Rectangle(2, _UpArrowfixed.Height + 3, r.Width - 4, r.Height - 2 - _UpArrowfixed.Height - 2 - this._DownArrowFixed.Height - 2));
                 }
                 #endregion
 
@@ -214,11 +215,11 @@ namespace DMEraser
                     r = new Rectangle(1, Ypos, r.Width - 2, Hscroll);
                     this._ScrollRect = r;
 
-                    this._g.FillRectangle(new SolidBrush(Color.FromArgb(60, 60, 60)), r);
+                    using (SolidBrush exterior = new SolidBrush(Color.FromArgb(60, 60, 60))) this._g.FillRectangle(exterior, r);
                     r.Inflate(-1, -1);
-                    this._g.FillRectangle(new SolidBrush(Color.FromArgb(125, 125, 125)), r);
+                    using (SolidBrush medio = new SolidBrush(Color.FromArgb(125, 125, 125))) this._g.FillRectangle(medio, r);
                     r.Inflate(-1, -1);
-                    this._g.FillRectangle(new SolidBrush(Color.FromArgb(89, 89, 89)), r);
+                    using (SolidBrush interior = new SolidBrush(Color.FromArgb(89, 89, 89))) this._g.FillRectangle(interior, r);
 
                     if (this._Scroll == null)
                     {
@@ -253,6 +254,7 @@ namespace DMEraser
             {
                 this.Height = 14;
             }
+            if (this._bmp != null) { this._bmp.Dispose(); }
             this._bmp = null;
             Invalidate();
         }
@@ -273,17 +275,17 @@ namespace DMEraser
             if (e.Button == MouseButtons.Left)
             {
                 Rectangle ev = new Rectangle(e.X, e.Y, 1, 1);
-                if (ev.IntersectsWith(new Rectangle(0, 0, this._UpArrowfixed.Width, this._UpArrowfixed.Height)))
+                if (this._UpArrowfixed != null && ev.IntersectsWith(new Rectangle(0, 0, this._UpArrowfixed.Width, this._UpArrowfixed.Height)))
                 {
                     this._UpDown = true;
-                    // Holding an arrow scrolls from a worker thread every 50 ms until the mouse is
-                    // released.
+                    // Holding an arrow scrolls every 50 ms until the mouse is released. A worker
+                    // thread keeps the time and hands each step to the control's own thread.
                     this._ATimer = new Thread(new ThreadStart(this.DoUpScroll));
                     this._ATimer.Start();
                     Invalidate();
                     return;
                 }
-                if (ev.IntersectsWith(new Rectangle(this.Width - this._DownArrowFixed.Width, this.Height - this._DownArrowFixed.Height, this._DownArrowFixed.Width, this._DownArrowFixed.Height)))
+                if (this._DownArrowFixed != null && ev.IntersectsWith(new Rectangle(this.Width - this._DownArrowFixed.Width, this.Height - this._DownArrowFixed.Height, this._DownArrowFixed.Width, this._DownArrowFixed.Height)))
                 {
                     this._DownDown = true;
                     Invalidate();
@@ -393,7 +395,7 @@ namespace DMEraser
         {
             while (true)
             {
-                DoScroll(-5);
+                BeginInvoke((MethodInvoker)delegate { DoScroll(-5); });
                 Thread.Sleep(50);
             }
         }
@@ -402,7 +404,7 @@ namespace DMEraser
         {
             while (true)
             {
-                DoScroll(5);
+                BeginInvoke((MethodInvoker)delegate { DoScroll(5); });
                 Thread.Sleep(50);
             }
         }

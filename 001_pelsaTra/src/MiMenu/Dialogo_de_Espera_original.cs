@@ -65,8 +65,8 @@ namespace MiMenu
         }
 
         /// <summary>
-        /// Images and brushes are loaded on every call. The window takes the image size and is
-        /// centred on the primary screen.
+        /// Images and brushes are loaded on every call; the images are freed once the brushes are
+        /// made. The window takes the image size and is centred on the primary screen.
         /// </summary>
         public new void Show(FloatingWindow.AnimateMode mode, uint time)
         {
@@ -87,6 +87,9 @@ namespace MiMenu
             // The size must be set before centring, because X and Y are computed from base.Width
             // and base.Height.
             this.Size = new Size(img1.Size.Width, img1.Size.Height);
+            // The brushes keep their own copies of the images.
+            img1.Dispose();
+            imgProgreso.Dispose();
 
             this.FoScreenSize = Screen.PrimaryScreen.Bounds;
 
@@ -156,6 +159,7 @@ namespace MiMenu
                 // without a message.
                 try
                 {
+                    if (StrgFM != null) StrgFM.Dispose();
                     StrgFM = new StringFormat();
                     StrgFM.Alignment = StringAlignment.Near;
                     StrgFM.LineAlignment = StringAlignment.Near;
@@ -164,25 +168,28 @@ namespace MiMenu
                     matrix.Translate(70 - gp.GetBounds().X * 2, 249 - gp.GetBounds().Y * 2);
                     gp.Transform(matrix);
 
-                    g.FillPath(new SolidBrush(Color.White), gp);
+                    g.FillPath(this.FoSolidBrush, gp);
 
                     gp.ClearMarkers();
 
                     StrgFM.Alignment = StringAlignment.Center;
                     // The message is centred in a 533 × 20 box at (44, 130), in Arial at size 11,
                     // and filled white.
+                    using (FontFamily familia = new FontFamily("Arial"))
                     gp.AddString(
                                 this.MessageText
-                                , new FontFamily("Arial")
+                                , familia
                                 , 0
                                 , 11
                                 , new Rectangle(44, 130,533, 20)
                                 , StrgFM);
 
-                    g.FillPath(new SolidBrush(Color.White), gp);
+                    g.FillPath(this.FoSolidBrush, gp);
 
                 }
                 catch (Exception) { }
+                gp.Dispose();
+                matrix.Dispose();
             }
         }
     }

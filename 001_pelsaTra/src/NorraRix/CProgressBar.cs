@@ -45,7 +45,7 @@ namespace NorraRix
             // loaded, and OnPaint skips every layer that needs them.
             if (File.Exists(dir))
             {
-                this.pincelFondo = new TextureBrush(Image.FromFile(dir));
+                using (Image fondo = Image.FromFile(dir)) this.pincelFondo = new TextureBrush(fondo);
                 this.imagenBaseProgreso = (Bitmap)Image.FromFile(srcBaseProgreso32);
                 this.imagenProgresoVerde = (Bitmap)Image.FromFile(srcBaseProgresoVerde32);
             }
@@ -60,6 +60,8 @@ namespace NorraRix
             this.temporizador.AutoReset = true;
             // Intervalo del Timer en milisegundos
             this.temporizador.Interval = 50;
+            // Each tick runs on the bar's own thread once it has a window.
+            this.temporizador.SynchronizingObject = this;
 
             // Hago el evento del timer
             this.temporizador.Elapsed += new System.Timers.ElapsedEventHandler(this.Actualizar_Timer);
@@ -135,7 +137,7 @@ namespace NorraRix
         #region Métodos Privados
 
         /// <summary>
-        /// Elapsed is raised on a thread pool thread, not the UI thread. The offset cycles from 0
+        /// Elapsed is handed to the bar's thread through SynchronizingObject. The offset cycles from 0
         /// to 19, one step per tick, so the stripe pattern repeats every 20 × 50 ms = 1 s.
         /// </summary>
         private void Actualizar_Timer(object sender, System.Timers.ElapsedEventArgs e)
@@ -154,6 +156,8 @@ namespace NorraRix
         protected override void Dispose(bool disposing)
         {
             this.temporizador.Stop();
+            if (this.imagenBaseProgreso != null) { this.imagenBaseProgreso.Dispose(); }
+            if (this.imagenProgresoVerde != null) { this.imagenProgresoVerde.Dispose(); }
             base.Dispose(disposing);
             this.Terminar = false;
         }
@@ -193,10 +197,10 @@ namespace NorraRix
                 }
             }
 
-            // With min 0, max 100, current 50 and width 232, the fill is 50 × 232 / 100 = 116 px.
-            // If ValorMaximo equals ValorMinimo, the divisor is zero and this throws
-            // DivideByZeroException.
-            int rellenoAvance = (this._ValorActual * this.Width) / (this._ValorMaximo - this._ValorMinimo);
+            // With min 0, max 100, current 50 and width 232, the fill is 50 × 232 / 100 = 116 px;
+            // with min 50, max 150 and current 100 it is the same. If ValorMaximo equals
+            // ValorMinimo, the divisor is zero and this throws DivideByZeroException.
+            int rellenoAvance = ((this._ValorActual - this._ValorMinimo) * this.Width) / (this._ValorMaximo - this._ValorMinimo);
 
             if (this.imagenFondo != null)
             {
@@ -228,6 +232,12 @@ namespace NorraRix
         /// </summary>
         protected override void OnResize(EventArgs eventargs)
         {
+            if (this.imagenBuffer != null)
+            {
+                this.graficosBuffer.Dispose();
+                this.imagenBuffer.Dispose();
+                this.imagenFondo.Dispose();
+            }
             this.imagenBuffer = null;
             this.Width = 232;
             this.Height = 21;

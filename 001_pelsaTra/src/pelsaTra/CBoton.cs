@@ -72,7 +72,7 @@ namespace pelsaTra
     public Font Fuente
     {
       get { return FuenteDelBoton; }
-      set { FuenteDelBoton = value; }
+      set { FuenteDelBoton = value; ImagenesBoton(); }
     }
     
     /// <summary>
@@ -153,7 +153,8 @@ namespace pelsaTra
     /// <param name="e">Parametro del evento que se lanza cuando el control cambia de tamaño</param>
     protected override void OnResize(System.EventArgs e)
     {
-        // Dropping the snapshot makes OnPaintBackground capture the parent again at the new size.
+        // Freeing the snapshot makes OnPaintBackground capture the parent again at the new size.
+        if (ImagenInterior != null) ImagenInterior.Dispose();
         ImagenInterior = null;
 
       // Setting Height below raises OnResize again whenever the value changes, and each pass
@@ -163,11 +164,11 @@ namespace pelsaTra
         // Hago las imagenes
         ImagenesBoton();
 
-        // Ajusto la posición del Control
-        Height = 28;
+        // Ajusto la posición del Control; con imagen, el alto es el de la imagen
+        if (ImagenOn == null) Height = 28;
 
-        // Every resize replaces Fuente with Arial 10 bold, so a font set earlier is lost. Set
-        // Fuente after sizing.
+        // Every resize replaces Fuente with Arial 10 bold and rebuilds the images with it, so a
+        // font set earlier is lost. Set Fuente after sizing.
         Fuente = new System.Drawing.Font( "Arial", 10, System.Drawing.FontStyle.Bold);
 
         Invalidate();
@@ -195,6 +196,7 @@ namespace pelsaTra
 
           g.DrawImage( bTemp, new Rectangle( 0, 0, ImagenInterior.Width, ImagenInterior.Height),new Rectangle(this.Left+iAncho, this.Top+iAlto, ImagenInterior.Width, ImagenInterior.Height), GraphicsUnit.Pixel);
           g.Dispose();
+          bTemp.Dispose();
         }
    }
 
@@ -218,7 +220,7 @@ namespace pelsaTra
           {
               // This fallback uses the inherited Font, not Fuente.
               e.Graphics.Clear(Color.Gray);
-              e.Graphics.DrawString(Texto, Font, new SolidBrush(ColorTexto), new Rectangle(0, 0, Width, Height), sf);
+              using (SolidBrush brocha = new SolidBrush(ColorTexto)) e.Graphics.DrawString(Texto, Font, brocha, new Rectangle(0, 0, Width, Height), sf);
           }
           return;
       }
@@ -246,7 +248,7 @@ namespace pelsaTra
                   else
                   {
                       e.Graphics.Clear(ForeColor);
-                      e.Graphics.DrawString(Texto, Font, new SolidBrush(System.Drawing.Color.White), new Rectangle(0, 0, Width, Height), sf);
+                      using (SolidBrush brocha = new SolidBrush(System.Drawing.Color.White)) e.Graphics.DrawString(Texto, Font, brocha, new Rectangle(0, 0, Width, Height), sf);
                   }
               }
               else
@@ -258,7 +260,7 @@ namespace pelsaTra
                   else
                   {
                       e.Graphics.Clear(BackColor);
-                      e.Graphics.DrawString(Texto, Font, new SolidBrush(System.Drawing.Color.White), new Rectangle(0, 0, Width, Height), sf);
+                      using (SolidBrush brocha = new SolidBrush(System.Drawing.Color.White)) e.Graphics.DrawString(Texto, Font, brocha, new Rectangle(0, 0, Width, Height), sf);
                   }
               }
           }
@@ -268,11 +270,13 @@ namespace pelsaTra
       // never shows it. For 100 × 28, the dashed box spans x 5 to 93 and y 5 to 21.
       if ( c_hasGotFocus)
       {
-          System.Drawing.Pen pen = new System.Drawing.Pen ( new SolidBrush ( Color.Gray));
-          pen.DashStyle = DashStyle.Dash;
-          System.Drawing.Rectangle rec = new Rectangle(0, 0, Width, Height);
+          using (System.Drawing.Pen pen = new System.Drawing.Pen ( Color.Gray))
+          {
+            pen.DashStyle = DashStyle.Dash;
+            System.Drawing.Rectangle rec = new Rectangle(0, 0, Width, Height);
           
-          e.Graphics.DrawRectangle( pen, rec.X + 5, rec.Y + 5, rec.Width - 12, rec.Height - 12);
+            e.Graphics.DrawRectangle( pen, rec.X + 5, rec.Y + 5, rec.Width - 12, rec.Height - 12);
+          }
       }
 
     }
@@ -285,7 +289,9 @@ namespace pelsaTra
     {
       // A move changes which part of the parent lies underneath, so the snapshot must be taken
       // again.
+      if (ImagenInterior != null) ImagenInterior.Dispose();
       ImagenInterior = null;
+      base.OnLocationChanged(e);
     }
 
     /// <summary>
@@ -294,6 +300,7 @@ namespace pelsaTra
     /// <param name="e">PaintEventArg especificas del control</param>
     protected override void OnGotFocus(EventArgs e)
     {
+      base.OnGotFocus(e);
       c_hasGotFocus = true;
       Invalidate();
     }
@@ -304,6 +311,7 @@ namespace pelsaTra
     /// <param name="e">PaintEventArg especificas del control</param>
     protected override void OnLostFocus(EventArgs e)
     {
+      base.OnLostFocus(e);
       c_hasGotFocus = false;
       Invalidate();
     }
@@ -314,6 +322,7 @@ namespace pelsaTra
     /// <param name="e">PaintEventArg especificas del control</param>
     protected override void OnMouseEnter(EventArgs e)
     {
+      base.OnMouseEnter(e);
       m_mouseEnter = true;
       Invalidate();
     }
@@ -324,6 +333,7 @@ namespace pelsaTra
     /// <param name="e">PaintEventArg especificas del control</param>
     protected override void OnMouseLeave(EventArgs e)
     {
+      base.OnMouseLeave(e);
       m_mouseEnter = false;
       Invalidate();
     }
@@ -334,6 +344,7 @@ namespace pelsaTra
     /// <param name="e">PaintEventArg especificas del control</param>
     protected override void OnMouseDown(System.Windows.Forms.MouseEventArgs e)
     {
+      base.OnMouseDown(e);
       m_mouseDown = true;
       Invalidate();
     }
@@ -344,6 +355,7 @@ namespace pelsaTra
     /// <param name="e">PaintEventArg especificas del control</param>
     protected override void OnMouseUp(System.Windows.Forms.MouseEventArgs e)
     {
+      base.OnMouseUp(e);
       m_mouseDown = false;
       Invalidate();
     }
@@ -365,8 +377,8 @@ namespace pelsaTra
       base.OnKeyPress(e);
     }
       /// <summary>
-      /// Builds each state image at the current Width from three template pieces. Load errors are
-      /// swallowed. A missing file leaves that piece, and the pieces after it, as they were loaded
+      /// Builds each state image at the current Width from three template pieces, freeing the
+      /// images it replaces. Load errors are swallowed. A missing file leaves that piece, and the pieces after it, as they were loaded
       /// for the previous state.
       /// </summary>
       private void    ImagenesBoton ()
@@ -378,12 +390,13 @@ namespace pelsaTra
 
           try
           {
-              EstructuraBoton.ImagenLeft = (Bitmap)Image.FromFile(Path.Combine(directorioPlantillas, @"on\on_1.bmp"));
-              EstructuraBoton.ImagenCenter = (Bitmap)Image.FromFile(Path.Combine(directorioPlantillas, @"on\on_2.bmp"));
-              EstructuraBoton.ImagenRight = (Bitmap)Image.FromFile(Path.Combine(directorioPlantillas, @"on\on_3.bmp"));
+              EstructuraBoton.ImagenLeft = Cargar(EstructuraBoton.ImagenLeft, @"on\on_1.bmp");
+              EstructuraBoton.ImagenCenter = Cargar(EstructuraBoton.ImagenCenter, @"on\on_2.bmp");
+              EstructuraBoton.ImagenRight = Cargar(EstructuraBoton.ImagenRight, @"on\on_3.bmp");
           }
           catch { }
           
+          if (ImagenOn != null) ImagenOn.Dispose();
           ImagenOn = EstructuraBoton.ObtenerImagenCompleta(Width);
 
           // Ajusto el tamaño, en caso de que yo tenga una imagen
@@ -392,39 +405,66 @@ namespace pelsaTra
               {
                   Height = ImagenOn.Height;
                   Refresh();
+                  LiberarPiezas(EstructuraBoton);
                   return;
               }
 
           try
           {
-              EstructuraBoton.ImagenLeft = (Bitmap)Image.FromFile(Path.Combine(directorioPlantillas, @"rak\rak_1.bmp"));
-              EstructuraBoton.ImagenCenter = (Bitmap)Image.FromFile(Path.Combine(directorioPlantillas, @"rak\rak_2.bmp"));
-              EstructuraBoton.ImagenRight = (Bitmap)Image.FromFile(Path.Combine(directorioPlantillas, @"rak\rak_3.bmp"));
+              EstructuraBoton.ImagenLeft = Cargar(EstructuraBoton.ImagenLeft, @"rak\rak_1.bmp");
+              EstructuraBoton.ImagenCenter = Cargar(EstructuraBoton.ImagenCenter, @"rak\rak_2.bmp");
+              EstructuraBoton.ImagenRight = Cargar(EstructuraBoton.ImagenRight, @"rak\rak_3.bmp");
           }
           catch { }
 
+          if (ImagenRaton != null) ImagenRaton.Dispose();
           ImagenRaton = EstructuraBoton.ObtenerImagenCompleta(Width);
 
           try
           {
-              EstructuraBoton.ImagenLeft = (Bitmap)Image.FromFile(Path.Combine(directorioPlantillas, @"pulsado\pul_1.bmp"));
-              EstructuraBoton.ImagenCenter = (Bitmap)Image.FromFile(Path.Combine(directorioPlantillas, @"pulsado\pul_2.bmp"));
-              EstructuraBoton.ImagenRight = (Bitmap)Image.FromFile(Path.Combine(directorioPlantillas, @"pulsado\pul_3.bmp"));
+              EstructuraBoton.ImagenLeft = Cargar(EstructuraBoton.ImagenLeft, @"pulsado\pul_1.bmp");
+              EstructuraBoton.ImagenCenter = Cargar(EstructuraBoton.ImagenCenter, @"pulsado\pul_2.bmp");
+              EstructuraBoton.ImagenRight = Cargar(EstructuraBoton.ImagenRight, @"pulsado\pul_3.bmp");
           }
           catch { }
 
+          if (ImagenPulsado != null) ImagenPulsado.Dispose();
           ImagenPulsado = EstructuraBoton.ObtenerImagenCompleta(Width);
 
           try
           {
               // The disabled image is built from the same pressed templates as ImagenPulsado.
-              EstructuraBoton.ImagenLeft = (Bitmap)Image.FromFile(Path.Combine(directorioPlantillas, @"pulsado\pul_1.bmp"));
-              EstructuraBoton.ImagenCenter = (Bitmap)Image.FromFile(Path.Combine(directorioPlantillas, @"pulsado\pul_2.bmp"));
-              EstructuraBoton.ImagenRight = (Bitmap)Image.FromFile(Path.Combine(directorioPlantillas, @"pulsado\pul_3.bmp"));
+              EstructuraBoton.ImagenLeft = Cargar(EstructuraBoton.ImagenLeft, @"pulsado\pul_1.bmp");
+              EstructuraBoton.ImagenCenter = Cargar(EstructuraBoton.ImagenCenter, @"pulsado\pul_2.bmp");
+              EstructuraBoton.ImagenRight = Cargar(EstructuraBoton.ImagenRight, @"pulsado\pul_3.bmp");
           }
           catch { }
 
+          if (ImagenDesactivada != null) ImagenDesactivada.Dispose();
           ImagenDesactivada = EstructuraBoton.ObtenerImagenCompleta(Width);
+          LiberarPiezas(EstructuraBoton);
+      }
+
+      /// <summary>
+      /// Loads one template piece and frees the piece it replaces. A failed load throws before
+      /// anything is freed, so the structure keeps the previous piece.
+      /// </summary>
+      private Bitmap Cargar(Bitmap anterior, string fichero)
+      {
+          Bitmap pieza = (Bitmap)Image.FromFile(Path.Combine(directorioPlantillas, fichero));
+          if (anterior != null) anterior.Dispose();
+          return pieza;
+      }
+
+      /// <summary>
+      /// Frees the pieces left in the structure once the state images are built.
+      /// </summary>
+      private static void LiberarPiezas(CEstructuraBoton estructura)
+      {
+          foreach (Bitmap pieza in new Bitmap[] { estructura.ImagenLeft, estructura.ImagenCenter, estructura.ImagenRight })
+          {
+              if (pieza != null) pieza.Dispose();
+          }
       }
       #endregion Métodos Privados
   }

@@ -61,7 +61,7 @@ namespace pelsaTra
         public System.Drawing.Font Fuente
         {
             get	{	return fuente;	}
-            set	{	fuente = value;	}
+            set	{	fuente = value; ConstruirCadenaBoton();	}
         }
         public System.Drawing.Color ColorTexto
         {
@@ -108,14 +108,16 @@ namespace pelsaTra
         #endregion
 
         /// <summary>
-        /// BitMapFondo is dropped first so the next paint copies a background of the new size, then
-        /// the height is forced back to 28 and the images are rebuilt for the new width.
+        /// BitMapFondo is freed first so the next paint copies a background of the new size, then
+        /// the height is forced back to 28 while there is no image (an image keeps its own height)
+        /// and the images are rebuilt for the new width.
         /// </summary>
         protected override void OnResize(EventArgs e)
         {
+            if (BitMapFondo != null) BitMapFondo.Dispose();
             BitMapFondo = null;
             base.OnResize (e);
-            Height = 28;
+            if (ImagenOn == null) Height = 28;
            
             // Cambio la imagen del boton al nuevo tamaño.
             ConstruirCadenaBoton();
@@ -151,6 +153,7 @@ namespace pelsaTra
                     GraphicsUnit.Pixel);
 
                 g.Dispose();
+                bmp.Dispose();
             }
         }
 
@@ -170,9 +173,10 @@ namespace pelsaTra
                 {
                     e.Graphics.Clear(System.Drawing.Color.Gray);
 
+                    using (SolidBrush brocha = new SolidBrush(ColorTexto))
                     e.Graphics.DrawString(Texto,
                         Font,
-                        new SolidBrush(ColorTexto),
+                        brocha,
                         new Rectangle(0, 0, Width, Height),
                         strFormat);
                 }
@@ -208,9 +212,10 @@ namespace pelsaTra
                             {
                                 e.Graphics.Clear(ForeColor);
 
+                                using (SolidBrush brocha = new SolidBrush(BackColor))
                                 e.Graphics.DrawString(Texto,
                                     Font,
-                                    new SolidBrush(BackColor),
+                                    brocha,
                                     new Rectangle(0, 0, Width, Height),
                                     strFormat);
                             }
@@ -225,9 +230,10 @@ namespace pelsaTra
                             {
                                 e.Graphics.Clear(BackColor);
 
+                                using (SolidBrush brocha = new SolidBrush(ColorTexto))
                                 e.Graphics.DrawString(Texto,
                                     Font,
-                                    new SolidBrush(ColorTexto),
+                                    brocha,
                                     new Rectangle(0, 0, Width, Height),
                                     strFormat);
                             }
@@ -240,48 +246,58 @@ namespace pelsaTra
             // bottom; with the 28 px height it is 16 px tall.
             if (focus)
             {
-                Pen	p	= new Pen(new SolidBrush(Color.Gray));
-                p.DashStyle = DashStyle.Dash;
+                using (Pen	p	= new Pen(Color.Gray))
+                {
+                    p.DashStyle = DashStyle.Dash;
 
-                Rectangle rect = new Rectangle(0, 0, Width, Height);
-                e.Graphics.DrawRectangle(p, rect.X + 5, rect.Y + 5, rect.Width - 12, rect.Height - 12);
+                    Rectangle rect = new Rectangle(0, 0, Width, Height);
+                    e.Graphics.DrawRectangle(p, rect.X + 5, rect.Y + 5, rect.Width - 12, rect.Height - 12);
+                }
             }
         }
         /// <summary>
-        /// Base is not called, so LocationChanged subscribers are not notified; this override only
-        /// forces a new background copy at the new position.
+        /// Forces a new background copy at the new position.
         /// </summary>
         protected override void OnLocationChanged(EventArgs e)
         {
+            if (BitMapFondo != null) BitMapFondo.Dispose();
             BitMapFondo = null;
+            base.OnLocationChanged(e);
+            Invalidate();
         }
         protected override void OnGotFocus(EventArgs e)
         {
+            base.OnGotFocus(e);
             focus = true;
             Invalidate();
         }
         protected override void OnLostFocus(EventArgs e)
         {
+            base.OnLostFocus(e);
             focus = false;
             Invalidate();
         }
         protected override void OnMouseEnter(EventArgs e)
         {
+            base.OnMouseEnter(e);
             raton = true;
             Invalidate();
         }
         protected override void OnMouseLeave(EventArgs e)
         {
+            base.OnMouseLeave(e);
             raton = false;
             Invalidate();
         }
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            base.OnMouseDown(e);
             pulsado = true;
             Invalidate();
         }
         protected override void OnMouseUp(MouseEventArgs e)
         {
+            base.OnMouseUp(e);
             pulsado = false;
             Invalidate();
         }
@@ -300,9 +316,9 @@ namespace pelsaTra
         }
 
         /// <summary>
-        /// Rebuilds the four state images from files. A missing file is swallowed by the empty
-        /// catch, and the structure keeps the previous state's pieces, so a state silently reuses
-        /// the last images that did load.
+        /// Rebuilds the four state images from files, freeing the images they replace. A missing
+        /// file is swallowed by the empty catch, and the structure keeps the previous state's
+        /// pieces, so a state silently reuses the last images that did load.
         /// </summary>
         private void ConstruirCadenaBoton()
         {
@@ -314,16 +330,17 @@ namespace pelsaTra
 
             try
             {
-                estructura.ImagenLeft = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "left.bmp"));
-                estructura.ImagenCenter = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "center.bmp"));
-                estructura.ImagenRight = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "right.bmp"));
-                estructura.ImagenHover = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "HoverLine.bmp"));
+                estructura.ImagenLeft = Cargar(estructura.ImagenLeft, "left.bmp");
+                estructura.ImagenCenter = Cargar(estructura.ImagenCenter, "center.bmp");
+                estructura.ImagenRight = Cargar(estructura.ImagenRight, "right.bmp");
+                estructura.ImagenHover = Cargar(estructura.ImagenHover, "HoverLine.bmp");
             }
             catch
             {
             }
             // The width passed here decides how far the center piece is stretched, so this must
             // run again after any width change.
+            if (ImagenOn != null) ImagenOn.Dispose();
             ImagenOn = estructura.ObtenerImagenCompleta(Width);
 
             if (ImagenOn != null)
@@ -336,45 +353,72 @@ namespace pelsaTra
                     //alto ideal para dibujar la flecha
                     Height = ImagenOn.Height;
                     Refresh();
+                    LiberarPiezas(estructura);
                     return;
                 }
             }
 
             try
             {
-                estructura.ImagenLeft = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "MOUSEOVERleft.bmp"));
-                estructura.ImagenCenter = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "MOUSEOVERcenter.bmp"));
-                estructura.ImagenRight = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "MOUSEOVERright.bmp"));
+                estructura.ImagenLeft = Cargar(estructura.ImagenLeft, "MOUSEOVERleft.bmp");
+                estructura.ImagenCenter = Cargar(estructura.ImagenCenter, "MOUSEOVERcenter.bmp");
+                estructura.ImagenRight = Cargar(estructura.ImagenRight, "MOUSEOVERright.bmp");
             }
             catch
             {
             }
+            if (ImagenRaton != null) ImagenRaton.Dispose();
             ImagenRaton = estructura.ObtenerImagenCompleta(Width);
 
             try
             {
-                estructura.ImagenLeft = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "PRESIONADOleft.bmp"));
-                estructura.ImagenCenter = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "PRESIONADOcenter.bmp"));
-                estructura.ImagenRight = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "PRESIONADOright.bmp"));
+                estructura.ImagenLeft = Cargar(estructura.ImagenLeft, "PRESIONADOleft.bmp");
+                estructura.ImagenCenter = Cargar(estructura.ImagenCenter, "PRESIONADOcenter.bmp");
+                estructura.ImagenRight = Cargar(estructura.ImagenRight, "PRESIONADOright.bmp");
                 // The pressed state uses its own hover line; the hover state above keeps the line
                 // loaded for the normal state.
-                estructura.ImagenHover = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "HoverLine3.bmp"));
+                estructura.ImagenHover = Cargar(estructura.ImagenHover, "HoverLine3.bmp");
             }
             catch
             {
             }
+            if (ImagenPulsado != null) ImagenPulsado.Dispose();
             ImagenPulsado = estructura.ObtenerImagenCompleta(Width);
 
             try
             {
-                estructura.ImagenLeft = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "DESHABILITADOleft.bmp"));
-                estructura.ImagenCenter = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "DESHABILITADOcenter.bmp"));
-                estructura.ImagenRight = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "DESHABILITADOright.bmp"));
+                estructura.ImagenLeft = Cargar(estructura.ImagenLeft, "DESHABILITADOleft.bmp");
+                estructura.ImagenCenter = Cargar(estructura.ImagenCenter, "DESHABILITADOcenter.bmp");
+                estructura.ImagenRight = Cargar(estructura.ImagenRight, "DESHABILITADOright.bmp");
             }
             catch
             {
             }
+            if (ImagenDesactivada != null) ImagenDesactivada.Dispose();
             ImagenDesactivada = estructura.ObtenerImagenCompleta(Width);
+            LiberarPiezas(estructura);
+        }
+
+        /// <summary>
+        /// Loads one piece from PathBoton and frees the piece it replaces. A failed load throws
+        /// before anything is freed, so the structure keeps the previous piece.
+        /// </summary>
+        private Bitmap Cargar(Bitmap anterior, string fichero)
+        {
+            Bitmap pieza = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, fichero));
+            if (anterior != null) anterior.Dispose();
+            return pieza;
+        }
+
+        /// <summary>
+        /// Frees the pieces left in the structure once the state images are composed.
+        /// </summary>
+        private static void LiberarPiezas(CEstructuraBoton estructura)
+        {
+            foreach (Bitmap pieza in new Bitmap[] { estructura.ImagenLeft, estructura.ImagenCenter, estructura.ImagenRight, estructura.ImagenHover })
+            {
+                if (pieza != null) pieza.Dispose();
+            }
         }
     }
 }

@@ -85,15 +85,17 @@ namespace pelsaTra
         #endregion
 
         /// <summary>
-        /// Any size asked for by the designer or layout is overridden to 133x22, and BitMapFondo is
-        /// cleared first so the next paint copies a background of that size.
+        /// Any size asked for by the designer or layout is overridden to 133x22 (an image keeps its
+        /// own height), and BitMapFondo is freed first so the next paint copies a background of
+        /// that size.
         /// </summary>
         protected override void OnResize(EventArgs e)
         {
+            if (BitMapFondo != null) BitMapFondo.Dispose();
             BitMapFondo = null;
             base.OnResize (e);
             Width = 133;
-            Height= 22;
+            if (ImagenOn == null) Height= 22;
            
             // Cambio la imagen del boton al nuevo tamaño.
             ConstruirCadenaBoton();
@@ -127,6 +129,7 @@ namespace pelsaTra
                     GraphicsUnit.Pixel);
 
                 g.Dispose();
+                bmp.Dispose();
             }
         }
 
@@ -145,9 +148,10 @@ namespace pelsaTra
                 {
                     e.Graphics.Clear(System.Drawing.Color.Gray);
 
+                    using (SolidBrush brocha = new SolidBrush(colorTexto))
                     e.Graphics.DrawString(Texto,
                         Font,
-                        new SolidBrush(colorTexto),
+                        brocha,
                         new Rectangle(0, 0, Width, Height),
                         strFormat);
                 }
@@ -181,9 +185,10 @@ namespace pelsaTra
                             {
                                 e.Graphics.Clear(ForeColor);
 
+                                using (SolidBrush brocha = new SolidBrush(BackColor))
                                 e.Graphics.DrawString(Texto,
                                     Font,
-                                    new SolidBrush(BackColor),
+                                    brocha,
                                     new Rectangle(0, 0, Width, Height),
                                     strFormat);
                             }
@@ -198,9 +203,10 @@ namespace pelsaTra
                             {
                                 e.Graphics.Clear(BackColor);
 
+                                using (SolidBrush brocha = new SolidBrush(colorTexto))
                                 e.Graphics.DrawString(Texto,
                                     Font,
-                                    new SolidBrush(colorTexto),
+                                    brocha,
                                     new Rectangle(0, 0, Width, Height),
                                     strFormat);
                             }
@@ -211,50 +217,60 @@ namespace pelsaTra
 
             if (focus)
             {
-                Pen	p		= new Pen(new SolidBrush(Color.Gray));
-                p.DashStyle = DashStyle.Dash;
+                using (Pen	p		= new Pen(Color.Gray))
+                {
+                    p.DashStyle = DashStyle.Dash;
 
-                Rectangle rect	= new Rectangle(0, 0, Width, Height);
-                // On the 133x22 size the dashed outline is 121x10, starting 5 px in from the
-                // top-left.
-                e.Graphics.DrawRectangle(p, rect.X + 5, rect.Y + 5, rect.Width - 12, rect.Height - 12);
+                    Rectangle rect	= new Rectangle(0, 0, Width, Height);
+                    // On the 133x22 size the dashed outline is 121x10, starting 5 px in from the
+                    // top-left.
+                    e.Graphics.DrawRectangle(p, rect.X + 5, rect.Y + 5, rect.Width - 12, rect.Height - 12);
+                }
             }
         }
         /// <summary>
-        /// Only clears the cached background; base is not called, so LocationChanged handlers are
-        /// not raised.
+        /// Frees the cached background so it is copied again at the new position.
         /// </summary>
         protected override void OnLocationChanged(EventArgs e)
         {
+            if (BitMapFondo != null) BitMapFondo.Dispose();
             BitMapFondo = null;
+            base.OnLocationChanged(e);
+            Invalidate();
         }
         protected override void OnGotFocus(EventArgs e)
         {
+            base.OnGotFocus(e);
             focus = true;
             Invalidate();
         }
         protected override void OnLostFocus(EventArgs e)
         {
+            base.OnLostFocus(e);
             focus = false;
             Invalidate();
         }
         protected override void OnMouseEnter(EventArgs e)
         {
+            base.OnMouseEnter(e);
             raton = true;
             Invalidate();
         }
         protected override void OnMouseLeave(EventArgs e)
         {
+            base.OnMouseLeave(e);
             raton = false;
             Invalidate();
         }
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            base.OnMouseDown(e);
             pulsado = true;
             Invalidate();
         }
         protected override void OnMouseUp(MouseEventArgs e)
         {
+            base.OnMouseUp(e);
             pulsado = false;
             Invalidate();
         }
@@ -273,8 +289,8 @@ namespace pelsaTra
 
         /// <summary>
         /// The normal and hover states share FilaReport.png, and the pressed and disabled states
-        /// share Fila2Report.png. A file that fails to load leaves the previous image in the
-        /// structure.
+        /// share Fila2Report.png. The state images it replaces are freed. A file that fails to load
+        /// leaves the previous image in the structure.
         /// </summary>
         private void ConstruirCadenaBoton()
         {
@@ -286,11 +302,12 @@ namespace pelsaTra
 
             try
             {
-                estructura.Imagen = (Bitmap)Bitmap.FromFile(Path.Combine(AppPaths.BasePath, "FilaReport.png"));
+                estructura.Imagen = Cargar(estructura.Imagen, "FilaReport.png");
             }
             catch
             {
             }
+            if (ImagenOn != null) ImagenOn.Dispose();
             ImagenOn = estructura.ObtenerImagenCompleta();
 
             if (ImagenOn != null)
@@ -302,17 +319,19 @@ namespace pelsaTra
                     //alto ideal para dibujar la flecha
                     Height = ImagenOn.Height;
                     Refresh();
+                    if (estructura.Imagen != null) estructura.Imagen.Dispose();
                     return;
                 }
             }
 
             try
             {
-                estructura.Imagen = (Bitmap)Bitmap.FromFile(Path.Combine(AppPaths.BasePath, "FilaReport.png"));
+                estructura.Imagen = Cargar(estructura.Imagen, "FilaReport.png");
             }
             catch
             {
             }
+            if (ImagenRaton != null) ImagenRaton.Dispose();
             ImagenRaton = estructura.ObtenerImagenCompleta();
 
             try
@@ -320,21 +339,35 @@ namespace pelsaTra
                 // Set before loading, so a failed load still switches the text colour for the
                 // pressed and disabled images.
                 estructura.ColorTexto = colorRaton;
-                estructura.Imagen = (Bitmap)Bitmap.FromFile(Path.Combine(AppPaths.BasePath, "Fila2Report.png"));
+                estructura.Imagen = Cargar(estructura.Imagen, "Fila2Report.png");
             }
             catch
             {
             }
+            if (ImagenPulsado != null) ImagenPulsado.Dispose();
             ImagenPulsado = estructura.ObtenerImagenCompleta();
 
             try
             {
-                estructura.Imagen = (Bitmap)Bitmap.FromFile(Path.Combine(AppPaths.BasePath, "Fila2Report.png"));
+                estructura.Imagen = Cargar(estructura.Imagen, "Fila2Report.png");
             }
             catch
             {
             }
+            if (ImagenDesactivada != null) ImagenDesactivada.Dispose();
             ImagenDesactivada = estructura.ObtenerImagenCompleta();
+            if (estructura.Imagen != null) estructura.Imagen.Dispose();
+        }
+
+        /// <summary>
+        /// Loads one image from AppPaths.BasePath and frees the image it replaces. A failed load
+        /// throws before anything is freed, so the structure keeps the previous image.
+        /// </summary>
+        private static Bitmap Cargar(Bitmap anterior, string fichero)
+        {
+            Bitmap imagen = (Bitmap)Bitmap.FromFile(Path.Combine(AppPaths.BasePath, fichero));
+            if (anterior != null) anterior.Dispose();
+            return imagen;
         }
     }
 }

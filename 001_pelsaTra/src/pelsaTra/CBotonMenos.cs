@@ -59,7 +59,7 @@ namespace pelsaTra
         public System.Drawing.Font Fuente
         {
             get	{	return fuente;	}
-            set	{	fuente = value;	}
+            set	{	fuente = value; ConstruirCadenaBoton();	}
         }
         public System.Drawing.Color ColorTexto
         {
@@ -104,14 +104,16 @@ namespace pelsaTra
         #endregion
 
         /// <summary>
-        /// The background cache is dropped before the height is forced to 28, so the next paint
-        /// copies the parent area at the new size.
+        /// The background cache is freed before the height is forced to 28 (only while there is no
+        /// image; an image keeps its own height), so the next paint copies the parent area at the
+        /// new size.
         /// </summary>
         protected override void OnResize(EventArgs e)
         {
+            if (BitMapFondo != null) BitMapFondo.Dispose();
             BitMapFondo = null;
             base.OnResize (e);
-            Height = 28;
+            if (ImagenOn == null) Height = 28;
            
             // Cambio la imagen del boton al nuevo tamaño.
             ConstruirCadenaBoton();
@@ -144,6 +146,7 @@ namespace pelsaTra
                     GraphicsUnit.Pixel);
 
                 g.Dispose();
+                bmp.Dispose();
             }
         }
 
@@ -161,9 +164,10 @@ namespace pelsaTra
                 {
                     e.Graphics.Clear(System.Drawing.Color.Gray);
 
+                    using (SolidBrush brocha = new SolidBrush(ColorTexto))
                     e.Graphics.DrawString(Texto,
                         Font,
-                        new SolidBrush(ColorTexto),
+                        brocha,
                         new Rectangle(0, 0, Width, Height),
                         strFormat);
                 }
@@ -197,9 +201,10 @@ namespace pelsaTra
                             {
                                 e.Graphics.Clear(ForeColor);
 
+                                using (SolidBrush brocha = new SolidBrush(BackColor))
                                 e.Graphics.DrawString(Texto,
                                     this.Font,
-                                    new SolidBrush(BackColor),
+                                    brocha,
                                     new Rectangle(0, 0, Width, Height),
                                     strFormat);
                             }
@@ -214,9 +219,10 @@ namespace pelsaTra
                             {
                                 e.Graphics.Clear(BackColor);
 
+                                using (SolidBrush brocha = new SolidBrush(ColorTexto))
                                 e.Graphics.DrawString(Texto,
                                     Font,
-                                    new SolidBrush(ColorTexto),
+                                    brocha,
                                     new Rectangle(0, 0, Width, Height),
                                     strFormat);
                             }
@@ -228,47 +234,58 @@ namespace pelsaTra
             // top-left and 7 px at the bottom-right.
             if (focus)
             {
-                Pen	p	= new Pen(new SolidBrush(Color.Gray));
-                p.DashStyle = DashStyle.Dash;
+                using (Pen	p	= new Pen(Color.Gray))
+                {
+                    p.DashStyle = DashStyle.Dash;
 
-                Rectangle rect = new Rectangle(0, 0, Width, Height);
-                e.Graphics.DrawRectangle(p, rect.X + 5, rect.Y + 5, rect.Width - 12, rect.Height - 12);
+                    Rectangle rect = new Rectangle(0, 0, Width, Height);
+                    e.Graphics.DrawRectangle(p, rect.X + 5, rect.Y + 5, rect.Width - 12, rect.Height - 12);
+                }
             }
         }
         /// <summary>
-        /// Base is not called; the override only invalidates the background cache.
+        /// Frees the background cache so it is copied again at the new position.
         /// </summary>
         protected override void OnLocationChanged(EventArgs e)
         {
+            if (BitMapFondo != null) BitMapFondo.Dispose();
             BitMapFondo = null;
+            base.OnLocationChanged(e);
+            Invalidate();
         }
         protected override void OnGotFocus(EventArgs e)
         {
+            base.OnGotFocus(e);
             focus = true;
             Invalidate();
         }
         protected override void OnLostFocus(EventArgs e)
         {
+            base.OnLostFocus(e);
             focus = false;
             Invalidate();
         }
         protected override void OnMouseEnter(EventArgs e)
         {
+            base.OnMouseEnter(e);
             raton = true;
             Invalidate();
         }
         protected override void OnMouseLeave(EventArgs e)
         {
+            base.OnMouseLeave(e);
             raton = false;
             Invalidate();
         }
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            base.OnMouseDown(e);
             pulsado = true;
             Invalidate();
         }
         protected override void OnMouseUp(MouseEventArgs e)
         {
+            base.OnMouseUp(e);
             pulsado = false;
             Invalidate();
         }
@@ -285,8 +302,8 @@ namespace pelsaTra
             base.OnKeyPress(e);
         }
         /// <summary>
-        /// A failed load is ignored and the structure keeps the previous pieces, so a missing state
-        /// falls back to the last images that did load.
+        /// Frees the state images it replaces. A failed load is ignored and the structure keeps the
+        /// previous pieces, so a missing state falls back to the last images that did load.
         /// </summary>
         private void ConstruirCadenaBoton()
         {
@@ -298,14 +315,15 @@ namespace pelsaTra
 
             try
             {
-                estructura.ImagenLeft = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "left.bmp"));
-                estructura.ImagenCenter = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "center.bmp"));
-                estructura.ImagenRight = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "right.bmp"));
-                estructura.ImagenHover = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "HoverLinemenos.bmp"));
+                estructura.ImagenLeft = Cargar(estructura.ImagenLeft, "left.bmp");
+                estructura.ImagenCenter = Cargar(estructura.ImagenCenter, "center.bmp");
+                estructura.ImagenRight = Cargar(estructura.ImagenRight, "right.bmp");
+                estructura.ImagenHover = Cargar(estructura.ImagenHover, "HoverLinemenos.bmp");
             }
             catch
             {
             }
+            if (ImagenOn != null) ImagenOn.Dispose();
             ImagenOn = estructura.ObtenerImagenCompleta(Width);
 
             if (ImagenOn != null)
@@ -317,45 +335,72 @@ namespace pelsaTra
                     //alto ideal para dibujar la flecha
                     Height = ImagenOn.Height; 
                     Refresh();
+                    LiberarPiezas(estructura);
                     return;
                 }
             }
 
             try
             {
-                estructura.ImagenLeft = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "MOUSEOVERleft.bmp"));
-                estructura.ImagenCenter = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "MOUSEOVERcenter.bmp"));
-                estructura.ImagenRight = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "MOUSEOVERright.bmp"));
+                estructura.ImagenLeft = Cargar(estructura.ImagenLeft, "MOUSEOVERleft.bmp");
+                estructura.ImagenCenter = Cargar(estructura.ImagenCenter, "MOUSEOVERcenter.bmp");
+                estructura.ImagenRight = Cargar(estructura.ImagenRight, "MOUSEOVERright.bmp");
             }
             catch
             {
             }
+            if (ImagenRaton != null) ImagenRaton.Dispose();
             ImagenRaton = estructura.ObtenerImagenCompleta(Width);
 
             try
             {
-                estructura.ImagenLeft = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "PRESIONADOleft.bmp"));
-                estructura.ImagenCenter = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "PRESIONADOcenter.bmp"));
-                estructura.ImagenRight = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "PRESIONADOright.bmp"));
+                estructura.ImagenLeft = Cargar(estructura.ImagenLeft, "PRESIONADOleft.bmp");
+                estructura.ImagenCenter = Cargar(estructura.ImagenCenter, "PRESIONADOcenter.bmp");
+                estructura.ImagenRight = Cargar(estructura.ImagenRight, "PRESIONADOright.bmp");
                 // The pressed state takes its own "menos" hover line; the hover state reuses the
                 // one loaded for the normal state.
-                estructura.ImagenHover = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "HoverLine3menos.bmp"));
+                estructura.ImagenHover = Cargar(estructura.ImagenHover, "HoverLine3menos.bmp");
             }
             catch
             {
             }
+            if (ImagenPulsado != null) ImagenPulsado.Dispose();
             ImagenPulsado = estructura.ObtenerImagenCompleta(Width);
 
             try
             {
-                estructura.ImagenLeft = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "DESHABILITADOleft.bmp"));
-                estructura.ImagenCenter = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "DESHABILITADOcenter.bmp"));
-                estructura.ImagenRight = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, "DESHABILITADOright.bmp"));
+                estructura.ImagenLeft = Cargar(estructura.ImagenLeft, "DESHABILITADOleft.bmp");
+                estructura.ImagenCenter = Cargar(estructura.ImagenCenter, "DESHABILITADOcenter.bmp");
+                estructura.ImagenRight = Cargar(estructura.ImagenRight, "DESHABILITADOright.bmp");
             }
             catch
             {
             }
+            if (ImagenDesactivada != null) ImagenDesactivada.Dispose();
             ImagenDesactivada = estructura.ObtenerImagenCompleta(Width);
+            LiberarPiezas(estructura);
+        }
+
+        /// <summary>
+        /// Loads one piece from PathBoton and frees the piece it replaces. A failed load throws
+        /// before anything is freed, so the structure keeps the previous piece.
+        /// </summary>
+        private Bitmap Cargar(Bitmap anterior, string fichero)
+        {
+            Bitmap pieza = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, fichero));
+            if (anterior != null) anterior.Dispose();
+            return pieza;
+        }
+
+        /// <summary>
+        /// Frees the pieces left in the structure once the state images are composed.
+        /// </summary>
+        private static void LiberarPiezas(CEstructuraBoton estructura)
+        {
+            foreach (Bitmap pieza in new Bitmap[] { estructura.ImagenLeft, estructura.ImagenCenter, estructura.ImagenRight, estructura.ImagenHover })
+            {
+                if (pieza != null) pieza.Dispose();
+            }
         }
     }
 }

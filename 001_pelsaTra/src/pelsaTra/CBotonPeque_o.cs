@@ -93,6 +93,7 @@ namespace pelsaTra {
             set {
                 cTexto = value;
                 CrearImagenCompleta();
+                Invalidate();
             }
         }
 
@@ -146,9 +147,9 @@ namespace pelsaTra {
             base.OnResize(e);
 
             // Any size the designer or caller sets is replaced by 73 by 22, so the control never
-            // keeps another size.
+            // keeps another size; a face image keeps its own height.
             Width = 73;
-            Height = 22;
+            if(ImagenOn == null) Height = 22;
 
             // The face images are rebuilt after every resize so that they match the forced size.
             CrearImagenCompleta();
@@ -181,6 +182,7 @@ namespace pelsaTra {
                 // button looks transparent over the parent.
                 oGrafico.DrawImage(oBmpCopia, new Rectangle(0, 0, oBmpBackGround.Width, oBmpBackGround.Height), new Rectangle(Left + nIncremento, Top + nTopIncremento, oBmpBackGround.Width, oBmpBackGround.Height), GraphicsUnit.Pixel);
                 oGrafico.Dispose();
+                oBmpCopia.Dispose();
             }
         }
 
@@ -200,7 +202,7 @@ namespace pelsaTra {
                     // Clear replaces the copied background as well, so this fallback shows only
                     // the text.
                     e.Graphics.Clear(System.Drawing.Color.Transparent);
-                    e.Graphics.DrawString(Texto, Font, new SolidBrush(oColorTextoDefecto), new System.Drawing.Rectangle(0, 0, Width, Height), oStringFormat);
+                    using(SolidBrush oBrocha = new SolidBrush(oColorTextoDefecto)) e.Graphics.DrawString(Texto, Font, oBrocha, new System.Drawing.Rectangle(0, 0, Width, Height), oStringFormat);
                     return;
                 }
             } else {
@@ -218,14 +220,14 @@ namespace pelsaTra {
                             // With no hover image, the fore and back colours are swapped for the
                             // fill and the text so the hover state stands out.
                             e.Graphics.Clear(ForeColor);
-                            e.Graphics.DrawString(Texto, Font, new SolidBrush(BackColor), new Rectangle(0, 0, Width, Height), oStringFormat);
+                            using(SolidBrush oBrocha = new SolidBrush(BackColor)) e.Graphics.DrawString(Texto, Font, oBrocha, new Rectangle(0, 0, Width, Height), oStringFormat);
                         }
                     } else {
                         if(ImagenOn != null) {
                             e.Graphics.DrawImage(ImagenOn, 0, 0);
                         } else {
                             e.Graphics.Clear(System.Drawing.Color.Transparent);
-                            e.Graphics.DrawString(Texto, Font, new SolidBrush(oColorTextoDefecto), new System.Drawing.Rectangle(0, 0, Width, Height), oStringFormat);
+                            using(SolidBrush oBrocha = new SolidBrush(oColorTextoDefecto)) e.Graphics.DrawString(Texto, Font, oBrocha, new System.Drawing.Rectangle(0, 0, Width, Height), oStringFormat);
                         }
                     }
                 }
@@ -234,21 +236,22 @@ namespace pelsaTra {
             // The focus dash rectangle is drawn over whichever state image was painted, 5 pixels
             // in from the top and left.
             if(lEnFoco) {
-                Pen oPen = new Pen(new SolidBrush(Color.Gray));
-                oPen.DashStyle = DashStyle.Dash;
-                System.Drawing.Rectangle oRectangle = new Rectangle(0, 0, Width, Height);
-                // Width minus 12 leaves 7 pixels on the right and bottom, e.g. a 73 by 22 button
-                // gives a 61 by 10 box from (5, 5).
-                e.Graphics.DrawRectangle(oPen, oRectangle.X + 5, oRectangle.Y + 5, oRectangle.Width - 12, oRectangle.Height - 12);
+                using(Pen oPen = new Pen(Color.Gray)) {
+                    oPen.DashStyle = DashStyle.Dash;
+                    System.Drawing.Rectangle oRectangle = new Rectangle(0, 0, Width, Height);
+                    // Width minus 12 leaves 7 pixels on the right and bottom, e.g. a 73 by 22 button
+                    // gives a 61 by 10 box from (5, 5).
+                    e.Graphics.DrawRectangle(oPen, oRectangle.X + 5, oRectangle.Y + 5, oRectangle.Width - 12, oRectangle.Height - 12);
+                }
             }
         }
 
         /// <summary>
-        /// Se lanza cuando el control cambia de posicion;
-        /// no se realiza ninguna accion
+        /// Se lanza cuando el control cambia de posicion
         /// </summary>
         /// <param name="e">EventArgs</param>
         protected override void OnLocationChanged(EventArgs e) {
+            base.OnLocationChanged(e);
         }
 
         /// <summary>
@@ -256,6 +259,7 @@ namespace pelsaTra {
         /// </summary>
         /// <param name="e">EventArgs</param>
         protected override void OnGotFocus(EventArgs e) {
+            base.OnGotFocus(e);
             // The focus flag only changes the dashed frame; the state images are left as they are.
             lEnFoco = true;
             Invalidate();
@@ -266,6 +270,7 @@ namespace pelsaTra {
         /// </summary>
         /// <param name="e">EventArgs</param>
         protected override void OnLostFocus(EventArgs e) {
+            base.OnLostFocus(e);
             lEnFoco = false;
             Invalidate();
         }
@@ -275,6 +280,7 @@ namespace pelsaTra {
         /// </summary>
         /// <param name="e">EventArgs</param>
         protected override void OnMouseEnter(EventArgs e) {
+            base.OnMouseEnter(e);
             lConRaton = true;
             Invalidate();
         }
@@ -284,6 +290,7 @@ namespace pelsaTra {
         /// </summary>
         /// <param name="e">EventArgs</param>
         protected override void OnMouseLeave(EventArgs e) {
+            base.OnMouseLeave(e);
             lConRaton = false;
             Invalidate();
         }
@@ -293,6 +300,7 @@ namespace pelsaTra {
         /// </summary>
         /// <param name="e">MouseEventArgs</param>
         protected override void OnMouseDown(MouseEventArgs e) {
+            base.OnMouseDown(e);
             // The pressed flag is set for any mouse button, not only the left one.
             lBotonPulsado = true;
             Invalidate();
@@ -303,6 +311,7 @@ namespace pelsaTra {
         /// </summary>
         /// <param name="e">MouseEventArgs</param>
         protected override void OnMouseUp(MouseEventArgs e) {
+            base.OnMouseUp(e);
             lBotonPulsado = false;
             Invalidate();
         }
@@ -331,7 +340,7 @@ namespace pelsaTra {
         /// </summary>
         private void CrearImagenCompleta() {
             // A new structure each time means no image cache is shared between calls; every state
-            // is built again from file.
+            // is built again from file, and the state images it replaces are freed.
             CEstructuraBotonSimple oEstructura = new CEstructuraBotonSimple();
             oEstructura.Texto = Texto;
             oEstructura.ColorTexto = oColorTextoDefecto;
@@ -340,41 +349,55 @@ namespace pelsaTra {
             try {
                 // A missing or unreadable file is ignored; Imagen then stays null,
                 // ObtenerImagenCompleta returns null and OnPaint uses its fallback drawing.
-                oEstructura.Imagen = (Bitmap)Image.FromFile(Path.Combine(AppPaths.BasePath, @"BotonOn.png"));
+                oEstructura.Imagen = Cargar(oEstructura.Imagen, @"BotonOn.png");
             } catch {
             }
+            if(ImagenOn != null) ImagenOn.Dispose();
             ImagenOn = oEstructura.ObtenerImagenCompleta();
 
             // When the face image height differs from the control, the height is changed and the
             // method stops here; the resize that follows runs it again.
             if(ImagenOn != null && Height != ImagenOn.Height) {
-                // OnResize forces the height back to 22, so a face image of any other height makes
-                // resize and rebuild call each other again.
                 Height = ImagenOn.Height;
                 Refresh();
+                if(oEstructura.Imagen != null) oEstructura.Imagen.Dispose();
                 return;
             }
 
             try {
                 // The hover state is built from the same file as the normal state, so both look
                 // the same.
-                oEstructura.Imagen = (Bitmap)Image.FromFile(Path.Combine(AppPaths.BasePath, @"BotonOn.png"));
+                oEstructura.Imagen = Cargar(oEstructura.Imagen, @"BotonOn.png");
             } catch {
             }
+            if(ImagenRaton != null) ImagenRaton.Dispose();
             ImagenRaton = oEstructura.ObtenerImagenCompleta();
 
             try {
-                oEstructura.Imagen = (Bitmap)Image.FromFile(Path.Combine(AppPaths.BasePath, @"BotonPush.png"));
+                oEstructura.Imagen = Cargar(oEstructura.Imagen, @"BotonPush.png");
             } catch {
             }
+            if(ImagenPulsado != null) ImagenPulsado.Dispose();
             ImagenPulsado = oEstructura.ObtenerImagenCompleta();
 
             try {
                 // The disabled state is built from the same file as the pressed state.
-                oEstructura.Imagen = (Bitmap)Image.FromFile(Path.Combine(AppPaths.BasePath, @"BotonPush.png"));
+                oEstructura.Imagen = Cargar(oEstructura.Imagen, @"BotonPush.png");
             } catch {
             }
+            if(ImagenDesactivada != null) ImagenDesactivada.Dispose();
             ImagenDesactivada = oEstructura.ObtenerImagenCompleta();
+            if(oEstructura.Imagen != null) oEstructura.Imagen.Dispose();
+        }
+
+        /// <summary>
+        /// Loads one image from AppPaths.BasePath and frees the image it replaces. A failed load
+        /// throws before anything is freed, so the structure keeps the previous image.
+        /// </summary>
+        private static Bitmap Cargar(Bitmap anterior, string fichero) {
+            Bitmap imagen = (Bitmap)Image.FromFile(Path.Combine(AppPaths.BasePath, fichero));
+            if(anterior != null) anterior.Dispose();
+            return imagen;
         }
     }
 }

@@ -66,6 +66,7 @@ namespace pelsaTra {
             set {
                 cTexto = value;
                 CrearImagenCompleta();
+                Invalidate();
             }
         }
 
@@ -131,14 +132,14 @@ namespace pelsaTra {
                     // Clearing to Transparent on a control surface gives no see-through effect; it
                     // only wipes what was drawn before.
                     e.Graphics.Clear(System.Drawing.Color.Transparent);
-                    e.Graphics.DrawString(Texto, Font, new SolidBrush(oColorTextoDesactivado), new System.Drawing.Rectangle(0, 0, Width, Height), oStringFormat);
+                    using(SolidBrush oBrocha = new SolidBrush(oColorTextoDesactivado)) e.Graphics.DrawString(Texto, Font, oBrocha, new System.Drawing.Rectangle(0, 0, Width, Height), oStringFormat);
                 }
             } else {
                 if(ImagenEnabled != null) {
                     e.Graphics.DrawImage(ImagenEnabled, 0, 0);
                 } else {
                     e.Graphics.Clear(BackColor);
-                    e.Graphics.DrawString(Texto, Font, new SolidBrush(oColorTextoDefecto), new System.Drawing.Rectangle(0, 0, Width, Height), oStringFormat);
+                    using(SolidBrush oBrocha = new SolidBrush(oColorTextoDefecto)) e.Graphics.DrawString(Texto, Font, oBrocha, new System.Drawing.Rectangle(0, 0, Width, Height), oStringFormat);
                 }
             }
         }
@@ -170,19 +171,24 @@ namespace pelsaTra {
             oEstructura.Fuente = oFuenteTextoDefecto;
 
             // Both images are loaded inside one try, so if the first file fails neither image is
-            // assigned and the old ones, or null, stay in place.
+            // assigned and the old ones, or null, stay in place. Each loaded file and each image
+            // replaced is freed.
             try {
                 oEstructura.Imagen = (Bitmap)Image.FromFile(Path.Combine(AppPaths.BasePath, @"BotonPestañaOff.png"));
                 // The disabled image takes the default (black) text colour and the enabled image
                 // the white one, even though the field names say the opposite.
                 oEstructura.ColorTexto = oColorTextoDefecto;
+                if(ImagenDisabled != null) ImagenDisabled.Dispose();
                 ImagenDisabled = oEstructura.ObtenerImagenCompleta();
+                oEstructura.Imagen.Dispose();
 
                 oEstructura.ColorTexto = oColorTextoDesactivado;
                 // The structure keeps the last text and font, and setting Imagen clears its cache
                 // so the enabled image is built fresh.
                 oEstructura.Imagen = (Bitmap)Image.FromFile(Path.Combine(AppPaths.BasePath, @"BotonPestañaOn.png"));
+                if(ImagenEnabled != null) ImagenEnabled.Dispose();
                 ImagenEnabled = oEstructura.ObtenerImagenCompleta();
+                oEstructura.Imagen.Dispose();
             }catch{}
         }
     }

@@ -135,9 +135,10 @@ namespace pelsaTra {
         /// </summary>
         public Bitmap ImagenHover {
             get { return oBmpControlEncima; }
-            // The hover image does not clear the cache, so setting it after an image was built has
-            // no effect until another property changes.
-            set { oBmpControlEncima = value; }
+            set {
+                oBmpControlEncima = value;
+                oBmpCache = null;
+            }
         }
 
 
@@ -174,20 +175,17 @@ namespace pelsaTra {
         /// </summary>
         /// <param name="nWidth">Ancho total del boton</param>
         private Bitmap CrearImagenCompleta(int nWidth) {
-            // The cache does not depend on nWidth, so a later call with another width returns the
-            // image built at the old width.
-            if(oBmpCache != null) {
+            // The cache holds the image for one width; another width builds a new image.
+            if(oBmpCache != null && oBmpCache.Width == nWidth) {
                 return oBmpCache;
             }
-            // A zero or negative width returns the cache, which is always null here, so the caller
-            // gets null.
+            // A zero or negative width gives null.
             if(nWidth <= 0) {
-                return oBmpCache;
+                return null;
             }
 
-            // The height comes from the centre piece alone; with only side pieces set,
-            // ImagenCenter is null and this line throws.
-            Bitmap oBmp = new Bitmap(nWidth, ImagenCenter.Height, PixelFormat.Format32bppArgb);
+            // The height comes from the centre piece, or from a side piece when there is no centre.
+            Bitmap oBmp = new Bitmap(nWidth, (ImagenCenter ?? ImagenLeft ?? ImagenRight).Height, PixelFormat.Format32bppArgb);
             using(Graphics oGraph = Graphics.FromImage(oBmp)) {
                 oGraph.CompositingQuality = CompositingQuality.HighQuality;
                 oGraph.InterpolationMode = InterpolationMode.Bicubic;
@@ -229,10 +227,12 @@ namespace pelsaTra {
                 }
 
                 if(!string.IsNullOrEmpty(Texto)) {
-                    StringFormat oStringFormat = new StringFormat();
-                    oStringFormat.Alignment = System.Drawing.StringAlignment.Center;
-                    oStringFormat.LineAlignment = System.Drawing.StringAlignment.Center;
-                    oGraph.DrawString(Texto, Fuente, new SolidBrush(ColorTexto), new System.Drawing.Rectangle(0, 0, oBmp.Width, oBmp.Height), oStringFormat);
+                    using(StringFormat oStringFormat = new StringFormat())
+                    using(SolidBrush oBrush = new SolidBrush(ColorTexto)) {
+                        oStringFormat.Alignment = System.Drawing.StringAlignment.Center;
+                        oStringFormat.LineAlignment = System.Drawing.StringAlignment.Center;
+                        oGraph.DrawString(Texto, Fuente, oBrush, new System.Drawing.Rectangle(0, 0, oBmp.Width, oBmp.Height), oStringFormat);
+                    }
                 }
             }
 

@@ -97,9 +97,10 @@ namespace pelsaTra {
         /// </summary>
         public Bitmap ImagenHover {
             get { return oBmpControlEncima; }
-            // Setting the hover image does not clear the cache, so it shows only after another
-            // property changes.
-            set { oBmpControlEncima = value; }
+            set {
+                oBmpControlEncima = value;
+                oBmpCache = null;
+            }
         }
 
 
@@ -147,10 +148,12 @@ namespace pelsaTra {
                 }
 
                 if(!string.IsNullOrEmpty(Texto)) {
-                    StringFormat oStringFormat = new StringFormat();
-                    oStringFormat.Alignment = System.Drawing.StringAlignment.Center;
-                    oStringFormat.LineAlignment = System.Drawing.StringAlignment.Center;
-                    oGraph.DrawString(Texto, Fuente, new SolidBrush(ColorTexto), new System.Drawing.Rectangle(0, 0, oBmp.Width, oBmp.Height), oStringFormat);
+                    using(StringFormat oStringFormat = new StringFormat())
+                    using(SolidBrush oBrush = new SolidBrush(ColorTexto)) {
+                        oStringFormat.Alignment = System.Drawing.StringAlignment.Center;
+                        oStringFormat.LineAlignment = System.Drawing.StringAlignment.Center;
+                        oGraph.DrawString(Texto, Fuente, oBrush, new System.Drawing.Rectangle(0, 0, oBmp.Width, oBmp.Height), oStringFormat);
+                    }
                 }
             }
 

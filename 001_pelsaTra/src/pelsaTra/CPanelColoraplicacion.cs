@@ -36,10 +36,10 @@ namespace pelsaTra {
             e.Graphics.Clear(oColorAplicacion);
             // Width - 1 and Height - 1 keep the outer one-pixel frame inside the control, since
             // DrawRectangle draws one pixel past the given size.
-            e.Graphics.DrawRectangle(new Pen(oColorBordeGris), new System.Drawing.Rectangle(0, 0, Width - 1, Height - 1));
+            using(Pen oPenGris = new Pen(oColorBordeGris)) e.Graphics.DrawRectangle(oPenGris, new System.Drawing.Rectangle(0, 0, Width - 1, Height - 1));
             // The inner frame sits one pixel inside the outer one, e.g. 100 by 50 gives a box from
             // (1, 1) to (98, 48).
-            e.Graphics.DrawRectangle(new Pen(oColorBordeAplicacion), new System.Drawing.Rectangle(1, 1, Width - 3, Height - 3));
+            using(Pen oPenAplicacion = new Pen(oColorBordeAplicacion)) e.Graphics.DrawRectangle(oPenAplicacion, new System.Drawing.Rectangle(1, 1, Width - 3, Height - 3));
         }
 
         /// <summary>

@@ -69,8 +69,10 @@ namespace pelsaTra {
         /// </summary>
         public Color ColorFondo {
             get { return oColorFondo; }
-            // Changing the colour does not invalidate, so it shows only on the next repaint.
-            set { oColorFondo = value; }
+            set {
+                oColorFondo = value;
+                Invalidate();
+            }
         }
 
 
@@ -96,17 +98,17 @@ namespace pelsaTra {
             if(!string.IsNullOrEmpty(Titulo)) {
                 // The title band is 36 pixels high and is drawn only when a title exists; below it
                 // the frame starts at nPosY.
-                oGraph.FillRectangle(new SolidBrush(Color.FromArgb(89, 89, 89)), new Rectangle(0, 0, Width - 1, 36));
-                oGraph.DrawRectangle(new Pen(Color.FromArgb(136, 136, 136)), new Rectangle(1, 1, Width - 3, 33));
-                oGraph.DrawRectangle(new Pen(Color.FromArgb(50, 50, 50)), new System.Drawing.Rectangle(0, 0, Width - 1, 36));
+                using(SolidBrush oBanda = new SolidBrush(Color.FromArgb(89, 89, 89))) oGraph.FillRectangle(oBanda, new Rectangle(0, 0, Width - 1, 36));
+                using(Pen oClaro = new Pen(Color.FromArgb(136, 136, 136))) oGraph.DrawRectangle(oClaro, new Rectangle(1, 1, Width - 3, 33));
+                using(Pen oOscuro = new Pen(Color.FromArgb(50, 50, 50))) oGraph.DrawRectangle(oOscuro, new System.Drawing.Rectangle(0, 0, Width - 1, 36));
 
                 if(!string.IsNullOrEmpty(Titulo)) {
                     oStringFormat.Alignment = StringAlignment.Near;
                     oStringFormat.LineAlignment = StringAlignment.Center;
                     // The title is drawn first in black one pixel lower and then in orange on top,
                     // which gives a drop shadow.
-                    oGraph.DrawString(Titulo, FuenteTitulo, new SolidBrush(Color.Black), new RectangleF(12, 1, Width, 36), oStringFormat);
-                    oGraph.DrawString(Titulo, FuenteTitulo, new SolidBrush(Color.DarkOrange), new RectangleF(12, 0, Width, 36), oStringFormat);
+                    using(SolidBrush oSombra = new SolidBrush(Color.Black)) oGraph.DrawString(Titulo, FuenteTitulo, oSombra, new RectangleF(12, 1, Width, 36), oStringFormat);
+                    using(SolidBrush oTexto = new SolidBrush(Color.DarkOrange)) oGraph.DrawString(Titulo, FuenteTitulo, oTexto, new RectangleF(12, 0, Width, 36), oStringFormat);
                 }
 
                 nPosY = 36;
@@ -114,9 +116,9 @@ namespace pelsaTra {
 
             // The three frames step one pixel inward in dark, mid and light grey, from nPosY down
             // to the bottom edge.
-            oGraph.DrawRectangle(new Pen(Color.FromArgb(50, 50, 50)), new System.Drawing.Rectangle(0, nPosY, Width - 1, Height - 1 - nPosY));
-            oGraph.DrawRectangle(new Pen(Color.FromArgb(136, 136, 136)), new System.Drawing.Rectangle(1, nPosY + 1, Width - 2, Height - 2 - nPosY));
-            oGraph.DrawRectangle(new Pen(Color.FromArgb(249, 249, 249)), new System.Drawing.Rectangle(2, nPosY + 2, Width - 4, Height - 4 - nPosY));
+            using(Pen oOscuro = new Pen(Color.FromArgb(50, 50, 50))) oGraph.DrawRectangle(oOscuro, new System.Drawing.Rectangle(0, nPosY, Width - 1, Height - 1 - nPosY));
+            using(Pen oMedio = new Pen(Color.FromArgb(136, 136, 136))) oGraph.DrawRectangle(oMedio, new System.Drawing.Rectangle(1, nPosY + 1, Width - 3, Height - 3 - nPosY));
+            using(Pen oClaro = new Pen(Color.FromArgb(249, 249, 249))) oGraph.DrawRectangle(oClaro, new System.Drawing.Rectangle(2, nPosY + 2, Width - 5, Height - 5 - nPosY));
 
             // Everything is drawn into the buffer first and copied in one step, so the panel does
             // not flicker while it draws.
@@ -136,8 +138,11 @@ namespace pelsaTra {
         /// <param name="eventargs">Parametros del redimensionado</param>
         protected override void OnResize(System.EventArgs eventargs) {
             base.OnResize(eventargs);
-            // Dropping the buffer makes the next paint build one at the new size; the old Graphics
-            // is not disposed here.
+            // Freeing the buffer makes the next paint build one at the new size.
+            if(oBuffer != null) {
+                oGraph.Dispose();
+                oBuffer.Dispose();
+            }
             oBuffer = null;
             Refresh();
         }

@@ -28,6 +28,8 @@ namespace pelsaTra {
         /// </summary>
         public CPanelTextura() {
             InitializeComponent();
+            // The frames depend on the size, so a resize repaints the whole panel.
+            ResizeRedraw = true;
         }
 
         /// <summary>
@@ -36,8 +38,8 @@ namespace pelsaTra {
         /// <param name="e">Parametros de pintado</param>
         protected override void OnPaint(PaintEventArgs e) {
             // Two frames one pixel apart, dark outside and lighter inside, around the texture.
-            e.Graphics.DrawRectangle(new Pen(oColorBorde1), new System.Drawing.Rectangle(0, 0, Width - 1, Height - 1));
-            e.Graphics.DrawRectangle(new Pen(oColorBorde2), new System.Drawing.Rectangle(1, 1, Width - 3, Height - 3));
+            using(Pen oPen1 = new Pen(oColorBorde1)) e.Graphics.DrawRectangle(oPen1, new System.Drawing.Rectangle(0, 0, Width - 1, Height - 1));
+            using(Pen oPen2 = new Pen(oColorBorde2)) e.Graphics.DrawRectangle(oPen2, new System.Drawing.Rectangle(1, 1, Width - 3, Height - 3));
             // The texture starts 2 pixels in, so it sits inside both frames; e.g. 100 by 50 gives
             // a 96 by 46 fill at (2, 2).
             e.Graphics.FillRectangle(Texturas.BrushTextura, new System.Drawing.Rectangle(2, 2, Width - 4, Height - 4));
