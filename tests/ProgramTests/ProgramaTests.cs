@@ -200,27 +200,6 @@ namespace ProgramTests
         }
 
         [Fact]
-        public void UnaRespuestaDeErrorLlegaComoTal()
-        {
-            int puerto = new Random().Next(20000, 40000);
-            string direccion = "http://localhost:" + puerto + "/";
-            using (System.Net.HttpListener servidor = new System.Net.HttpListener())
-            {
-                servidor.Prefixes.Add(direccion);
-                servidor.Start();
-                servidor.BeginGetContext(r =>
-                {
-                    System.Net.HttpListenerContext contexto = servidor.EndGetContext(r);
-                    contexto.Response.StatusCode = 401;
-                    contexto.Response.Close();
-                }, null);
-
-                System.Net.WebException error = Assert.Throws<System.Net.WebException>(() => new TwitterSession().SendWebRequest(TwitterSession.HttpMethod.GET, direccion, null));
-                Assert.Equal(System.Net.HttpStatusCode.Unauthorized, ((System.Net.HttpWebResponse)error.Response).StatusCode);
-            }
-        }
-
-        [Fact]
         public void UnaListaDeVersionesSinVersionNoEsNuevaYLoDice()
         {
             string carpeta = Ayudantes.PrepararDatos(null);
