@@ -74,6 +74,10 @@ namespace MiMenu
             string Ruta = Path.Combine(AppPaths.BasePath, "General", "Claro.bmp");
             Image img1 = Image.FromFile(Ruta1);
             Image imgProgreso = Image.FromFile(Ruta);
+            // A second Show on the same window frees what the first one made.
+            if (this.FBrush1 != null) this.FBrush1.Dispose();
+            if (this.FBrushProgress != null) this.FBrushProgress.Dispose();
+            if (this.FFont != null) this.FFont.Dispose();
 
             this.FBrush1 = new TextureBrush(img1);
 

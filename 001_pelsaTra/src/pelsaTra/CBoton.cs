@@ -390,9 +390,9 @@ namespace pelsaTra
 
           try
           {
-              EstructuraBoton.ImagenLeft = Cargar(EstructuraBoton.ImagenLeft, @"on\on_1.bmp");
-              EstructuraBoton.ImagenCenter = Cargar(EstructuraBoton.ImagenCenter, @"on\on_2.bmp");
-              EstructuraBoton.ImagenRight = Cargar(EstructuraBoton.ImagenRight, @"on\on_3.bmp");
+              EstructuraBoton.ImagenLeft = CEstructuraBoton.Cargar(EstructuraBoton.ImagenLeft, Path.Combine(directorioPlantillas, @"on\on_1.bmp"));
+              EstructuraBoton.ImagenCenter = CEstructuraBoton.Cargar(EstructuraBoton.ImagenCenter, Path.Combine(directorioPlantillas, @"on\on_2.bmp"));
+              EstructuraBoton.ImagenRight = CEstructuraBoton.Cargar(EstructuraBoton.ImagenRight, Path.Combine(directorioPlantillas, @"on\on_3.bmp"));
           }
           catch { }
           
@@ -405,15 +405,15 @@ namespace pelsaTra
               {
                   Height = ImagenOn.Height;
                   Refresh();
-                  LiberarPiezas(EstructuraBoton);
+                  EstructuraBoton.LiberarPiezas();
                   return;
               }
 
           try
           {
-              EstructuraBoton.ImagenLeft = Cargar(EstructuraBoton.ImagenLeft, @"rak\rak_1.bmp");
-              EstructuraBoton.ImagenCenter = Cargar(EstructuraBoton.ImagenCenter, @"rak\rak_2.bmp");
-              EstructuraBoton.ImagenRight = Cargar(EstructuraBoton.ImagenRight, @"rak\rak_3.bmp");
+              EstructuraBoton.ImagenLeft = CEstructuraBoton.Cargar(EstructuraBoton.ImagenLeft, Path.Combine(directorioPlantillas, @"rak\rak_1.bmp"));
+              EstructuraBoton.ImagenCenter = CEstructuraBoton.Cargar(EstructuraBoton.ImagenCenter, Path.Combine(directorioPlantillas, @"rak\rak_2.bmp"));
+              EstructuraBoton.ImagenRight = CEstructuraBoton.Cargar(EstructuraBoton.ImagenRight, Path.Combine(directorioPlantillas, @"rak\rak_3.bmp"));
           }
           catch { }
 
@@ -422,9 +422,9 @@ namespace pelsaTra
 
           try
           {
-              EstructuraBoton.ImagenLeft = Cargar(EstructuraBoton.ImagenLeft, @"pulsado\pul_1.bmp");
-              EstructuraBoton.ImagenCenter = Cargar(EstructuraBoton.ImagenCenter, @"pulsado\pul_2.bmp");
-              EstructuraBoton.ImagenRight = Cargar(EstructuraBoton.ImagenRight, @"pulsado\pul_3.bmp");
+              EstructuraBoton.ImagenLeft = CEstructuraBoton.Cargar(EstructuraBoton.ImagenLeft, Path.Combine(directorioPlantillas, @"pulsado\pul_1.bmp"));
+              EstructuraBoton.ImagenCenter = CEstructuraBoton.Cargar(EstructuraBoton.ImagenCenter, Path.Combine(directorioPlantillas, @"pulsado\pul_2.bmp"));
+              EstructuraBoton.ImagenRight = CEstructuraBoton.Cargar(EstructuraBoton.ImagenRight, Path.Combine(directorioPlantillas, @"pulsado\pul_3.bmp"));
           }
           catch { }
 
@@ -434,37 +434,15 @@ namespace pelsaTra
           try
           {
               // The disabled image is built from the same pressed templates as ImagenPulsado.
-              EstructuraBoton.ImagenLeft = Cargar(EstructuraBoton.ImagenLeft, @"pulsado\pul_1.bmp");
-              EstructuraBoton.ImagenCenter = Cargar(EstructuraBoton.ImagenCenter, @"pulsado\pul_2.bmp");
-              EstructuraBoton.ImagenRight = Cargar(EstructuraBoton.ImagenRight, @"pulsado\pul_3.bmp");
+              EstructuraBoton.ImagenLeft = CEstructuraBoton.Cargar(EstructuraBoton.ImagenLeft, Path.Combine(directorioPlantillas, @"pulsado\pul_1.bmp"));
+              EstructuraBoton.ImagenCenter = CEstructuraBoton.Cargar(EstructuraBoton.ImagenCenter, Path.Combine(directorioPlantillas, @"pulsado\pul_2.bmp"));
+              EstructuraBoton.ImagenRight = CEstructuraBoton.Cargar(EstructuraBoton.ImagenRight, Path.Combine(directorioPlantillas, @"pulsado\pul_3.bmp"));
           }
           catch { }
 
           if (ImagenDesactivada != null) ImagenDesactivada.Dispose();
           ImagenDesactivada = EstructuraBoton.ObtenerImagenCompleta(Width);
-          LiberarPiezas(EstructuraBoton);
-      }
-
-      /// <summary>
-      /// Loads one template piece and frees the piece it replaces. A failed load throws before
-      /// anything is freed, so the structure keeps the previous piece.
-      /// </summary>
-      private Bitmap Cargar(Bitmap anterior, string fichero)
-      {
-          Bitmap pieza = (Bitmap)Image.FromFile(Path.Combine(directorioPlantillas, fichero));
-          if (anterior != null) anterior.Dispose();
-          return pieza;
-      }
-
-      /// <summary>
-      /// Frees the pieces left in the structure once the state images are built.
-      /// </summary>
-      private static void LiberarPiezas(CEstructuraBoton estructura)
-      {
-          foreach (Bitmap pieza in new Bitmap[] { estructura.ImagenLeft, estructura.ImagenCenter, estructura.ImagenRight })
-          {
-              if (pieza != null) pieza.Dispose();
-          }
+          EstructuraBoton.LiberarPiezas();
       }
       #endregion Métodos Privados
   }

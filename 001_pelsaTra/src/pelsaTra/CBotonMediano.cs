@@ -302,7 +302,7 @@ namespace pelsaTra
 
             try
             {
-                estructura.Imagen = Cargar(estructura.Imagen, "FilaReport.png");
+                estructura.Imagen = CEstructuraBoton.Cargar(estructura.Imagen, Path.Combine(AppPaths.BasePath, "FilaReport.png"));
             }
             catch
             {
@@ -326,7 +326,7 @@ namespace pelsaTra
 
             try
             {
-                estructura.Imagen = Cargar(estructura.Imagen, "FilaReport.png");
+                estructura.Imagen = CEstructuraBoton.Cargar(estructura.Imagen, Path.Combine(AppPaths.BasePath, "FilaReport.png"));
             }
             catch
             {
@@ -339,7 +339,7 @@ namespace pelsaTra
                 // Set before loading, so a failed load still switches the text colour for the
                 // pressed and disabled images.
                 estructura.ColorTexto = colorRaton;
-                estructura.Imagen = Cargar(estructura.Imagen, "Fila2Report.png");
+                estructura.Imagen = CEstructuraBoton.Cargar(estructura.Imagen, Path.Combine(AppPaths.BasePath, "Fila2Report.png"));
             }
             catch
             {
@@ -349,7 +349,7 @@ namespace pelsaTra
 
             try
             {
-                estructura.Imagen = Cargar(estructura.Imagen, "Fila2Report.png");
+                estructura.Imagen = CEstructuraBoton.Cargar(estructura.Imagen, Path.Combine(AppPaths.BasePath, "Fila2Report.png"));
             }
             catch
             {
@@ -357,17 +357,6 @@ namespace pelsaTra
             if (ImagenDesactivada != null) ImagenDesactivada.Dispose();
             ImagenDesactivada = estructura.ObtenerImagenCompleta();
             if (estructura.Imagen != null) estructura.Imagen.Dispose();
-        }
-
-        /// <summary>
-        /// Loads one image from AppPaths.BasePath and frees the image it replaces. A failed load
-        /// throws before anything is freed, so the structure keeps the previous image.
-        /// </summary>
-        private static Bitmap Cargar(Bitmap anterior, string fichero)
-        {
-            Bitmap imagen = (Bitmap)Bitmap.FromFile(Path.Combine(AppPaths.BasePath, fichero));
-            if (anterior != null) anterior.Dispose();
-            return imagen;
         }
     }
 }

@@ -315,10 +315,10 @@ namespace pelsaTra
 
             try
             {
-                estructura.ImagenLeft = Cargar(estructura.ImagenLeft, "left.bmp");
-                estructura.ImagenCenter = Cargar(estructura.ImagenCenter, "center.bmp");
-                estructura.ImagenRight = Cargar(estructura.ImagenRight, "right.bmp");
-                estructura.ImagenHover = Cargar(estructura.ImagenHover, "HoverLinemenos.bmp");
+                estructura.ImagenLeft = CEstructuraBoton.Cargar(estructura.ImagenLeft, Path.Combine(PathBoton, "left.bmp"));
+                estructura.ImagenCenter = CEstructuraBoton.Cargar(estructura.ImagenCenter, Path.Combine(PathBoton, "center.bmp"));
+                estructura.ImagenRight = CEstructuraBoton.Cargar(estructura.ImagenRight, Path.Combine(PathBoton, "right.bmp"));
+                estructura.ImagenHover = CEstructuraBoton.Cargar(estructura.ImagenHover, Path.Combine(PathBoton, "HoverLinemenos.bmp"));
             }
             catch
             {
@@ -335,16 +335,16 @@ namespace pelsaTra
                     //alto ideal para dibujar la flecha
                     Height = ImagenOn.Height; 
                     Refresh();
-                    LiberarPiezas(estructura);
+                    estructura.LiberarPiezas();
                     return;
                 }
             }
 
             try
             {
-                estructura.ImagenLeft = Cargar(estructura.ImagenLeft, "MOUSEOVERleft.bmp");
-                estructura.ImagenCenter = Cargar(estructura.ImagenCenter, "MOUSEOVERcenter.bmp");
-                estructura.ImagenRight = Cargar(estructura.ImagenRight, "MOUSEOVERright.bmp");
+                estructura.ImagenLeft = CEstructuraBoton.Cargar(estructura.ImagenLeft, Path.Combine(PathBoton, "MOUSEOVERleft.bmp"));
+                estructura.ImagenCenter = CEstructuraBoton.Cargar(estructura.ImagenCenter, Path.Combine(PathBoton, "MOUSEOVERcenter.bmp"));
+                estructura.ImagenRight = CEstructuraBoton.Cargar(estructura.ImagenRight, Path.Combine(PathBoton, "MOUSEOVERright.bmp"));
             }
             catch
             {
@@ -354,12 +354,12 @@ namespace pelsaTra
 
             try
             {
-                estructura.ImagenLeft = Cargar(estructura.ImagenLeft, "PRESIONADOleft.bmp");
-                estructura.ImagenCenter = Cargar(estructura.ImagenCenter, "PRESIONADOcenter.bmp");
-                estructura.ImagenRight = Cargar(estructura.ImagenRight, "PRESIONADOright.bmp");
+                estructura.ImagenLeft = CEstructuraBoton.Cargar(estructura.ImagenLeft, Path.Combine(PathBoton, "PRESIONADOleft.bmp"));
+                estructura.ImagenCenter = CEstructuraBoton.Cargar(estructura.ImagenCenter, Path.Combine(PathBoton, "PRESIONADOcenter.bmp"));
+                estructura.ImagenRight = CEstructuraBoton.Cargar(estructura.ImagenRight, Path.Combine(PathBoton, "PRESIONADOright.bmp"));
                 // The pressed state takes its own "menos" hover line; the hover state reuses the
                 // one loaded for the normal state.
-                estructura.ImagenHover = Cargar(estructura.ImagenHover, "HoverLine3menos.bmp");
+                estructura.ImagenHover = CEstructuraBoton.Cargar(estructura.ImagenHover, Path.Combine(PathBoton, "HoverLine3menos.bmp"));
             }
             catch
             {
@@ -369,38 +369,16 @@ namespace pelsaTra
 
             try
             {
-                estructura.ImagenLeft = Cargar(estructura.ImagenLeft, "DESHABILITADOleft.bmp");
-                estructura.ImagenCenter = Cargar(estructura.ImagenCenter, "DESHABILITADOcenter.bmp");
-                estructura.ImagenRight = Cargar(estructura.ImagenRight, "DESHABILITADOright.bmp");
+                estructura.ImagenLeft = CEstructuraBoton.Cargar(estructura.ImagenLeft, Path.Combine(PathBoton, "DESHABILITADOleft.bmp"));
+                estructura.ImagenCenter = CEstructuraBoton.Cargar(estructura.ImagenCenter, Path.Combine(PathBoton, "DESHABILITADOcenter.bmp"));
+                estructura.ImagenRight = CEstructuraBoton.Cargar(estructura.ImagenRight, Path.Combine(PathBoton, "DESHABILITADOright.bmp"));
             }
             catch
             {
             }
             if (ImagenDesactivada != null) ImagenDesactivada.Dispose();
             ImagenDesactivada = estructura.ObtenerImagenCompleta(Width);
-            LiberarPiezas(estructura);
-        }
-
-        /// <summary>
-        /// Loads one piece from PathBoton and frees the piece it replaces. A failed load throws
-        /// before anything is freed, so the structure keeps the previous piece.
-        /// </summary>
-        private Bitmap Cargar(Bitmap anterior, string fichero)
-        {
-            Bitmap pieza = (Bitmap)Bitmap.FromFile(Path.Combine(PathBoton, fichero));
-            if (anterior != null) anterior.Dispose();
-            return pieza;
-        }
-
-        /// <summary>
-        /// Frees the pieces left in the structure once the state images are composed.
-        /// </summary>
-        private static void LiberarPiezas(CEstructuraBoton estructura)
-        {
-            foreach (Bitmap pieza in new Bitmap[] { estructura.ImagenLeft, estructura.ImagenCenter, estructura.ImagenRight, estructura.ImagenHover })
-            {
-                if (pieza != null) pieza.Dispose();
-            }
+            estructura.LiberarPiezas();
         }
     }
 }

@@ -349,7 +349,7 @@ namespace pelsaTra {
             try {
                 // A missing or unreadable file is ignored; Imagen then stays null,
                 // ObtenerImagenCompleta returns null and OnPaint uses its fallback drawing.
-                oEstructura.Imagen = Cargar(oEstructura.Imagen, @"BotonOn.png");
+                oEstructura.Imagen = CEstructuraBoton.Cargar(oEstructura.Imagen, Path.Combine(AppPaths.BasePath, @"BotonOn.png"));
             } catch {
             }
             if(ImagenOn != null) ImagenOn.Dispose();
@@ -367,14 +367,14 @@ namespace pelsaTra {
             try {
                 // The hover state is built from the same file as the normal state, so both look
                 // the same.
-                oEstructura.Imagen = Cargar(oEstructura.Imagen, @"BotonOn.png");
+                oEstructura.Imagen = CEstructuraBoton.Cargar(oEstructura.Imagen, Path.Combine(AppPaths.BasePath, @"BotonOn.png"));
             } catch {
             }
             if(ImagenRaton != null) ImagenRaton.Dispose();
             ImagenRaton = oEstructura.ObtenerImagenCompleta();
 
             try {
-                oEstructura.Imagen = Cargar(oEstructura.Imagen, @"BotonPush.png");
+                oEstructura.Imagen = CEstructuraBoton.Cargar(oEstructura.Imagen, Path.Combine(AppPaths.BasePath, @"BotonPush.png"));
             } catch {
             }
             if(ImagenPulsado != null) ImagenPulsado.Dispose();
@@ -382,22 +382,12 @@ namespace pelsaTra {
 
             try {
                 // The disabled state is built from the same file as the pressed state.
-                oEstructura.Imagen = Cargar(oEstructura.Imagen, @"BotonPush.png");
+                oEstructura.Imagen = CEstructuraBoton.Cargar(oEstructura.Imagen, Path.Combine(AppPaths.BasePath, @"BotonPush.png"));
             } catch {
             }
             if(ImagenDesactivada != null) ImagenDesactivada.Dispose();
             ImagenDesactivada = oEstructura.ObtenerImagenCompleta();
             if(oEstructura.Imagen != null) oEstructura.Imagen.Dispose();
-        }
-
-        /// <summary>
-        /// Loads one image from AppPaths.BasePath and frees the image it replaces. A failed load
-        /// throws before anything is freed, so the structure keeps the previous image.
-        /// </summary>
-        private static Bitmap Cargar(Bitmap anterior, string fichero) {
-            Bitmap imagen = (Bitmap)Image.FromFile(Path.Combine(AppPaths.BasePath, fichero));
-            if(anterior != null) anterior.Dispose();
-            return imagen;
         }
     }
 }

@@ -144,6 +144,31 @@ namespace pelsaTra {
 
 
         /// <summary>
+        /// Loads a piece from file and frees the piece it replaces. A failed load throws before
+        /// anything is freed, so the caller keeps the previous piece.
+        /// </summary>
+        /// <param name="anterior">Pieza que se sustituye</param>
+        /// <param name="ruta">Fichero de la nueva pieza</param>
+        public static Bitmap Cargar(Bitmap anterior, string ruta) {
+            Bitmap pieza = (Bitmap)Image.FromFile(ruta);
+            if(anterior != null) {
+                anterior.Dispose();
+            }
+            return pieza;
+        }
+
+        /// <summary>
+        /// Frees the pieces once the images built from them are no longer needed.
+        /// </summary>
+        public void LiberarPiezas() {
+            foreach(Bitmap oPieza in new Bitmap[] { ImagenLeft, ImagenCenter, ImagenRight, ImagenHover }) {
+                if(oPieza != null) {
+                    oPieza.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
         /// Respondera la imagen completa del boton
         /// </summary>
         /// <param name="nWidth">Ancho total del boton</param>
