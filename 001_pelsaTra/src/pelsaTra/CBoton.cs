@@ -378,8 +378,8 @@ namespace pelsaTra
     }
       /// <summary>
       /// Builds each state image at the current Width from three template pieces, freeing the
-      /// images it replaces. Load errors are swallowed. A missing file leaves that piece, and the pieces after it, as they were loaded
-      /// for the previous state.
+      /// images it replaces. Load errors are swallowed. A missing file leaves that piece, and the
+      /// pieces after it, as they were loaded for the previous state.
       /// </summary>
       private void    ImagenesBoton ()
       {
