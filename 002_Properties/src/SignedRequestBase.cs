@@ -170,11 +170,9 @@ public partial class SignedRequestBase
                 return global::System.Web.HttpUtility.UrlEncode(string.Format(StringLookup.DecodeString(-1993588040), consumerSecret, tokenSecret));
             case SignedRequestBase.SignatureMethod.HMACSHA1:
                 string signatureBase = this.BuildSignatureBase(url, consumerKey, token, tokenSecret, httpMethod, timeStamp, nonce, verifier, StringLookup.DecodeString(-1993588054), out normalizedUrl, out normalizedRequestParameters);
-                using (System.Security.Cryptography.HMACSHA1 hmacsha1 = new System.Security.Cryptography.HMACSHA1())
-                {
-                    hmacsha1.Key = System.Text.Encoding.ASCII.GetBytes(string.Format(StringLookup.DecodeString(-1993588040), this.PercentEncode(consumerSecret), string.IsNullOrEmpty(tokenSecret) ? string.Empty : this.PercentEncode(tokenSecret)));
-                    return this.ComputeSignature(signatureBase, hmacsha1);
-                }
+                System.Security.Cryptography.HMACSHA1 hmacsha1 = new System.Security.Cryptography.HMACSHA1();
+                hmacsha1.Key = System.Text.Encoding.ASCII.GetBytes(string.Format(StringLookup.DecodeString(-1993588040), this.PercentEncode(consumerSecret), string.IsNullOrEmpty(tokenSecret) ? string.Empty : this.PercentEncode(tokenSecret)));
+                return this.ComputeSignature(signatureBase, hmacsha1);
         }
         throw new ArgumentException(StringLookup.DecodeString(-1993587878), StringLookup.DecodeString(-1993588309));
     }
