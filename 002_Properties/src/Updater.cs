@@ -42,20 +42,27 @@ internal sealed partial class Updater
         string serverVersion = string.Empty;
         StringBuilder releaseNotes = new StringBuilder();
 
-        do
+        try
         {
-            line = sr.ReadLine();
-            releaseNotes.AppendLine(line);
-            if ((serverVersion == string.Empty) && (line != null))
+            do
             {
-                if ((line.ToUpper().IndexOf(StringLookup.DecodeString(-1993587490)) != -1) || (line.ToUpper().IndexOf(StringLookup.DecodeString(-1993587505)) != -1))
+                line = sr.ReadLine();
+                releaseNotes.AppendLine(line);
+                if ((serverVersion == string.Empty) && (line != null))
                 {
-                    serverVersion = line.Split(' ')[0].Substring(8);
+                    if ((line.ToUpper().IndexOf(StringLookup.DecodeString(-1993587490)) != -1) || (line.ToUpper().IndexOf(StringLookup.DecodeString(-1993587505)) != -1))
+                    {
+                        serverVersion = line.Split(' ')[0].Substring(8);
+                    }
                 }
-            }
-        } while ((line != null));
-
-        webStream.Close();
+            } while ((line != null));
+        }
+        finally
+        {
+            webStream.Close();
+            sr.Dispose();
+            wc.Dispose();
+        }
 
         bool hayNuevaVersion = false;
 

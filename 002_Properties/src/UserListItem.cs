@@ -48,7 +48,7 @@ public sealed partial class UserListItem : AListViewItem
         //Color de fondo
         aux = y + posx; auxx = x + posx;
         Color Fondo = base.Seleccionado ? FondoSeleccionado : FondoNormal;
-        g.FillRectangle(new SolidBrush(Fondo), new Rectangle(auxx, aux, anch + 4, a + 4));
+        using (SolidBrush fondoBrush = new SolidBrush(Fondo)) g.FillRectangle(fondoBrush, new Rectangle(auxx, aux, anch + 4, a + 4));
         if (imagenUsuario != null)
         {
             g.DrawImage(imagenUsuario, auxx + 2, aux + 2);
@@ -72,6 +72,7 @@ public sealed partial class UserListItem : AListViewItem
         SolidBrush sb = new SolidBrush(Color.DeepSkyBlue);
         if (base.Seleccionado)
         {
+            sb.Dispose();
             sb = new SolidBrush(Color.FromArgb(255, 132, 0));
         }
 
@@ -79,15 +80,16 @@ public sealed partial class UserListItem : AListViewItem
         {
             g.DrawString("@" + this.ObtenerDatosUsuario().ScreenName, fuenteBold, sb, rect, sf);
 
+            fuenteBold.Dispose();
             fuenteBold = new Font(AppState.Fuente, 8, FontStyle.Regular);
-            rect.Y += 15; sb = new SolidBrush(Color.White);
-            g.DrawString(Localizer.Resources.GetString("FRIENDS_TITTLE") + " :" + this.ObtenerDatosUsuario().NumberOfFriends, fuenteBold, new SolidBrush(Color.White), rect, sf);
+            rect.Y += 15; sb.Dispose(); sb = new SolidBrush(Color.White);
+            g.DrawString(Localizer.Resources.GetString("FRIENDS_TITTLE") + " :" + this.ObtenerDatosUsuario().NumberOfFriends, fuenteBold, sb, rect, sf);
 
             rect.Y += 15;
-            g.DrawString(Localizer.Resources.GetString("FOLLOWERS_TITTLE") + " :" + this.ObtenerDatosUsuario().NumberOfFollowers, fuenteBold, new SolidBrush(Color.White), rect, sf);
+            g.DrawString(Localizer.Resources.GetString("FOLLOWERS_TITTLE") + " :" + this.ObtenerDatosUsuario().NumberOfFollowers, fuenteBold, sb, rect, sf);
 
             rect.Y += 15;
-            g.DrawString("Twits: " + this.ObtenerDatosUsuario().NumberOfStatuses, fuenteBold, new SolidBrush(Color.White), rect, sf);
+            g.DrawString("Twits: " + this.ObtenerDatosUsuario().NumberOfStatuses, fuenteBold, sb, rect, sf);
         }
         else
         {
@@ -104,6 +106,7 @@ public sealed partial class UserListItem : AListViewItem
             {
                 //Escribimos si ha habido algún error al añadir el contacto anteriormente
                 rect.Y += 15;
+                sb.Dispose();
                 sb = new SolidBrush(Color.Red);
                 g.DrawString(FormatHelper.GetErrorMessage(this.ObtenerRequestResult()), fuenteBold, sb, rect, sf);
             }
@@ -111,8 +114,10 @@ public sealed partial class UserListItem : AListViewItem
 
         //Linea horizontal para definir la separación
         aux += RowHeight;
-        g.DrawLine(new Pen(Color.FromArgb(126, 126, 126)), posx, aux, (anchoTemplate - posx * 2), aux);
-        g.DrawLine(new Pen(Color.FromArgb(75, 75, 75)), posx, aux + 1, (anchoTemplate - posx * 2), aux + 1);
+        using (Pen linea = new Pen(Color.FromArgb(126, 126, 126))) g.DrawLine(linea, posx, aux, (anchoTemplate - posx * 2), aux);
+        using (Pen linea = new Pen(Color.FromArgb(75, 75, 75))) g.DrawLine(linea, posx, aux + 1, (anchoTemplate - posx * 2), aux + 1);
+        sb.Dispose();
+        fuenteBold.Dispose();
 
         // The 5 px beyond RowHeight covers the separator lines, but HitTest uses RowHeight alone.
         return RowHeight + 5;
