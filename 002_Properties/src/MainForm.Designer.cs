@@ -278,7 +278,7 @@ public sealed partial class MainForm
         this.lblMensajesRecibidos.Size = new System.Drawing.Size(700, 22);
         this.lb_MensajesRecibidos.Dock = System.Windows.Forms.DockStyle.Fill;
         this.lb_MensajesRecibidos.Name = "lb_MensajesRecibidos";
-        this.lb_MensajesRecibidos.OnItemChecked += new CListView.DelegateObraSeleccionada(this.Mensaje_Checked);
+        this.lb_MensajesRecibidos.OnItemChecked += new CListView.DelegateItemSeleccionado(this.Mensaje_Checked);
         this.sb_MensajesRecibidos.Dock = System.Windows.Forms.DockStyle.Right;
         this.sb_MensajesRecibidos.Name = "sb_MensajesRecibidos";
         // 
@@ -298,7 +298,7 @@ public sealed partial class MainForm
         this.lblMensajesEnviados.Size = new System.Drawing.Size(700, 22);
         this.lb_MensajesEnviados.Dock = System.Windows.Forms.DockStyle.Fill;
         this.lb_MensajesEnviados.Name = "lb_MensajesEnviados";
-        this.lb_MensajesEnviados.OnItemChecked += new CListView.DelegateObraSeleccionada(this.Mensaje_Checked);
+        this.lb_MensajesEnviados.OnItemChecked += new CListView.DelegateItemSeleccionado(this.Mensaje_Checked);
         this.sb_MensajesEnviados.Dock = System.Windows.Forms.DockStyle.Right;
         this.sb_MensajesEnviados.Name = "sb_MensajesEnviados";
         // 
@@ -312,7 +312,7 @@ public sealed partial class MainForm
         this.lblContactos.Size = new System.Drawing.Size(700, 22);
         this.lb_Contactos.Dock = System.Windows.Forms.DockStyle.Fill;
         this.lb_Contactos.Name = "lb_Contactos";
-        this.lb_Contactos.OnItemSeleccionado += new CListView.DelegateObraSeleccionada(this.Contacto_Seleccionado);
+        this.lb_Contactos.OnItemSeleccionado += new CListView.DelegateItemSeleccionado(this.Contacto_Seleccionado);
         this.sb_Contactos.Dock = System.Windows.Forms.DockStyle.Right;
         this.sb_Contactos.Name = "sb_Contactos";
         // 

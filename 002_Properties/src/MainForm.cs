@@ -149,7 +149,7 @@ public sealed partial class MainForm : frmBase
         MostrarSeccion(Seccion.Mensajes);
 
         // Row selection in the template list drives which manager buttons are enabled.
-        lb_templateMensajes.OnItemSeleccionado += new CListView.DelegateObraSeleccionada(logicaBotonesGestor);
+        lb_templateMensajes.OnItemSeleccionado += new CListView.DelegateItemSeleccionado(logicaBotonesGestor);
         //Scrolls
         sb_Recibidos.Destino = lb_templateMensajes; lb_templateMensajes.Destino = sb_Recibidos;
         sb_MensajesRecibidos.Destino = lb_MensajesRecibidos; lb_MensajesRecibidos.Destino = sb_MensajesRecibidos;

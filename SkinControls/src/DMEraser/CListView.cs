@@ -14,8 +14,8 @@ namespace DMEraser
     public class CListView : Control, IScrollable
     {
         #region EVENTOS
-        public delegate void DelegateObraCheckeada(int idItemindiceItem);
-        public delegate void DelegateObraSeleccionada(int idItemindiceItem);
+        public delegate void DelegateItemCheckeado(int indiceItem);
+        public delegate void DelegateItemSeleccionado(int indiceItem);
         #endregion
 
         #region DEFINICIÓN DE VARIABLES PRIVADAS
@@ -43,8 +43,6 @@ namespace DMEraser
         private int _Click;
         private bool _scrolling;
         private object _Destino;
-        private DelegateObraSeleccionada _OnItemSeleccionado;
-        private DelegateObraSeleccionada _OnItemChecked;
         public int CabeceraHeight = 0;
         #endregion
 
@@ -128,66 +126,9 @@ namespace DMEraser
             set { _TituloFormato = value; }
         }
 
-        /// <summary>
-        /// Lock-free add: combine into a copy and publish it with CompareExchange, retrying if
-        /// another thread changed the field in between, so no subscriber is lost.
-        /// </summary>
-        public event DelegateObraSeleccionada OnItemSeleccionado
-        {
-            add
-            {
-                DelegateObraSeleccionada _OnItemSeleccionado2;
-                DelegateObraSeleccionada _OnItemSeleccionado1 = this._OnItemSeleccionado;
-                do
-                {
-                    _OnItemSeleccionado2 = _OnItemSeleccionado1;
-                    DelegateObraSeleccionada _OnItemSeleccionado3 = (DelegateObraSeleccionada)Delegate.Combine(_OnItemSeleccionado2, value);
-                    _OnItemSeleccionado1 = System.Threading.Interlocked.CompareExchange<DelegateObraSeleccionada>(ref this._OnItemSeleccionado, _OnItemSeleccionado3, _OnItemSeleccionado2);
-                }
-                while ((object)_OnItemSeleccionado1 != (object)_OnItemSeleccionado2);
-            }
-            // Same retry loop as add, using Delegate.Remove.
-            remove
-            {
-                DelegateObraSeleccionada _OnItemSeleccionado2;
-                DelegateObraSeleccionada _OnItemSeleccionado1 = this._OnItemSeleccionado;
-                do
-                {
-                    _OnItemSeleccionado2 = _OnItemSeleccionado1;
-                    DelegateObraSeleccionada _OnItemSeleccionado3 = (DelegateObraSeleccionada)Delegate.Remove(_OnItemSeleccionado2, value);
-                    _OnItemSeleccionado1 = System.Threading.Interlocked.CompareExchange<DelegateObraSeleccionada>(ref this._OnItemSeleccionado, _OnItemSeleccionado3, _OnItemSeleccionado2);
-                }
-                while ((object)_OnItemSeleccionado1 != (object)_OnItemSeleccionado2);
-            }
-        }
+        public event DelegateItemSeleccionado OnItemSeleccionado;
 
-        public event DelegateObraSeleccionada OnItemChecked
-        {
-            add
-            {
-                DelegateObraSeleccionada _OnItemChecked2;
-                DelegateObraSeleccionada _OnItemChecked1 = this._OnItemChecked;
-                do
-                {
-                    _OnItemChecked2 = _OnItemChecked1;
-                    DelegateObraSeleccionada _OnItemChecked3 = (DelegateObraSeleccionada)Delegate.Combine(_OnItemChecked2, value);
-                    _OnItemChecked1 = System.Threading.Interlocked.CompareExchange<DelegateObraSeleccionada>(ref this._OnItemChecked, _OnItemChecked3, _OnItemChecked2);
-                }
-                while ((object)_OnItemChecked1 != (object)_OnItemChecked2);
-            }
-            remove
-            {
-                DelegateObraSeleccionada _OnItemChecked2;
-                DelegateObraSeleccionada _OnItemChecked1 = this._OnItemChecked;
-                do
-                {
-                    _OnItemChecked2 = _OnItemChecked1;
-                    DelegateObraSeleccionada _OnItemChecked3 = (DelegateObraSeleccionada)Delegate.Remove(_OnItemChecked2, value);
-                    _OnItemChecked1 = System.Threading.Interlocked.CompareExchange<DelegateObraSeleccionada>(ref this._OnItemChecked, _OnItemChecked3, _OnItemChecked2);
-                }
-                while ((object)_OnItemChecked1 != (object)_OnItemChecked2);
-            }
-        }
+        public event DelegateItemSeleccionado OnItemChecked;
 
         private AListViewCabecera _CabeceraItems;
         public AListViewCabecera CabeceraItems
@@ -525,12 +466,12 @@ namespace DMEraser
                     if (indiceItem >= 0)
                     {
                         IndiceItemSeleccionado = indiceItem;
-                        if (this._OnItemSeleccionado != null)
+                        if (this.OnItemSeleccionado != null)
                         {
-                            this._OnItemSeleccionado(indiceItem);
+                            this.OnItemSeleccionado(indiceItem);
                         }
-                        if (this._OnItemChecked != null) {
-                            this._OnItemChecked(indiceItem);
+                        if (this.OnItemChecked != null) {
+                            this.OnItemChecked(indiceItem);
                         }
                     }
                 }
