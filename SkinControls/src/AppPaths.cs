@@ -18,11 +18,6 @@ internal sealed class AppPaths
     public static string ModuleDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
 
     /// <summary>
-    /// Carpeta base de los recursos de los controles: la misma que ModuleDirectory.
-    /// </summary>
-    public static string BasePath { get { return ModuleDirectory; } }
-
-    /// <summary>
     /// The properties file is always looked for beside the module, so moving the library moves
     /// where it is read from.
     /// </summary>

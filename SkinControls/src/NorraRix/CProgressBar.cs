@@ -37,9 +37,9 @@ namespace NorraRix
         public CProgressBar()
             : base()
         {
-            string dir = Path.Combine(AppPaths.BasePath, @"General\DialogoEspera\DialogoEsperaClaro.bmp");
-            string srcBaseProgreso32 = Path.Combine(AppPaths.BasePath, @"General\DialogoEspera\BaseBarraProgreso.bmp");
-            string srcBaseProgresoVerde32 = Path.Combine(AppPaths.BasePath, @"General\DialogoEspera\BaseBarraProgresoVerde.bmp");
+            string dir = Path.Combine(AppPaths.ModuleDirectory, @"General\DialogoEspera\DialogoEsperaClaro.bmp");
+            string srcBaseProgreso32 = Path.Combine(AppPaths.ModuleDirectory, @"General\DialogoEspera\BaseBarraProgreso.bmp");
+            string srcBaseProgresoVerde32 = Path.Combine(AppPaths.ModuleDirectory, @"General\DialogoEspera\BaseBarraProgresoVerde.bmp");
 
             // Only the background file is checked. When it is missing, none of the three images is
             // loaded, and OnPaint skips every layer that needs them.

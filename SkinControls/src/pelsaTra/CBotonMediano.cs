@@ -22,7 +22,7 @@ namespace pelsaTra
         private bool raton;
         private bool focus;
         private bool pulsado;
-        private bool raton2;
+        private bool seleccionado;
         private string texto = String.Empty;
 
         StringFormat strFormat			= new StringFormat();
@@ -36,7 +36,7 @@ namespace pelsaTra
 
         /// <summary>
         /// Unlike the wider buttons there is no folder field here: images are read from
-        /// AppPaths.BasePath.
+        /// AppPaths.ModuleDirectory.
         /// </summary>
         public CBotonMediano()
         {            
@@ -79,8 +79,8 @@ namespace pelsaTra
         }
         public bool Seleccionado
         {
-            get { return raton2; }
-            set { raton2 = value; }
+            get { return seleccionado; }
+            set { seleccionado = value; }
         }
         #endregion
 
@@ -302,7 +302,7 @@ namespace pelsaTra
 
             try
             {
-                estructura.Imagen = CEstructuraBoton.Cargar(estructura.Imagen, Path.Combine(AppPaths.BasePath, "FilaReport.png"));
+                estructura.Imagen = CEstructuraBoton.Cargar(estructura.Imagen, Path.Combine(AppPaths.ModuleDirectory, "FilaReport.png"));
             }
             catch
             {
@@ -326,7 +326,7 @@ namespace pelsaTra
 
             try
             {
-                estructura.Imagen = CEstructuraBoton.Cargar(estructura.Imagen, Path.Combine(AppPaths.BasePath, "FilaReport.png"));
+                estructura.Imagen = CEstructuraBoton.Cargar(estructura.Imagen, Path.Combine(AppPaths.ModuleDirectory, "FilaReport.png"));
             }
             catch
             {
@@ -339,7 +339,7 @@ namespace pelsaTra
                 // Set before loading, so a failed load still switches the text colour for the
                 // pressed and disabled images.
                 estructura.ColorTexto = colorRaton;
-                estructura.Imagen = CEstructuraBoton.Cargar(estructura.Imagen, Path.Combine(AppPaths.BasePath, "Fila2Report.png"));
+                estructura.Imagen = CEstructuraBoton.Cargar(estructura.Imagen, Path.Combine(AppPaths.ModuleDirectory, "Fila2Report.png"));
             }
             catch
             {
@@ -349,7 +349,7 @@ namespace pelsaTra
 
             try
             {
-                estructura.Imagen = CEstructuraBoton.Cargar(estructura.Imagen, Path.Combine(AppPaths.BasePath, "Fila2Report.png"));
+                estructura.Imagen = CEstructuraBoton.Cargar(estructura.Imagen, Path.Combine(AppPaths.ModuleDirectory, "Fila2Report.png"));
             }
             catch
             {

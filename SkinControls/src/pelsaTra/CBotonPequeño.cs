@@ -349,7 +349,7 @@ namespace pelsaTra {
             try {
                 // A missing or unreadable file is ignored; Imagen then stays null,
                 // ObtenerImagenCompleta returns null and OnPaint uses its fallback drawing.
-                oEstructura.Imagen = CEstructuraBoton.Cargar(oEstructura.Imagen, Path.Combine(AppPaths.BasePath, @"BotonOn.png"));
+                oEstructura.Imagen = CEstructuraBoton.Cargar(oEstructura.Imagen, Path.Combine(AppPaths.ModuleDirectory, @"BotonOn.png"));
             } catch {
             }
             if(ImagenOn != null) ImagenOn.Dispose();
@@ -367,14 +367,14 @@ namespace pelsaTra {
             try {
                 // The hover state is built from the same file as the normal state, so both look
                 // the same.
-                oEstructura.Imagen = CEstructuraBoton.Cargar(oEstructura.Imagen, Path.Combine(AppPaths.BasePath, @"BotonOn.png"));
+                oEstructura.Imagen = CEstructuraBoton.Cargar(oEstructura.Imagen, Path.Combine(AppPaths.ModuleDirectory, @"BotonOn.png"));
             } catch {
             }
             if(ImagenRaton != null) ImagenRaton.Dispose();
             ImagenRaton = oEstructura.ObtenerImagenCompleta();
 
             try {
-                oEstructura.Imagen = CEstructuraBoton.Cargar(oEstructura.Imagen, Path.Combine(AppPaths.BasePath, @"BotonPush.png"));
+                oEstructura.Imagen = CEstructuraBoton.Cargar(oEstructura.Imagen, Path.Combine(AppPaths.ModuleDirectory, @"BotonPush.png"));
             } catch {
             }
             if(ImagenPulsado != null) ImagenPulsado.Dispose();
@@ -382,7 +382,7 @@ namespace pelsaTra {
 
             try {
                 // The disabled state is built from the same file as the pressed state.
-                oEstructura.Imagen = CEstructuraBoton.Cargar(oEstructura.Imagen, Path.Combine(AppPaths.BasePath, @"BotonPush.png"));
+                oEstructura.Imagen = CEstructuraBoton.Cargar(oEstructura.Imagen, Path.Combine(AppPaths.ModuleDirectory, @"BotonPush.png"));
             } catch {
             }
             if(ImagenDesactivada != null) ImagenDesactivada.Dispose();

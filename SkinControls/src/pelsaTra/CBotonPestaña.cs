@@ -174,7 +174,7 @@ namespace pelsaTra {
             // assigned and the old ones, or null, stay in place. Each loaded file and each image
             // replaced is freed.
             try {
-                oEstructura.Imagen = (Bitmap)Image.FromFile(Path.Combine(AppPaths.BasePath, @"BotonPestañaOff.png"));
+                oEstructura.Imagen = (Bitmap)Image.FromFile(Path.Combine(AppPaths.ModuleDirectory, @"BotonPestañaOff.png"));
                 // The disabled image takes the default (black) text colour and the enabled image
                 // the white one, even though the field names say the opposite.
                 oEstructura.ColorTexto = oColorTextoDefecto;
@@ -185,7 +185,7 @@ namespace pelsaTra {
                 oEstructura.ColorTexto = oColorTextoDesactivado;
                 // The structure keeps the last text and font, and setting Imagen clears its cache
                 // so the enabled image is built fresh.
-                oEstructura.Imagen = (Bitmap)Image.FromFile(Path.Combine(AppPaths.BasePath, @"BotonPestañaOn.png"));
+                oEstructura.Imagen = (Bitmap)Image.FromFile(Path.Combine(AppPaths.ModuleDirectory, @"BotonPestañaOn.png"));
                 if(ImagenEnabled != null) ImagenEnabled.Dispose();
                 ImagenEnabled = oEstructura.ObtenerImagenCompleta();
                 oEstructura.Imagen.Dispose();

@@ -17,13 +17,13 @@ namespace DMEraser.Controls.Texturas
 
         private static Brush GetBrushTextura()
         {
-            string texturaPath = Path.Combine(AppPaths.BasePath, "Texturas\\BackgroundFondo.jpg");
+            string texturaPath = Path.Combine(AppPaths.ModuleDirectory, "Texturas\\BackgroundFondo.jpg");
             Brush objBrush = null;
             if (File.Exists(texturaPath))
             {
                 // TextureBrush keeps its own copy of the image, so the bitmap can be freed right
                 // away.
-                Image image = new Bitmap(Path.Combine(AppPaths.BasePath, "Texturas\\BackgroundFondo.jpg"));
+                Image image = new Bitmap(Path.Combine(AppPaths.ModuleDirectory, "Texturas\\BackgroundFondo.jpg"));
                 objBrush = new TextureBrush(image);
                 image.Dispose();
             }
