@@ -13,7 +13,7 @@ namespace DMEraser
     public class CScrollBar : System.Windows.Forms.Control, IScrollable
     {
         #region DEFINICIÓN DE VARIABLES PRIVADAS
-        private String _Path = AppPaths.BasePath;
+        private String _Path = AppPaths.ModuleDirectory;
 
         private EModo _Modo;
         private int _ValorMinimo;
@@ -23,7 +23,7 @@ namespace DMEraser
 
         private Bitmap _bmp;
         private Graphics _g;
-        private Bitmap _UpArrowfixed;
+        private Bitmap _UpArrowFixed;
         private Bitmap _UpArrowPressed;
         private Bitmap _DownArrowFixed;
         private Bitmap _DownArrowPressed;
@@ -44,7 +44,7 @@ namespace DMEraser
         private bool _UpDown;
         private bool _DownDown;
 
-        private Thread _ATimer;
+        private Thread _HiloRepeticion;
         private object _Destino;
         #endregion
 
@@ -64,7 +64,7 @@ namespace DMEraser
                 this._Modo = value;
                 if (this._bmp != null) { this._bmp.Dispose(); }
                 this._bmp = null;
-                this._UpArrowfixed = null;
+                this._UpArrowFixed = null;
                 this._UpArrowPressed = null;
                 this._DownArrowFixed = null;
                 this._DownArrowPressed = null;
@@ -143,12 +143,12 @@ namespace DMEraser
                 {
                     // Missing image files are replaced by 1x1 bitmaps, so the size sums and hit
                     // tests below never find a null.
-                    if (this._UpArrowfixed == null)
+                    if (this._UpArrowFixed == null)
                     {
                         if (File.Exists(Path.Combine(_Path, "ScrollUpFixed.png")))
-                            _UpArrowfixed = (Bitmap)Bitmap.FromFile(Path.Combine(_Path, "ScrollUpFixed.png"));
+                            _UpArrowFixed = (Bitmap)Bitmap.FromFile(Path.Combine(_Path, "ScrollUpFixed.png"));
                         else
-                            _UpArrowfixed = new Bitmap(1, 1);
+                            _UpArrowFixed = new Bitmap(1, 1);
                     }
 
                     if (this._UpArrowPressed == null)
@@ -175,9 +175,9 @@ namespace DMEraser
                             _DownArrowPressed = new Bitmap(1, 1);
                     }
 
-                    if (this._UpArrowfixed != null && !this._UpDown)
+                    if (this._UpArrowFixed != null && !this._UpDown)
                     {
-                        this._g.DrawImage(this._UpArrowfixed, 0, 1);
+                        this._g.DrawImage(this._UpArrowFixed, 0, 1);
                     }
                     if (this._UpArrowPressed != null && this._UpDown)
                     {
@@ -199,16 +199,16 @@ namespace DMEraser
                 {
                     // The track is the space between the two arrows. It is stored for wheel hit
                     // tests and for the thumb's travel limits.
-                    this._bkgRect = new Rectangle(1, _UpArrowfixed.Height + 2, r.Width - 2, r.Height - 1 - _UpArrowfixed.Height - 2 - this._DownArrowFixed.Height - 2);
-                    using (SolidBrush borde = new SolidBrush(Color.FromArgb(125, 125, 125))) this._g.FillRectangle(borde, new Rectangle(1, _UpArrowfixed.Height + 2, r.Width - 2, r.Height - 1 - _UpArrowfixed.Height - 2 - this._DownArrowFixed.Height - 2));
-                    using (SolidBrush pista = new SolidBrush(Color.FromArgb(160, 158, 158))) this._g.FillRectangle(pista, new Rectangle(2, _UpArrowfixed.Height + 3, r.Width - 4, r.Height - 2 - _UpArrowfixed.Height - 2 - this._DownArrowFixed.Height - 2));
+                    this._bkgRect = new Rectangle(1, _UpArrowFixed.Height + 2, r.Width - 2, r.Height - 1 - _UpArrowFixed.Height - 2 - this._DownArrowFixed.Height - 2);
+                    using (SolidBrush borde = new SolidBrush(Color.FromArgb(125, 125, 125))) this._g.FillRectangle(borde, new Rectangle(1, _UpArrowFixed.Height + 2, r.Width - 2, r.Height - 1 - _UpArrowFixed.Height - 2 - this._DownArrowFixed.Height - 2));
+                    using (SolidBrush pista = new SolidBrush(Color.FromArgb(160, 158, 158))) this._g.FillRectangle(pista, new Rectangle(2, _UpArrowFixed.Height + 3, r.Width - 4, r.Height - 2 - _UpArrowFixed.Height - 2 - this._DownArrowFixed.Height - 2));
                 }
                 #endregion
 
                 #region SI ES VERTICAL -> PINTAR EL SCROLL
                 if (this.Modo == EModo.Vertical)
                 {
-                    int Ypos = _UpArrowfixed.Height + 2 + this._ScrollPos;
+                    int Ypos = _UpArrowFixed.Height + 2 + this._ScrollPos;
                     // Example: a 200 px track at 25% gives a 50 px thumb.
                     int Hscroll = this._bkgRect.Height * this.PorcentajeAlto / 100;
 
@@ -275,13 +275,13 @@ namespace DMEraser
             if (e.Button == MouseButtons.Left)
             {
                 Rectangle ev = new Rectangle(e.X, e.Y, 1, 1);
-                if (this._UpArrowfixed != null && ev.IntersectsWith(new Rectangle(0, 0, this._UpArrowfixed.Width, this._UpArrowfixed.Height)))
+                if (this._UpArrowFixed != null && ev.IntersectsWith(new Rectangle(0, 0, this._UpArrowFixed.Width, this._UpArrowFixed.Height)))
                 {
                     this._UpDown = true;
                     // Holding an arrow scrolls every 50 ms until the mouse is released. A worker
                     // thread keeps the time and hands each step to the control's own thread.
-                    this._ATimer = new Thread(new ThreadStart(this.DoUpScroll));
-                    this._ATimer.Start();
+                    this._HiloRepeticion = new Thread(new ThreadStart(this.DoUpScroll));
+                    this._HiloRepeticion.Start();
                     Invalidate();
                     return;
                 }
@@ -289,8 +289,8 @@ namespace DMEraser
                 {
                     this._DownDown = true;
                     Invalidate();
-                    this._ATimer = new Thread(new ThreadStart(this.DoDownScroll));
-                    this._ATimer.Start();
+                    this._HiloRepeticion = new Thread(new ThreadStart(this.DoDownScroll));
+                    this._HiloRepeticion.Start();
                     return;
                 }
 
@@ -344,9 +344,9 @@ namespace DMEraser
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
-            if (this._ATimer != null)
+            if (this._HiloRepeticion != null)
             {
-                this._ATimer.Abort();
+                this._HiloRepeticion.Abort();
             }
             this._ScrollMode = false;
             this._UpDown = false;
@@ -386,7 +386,7 @@ namespace DMEraser
              {
                  // Maps a 0 to ValorMaximo value onto the thumb's travel. Example: 100 px of
                  // travel, ValorMaximo 100 and nScroll 50 give 50 px.
-                 this._ScrollPos = Convert.ToInt32((decimal)(this._bkgRect.Height - this._ScrollRect.Height) * nScroll / (decimal)ValorMaximo);
+                 this._ScrollPos = Convert.ToInt32((this._bkgRect.Height - this._ScrollRect.Height) * nScroll / ValorMaximo);
              }
             Invalidate();
         }

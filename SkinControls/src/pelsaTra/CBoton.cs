@@ -33,7 +33,7 @@ namespace pelsaTra
     private Bitmap m_imgPulsado;
     private bool m_mouseEnter = false;
     private bool m_mouseDown = false;
-    private bool Contiene = false;
+    private bool m_seleccionado = false;
     private Bitmap imgDesactivado;
 
     System.Drawing.StringFormat sf = new System.Drawing.StringFormat();
@@ -138,10 +138,10 @@ namespace pelsaTra
     /// </summary>
     public bool Seleccionado
     {
-      get{return this.Contiene;}
+      get{return this.m_seleccionado;}
       set
       {
-          this.Contiene = value;
+          this.m_seleccionado = value;
       }
     }
     #endregion Miembros Públicos

@@ -33,7 +33,7 @@ namespace pelsaTra
         /// Backs Seleccionado; when true and the button is neither disabled nor pressed, no face
         /// image is drawn over the copied background.
         /// </summary>
-        private bool raton2;
+        private bool seleccionado;
         private string		texto				= String.Empty;
 
         private System.Drawing.Color colorTexto		= Color.Black;	
@@ -101,8 +101,8 @@ namespace pelsaTra
         }
         public bool Seleccionado
         {
-            get { return raton2; }
-            set { raton2 = value; }
+            get { return seleccionado; }
+            set { seleccionado = value; }
         }
 
         #endregion

@@ -31,7 +31,7 @@ namespace pelsaTra
         /// <summary>
         /// Backs Seleccionado; while set and not pressed, only the copied background is painted.
         /// </summary>
-        private bool raton2;
+        private bool seleccionado;
         private string		texto				= String.Empty;
         
         private System.Drawing.Color colorTexto		= System.Drawing.Color.Black;
@@ -98,8 +98,8 @@ namespace pelsaTra
         }
         public bool Seleccionado
         {
-            get { return raton2; }
-            set { raton2 = value; }
+            get { return seleccionado; }
+            set { seleccionado = value; }
         }
         #endregion
 
