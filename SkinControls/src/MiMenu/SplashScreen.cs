@@ -70,9 +70,8 @@ namespace MiMenu
         /// </summary>
         public new void Show(FloatingWindow.AnimateMode mode, uint time)
         {
-            string Ruta1 = Path.Combine(AppPaths.BasePath, "General", "Claro.bmp");
-            string Ruta = Path.Combine(AppPaths.BasePath, "General", "Claro.bmp");
-            Image img1 = Image.FromFile(Ruta1);
+            string Ruta = Path.Combine(AppPaths.ModuleDirectory, "General", "Claro.bmp");
+            Image img1 = Image.FromFile(Ruta);
             Image imgProgreso = Image.FromFile(Ruta);
             // A second Show on the same window frees what the first one made.
             if (this.FBrush1 != null) this.FBrush1.Dispose();
@@ -86,7 +85,7 @@ namespace MiMenu
             this.FoAnimateMode = mode;
             this.FoTime = time;
 
-            this.FFont = new Font(System.Drawing.FontFamily.GenericSansSerif, (float)12,FontStyle.Regular,GraphicsUnit.Pixel);
+            this.FFont = new Font(System.Drawing.FontFamily.GenericSansSerif, 12f, FontStyle.Regular,GraphicsUnit.Pixel);
 
             // The size must be set before centring, because X and Y are computed from base.Width
             // and base.Height.
