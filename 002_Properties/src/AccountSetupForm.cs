@@ -88,9 +88,9 @@ public sealed class AccountSetupForm : frmBase
 		// 
 		// tb_name
 		// 
-		this.tb_name.Font = new System.Drawing.Font(StringLookup.lo(-1993582269), 18F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+		this.tb_name.Font = new System.Drawing.Font(StringLookup.DecodeString(-1993582269), 18F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
 		this.tb_name.Location = new System.Drawing.Point(61, 88);
-		this.tb_name.Name = StringLookup.lo(-1993586080);
+		this.tb_name.Name = StringLookup.DecodeString(-1993586080);
 		this.tb_name.Size = new System.Drawing.Size(246, 35);
 		this.tb_name.TabIndex = 5;
 		// 
@@ -100,34 +100,34 @@ public sealed class AccountSetupForm : frmBase
 		this.lbFirstInfo.BackColor = System.Drawing.Color.Transparent;
 		this.lbFirstInfo.ForeColor = System.Drawing.Color.White;
 		this.lbFirstInfo.Location = new System.Drawing.Point(48, 43);
-		this.lbFirstInfo.Name = StringLookup.lo(-1993586149);
+		this.lbFirstInfo.Name = StringLookup.DecodeString(-1993586149);
 		this.lbFirstInfo.Size = new System.Drawing.Size(287, 13);
 		this.lbFirstInfo.TabIndex = 8;
-		this.lbFirstInfo.Text = StringLookup.lo(-1993586172);
+		this.lbFirstInfo.Text = StringLookup.DecodeString(-1993586172);
 		// 
 		// lbFirstTitle
 		// 
 		this.lbFirstTitle.AutoSize = true;
 		this.lbFirstTitle.BackColor = System.Drawing.Color.Transparent;
-		this.lbFirstTitle.Font = new System.Drawing.Font(StringLookup.lo(-1993581187), 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+		this.lbFirstTitle.Font = new System.Drawing.Font(StringLookup.DecodeString(-1993581187), 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
 		this.lbFirstTitle.ForeColor = System.Drawing.Color.White;
 		this.lbFirstTitle.Location = new System.Drawing.Point(41, 19);
-		this.lbFirstTitle.Name = StringLookup.lo(-1993585976);
+		this.lbFirstTitle.Name = StringLookup.DecodeString(-1993585976);
 		this.lbFirstTitle.Size = new System.Drawing.Size(373, 24);
 		this.lbFirstTitle.TabIndex = 0;
-		this.lbFirstTitle.Text = StringLookup.lo(-1993585927);
+		this.lbFirstTitle.Text = StringLookup.DecodeString(-1993585927);
 		// 
 		// lbBack
 		// 
 		this.lbBack.AutoSize = true;
 		this.lbBack.BackColor = System.Drawing.Color.Transparent;
-		this.lbBack.Font = new System.Drawing.Font(StringLookup.lo(-1993581187), 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+		this.lbBack.Font = new System.Drawing.Font(StringLookup.DecodeString(-1993581187), 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
 		this.lbBack.ForeColor = System.Drawing.Color.White;
 		this.lbBack.Location = new System.Drawing.Point(279, 125);
-		this.lbBack.Name = StringLookup.lo(-1993586035);
+		this.lbBack.Name = StringLookup.DecodeString(-1993586035);
 		this.lbBack.Size = new System.Drawing.Size(224, 24);
 		this.lbBack.TabIndex = 17;
-		this.lbBack.Text = StringLookup.lo(-1993585986);
+		this.lbBack.Text = StringLookup.DecodeString(-1993585986);
 		this.lbBack.Click += new System.EventHandler(this.InitClickBack);
 		// 
 		// lbSecondInfo
@@ -136,16 +136,16 @@ public sealed class AccountSetupForm : frmBase
 		this.lbSecondInfo.BackColor = System.Drawing.Color.Transparent;
 		this.lbSecondInfo.ForeColor = System.Drawing.Color.White;
 		this.lbSecondInfo.Location = new System.Drawing.Point(26, 43);
-		this.lbSecondInfo.Name = StringLookup.lo(-1993585827);
+		this.lbSecondInfo.Name = StringLookup.DecodeString(-1993585827);
 		this.lbSecondInfo.Size = new System.Drawing.Size(446, 13);
 		this.lbSecondInfo.TabIndex = 7;
-		this.lbSecondInfo.Text = StringLookup.lo(-1993585842);
+		this.lbSecondInfo.Text = StringLookup.DecodeString(-1993585842);
 		// 
 		// tbOauthAccess
 		// 
-		this.tbOauthAccess.Font = new System.Drawing.Font(StringLookup.lo(-1993582269), 18F);
+		this.tbOauthAccess.Font = new System.Drawing.Font(StringLookup.DecodeString(-1993582269), 18F);
 		this.tbOauthAccess.Location = new System.Drawing.Point(101, 74);
-		this.tbOauthAccess.Name = StringLookup.lo(-1993585711);
+		this.tbOauthAccess.Name = StringLookup.DecodeString(-1993585711);
 		this.tbOauthAccess.Size = new System.Drawing.Size(186, 35);
 		this.tbOauthAccess.TabIndex = 5;
 		// 
@@ -153,13 +153,13 @@ public sealed class AccountSetupForm : frmBase
 		// 
 		this.lbSecondTitle.AutoSize = true;
 		this.lbSecondTitle.BackColor = System.Drawing.Color.Transparent;
-		this.lbSecondTitle.Font = new System.Drawing.Font(StringLookup.lo(-1993581187), 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+		this.lbSecondTitle.Font = new System.Drawing.Font(StringLookup.DecodeString(-1993581187), 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
 		this.lbSecondTitle.ForeColor = System.Drawing.Color.White;
 		this.lbSecondTitle.Location = new System.Drawing.Point(19, 15);
-		this.lbSecondTitle.Name = StringLookup.lo(-1993585700);
+		this.lbSecondTitle.Name = StringLookup.DecodeString(-1993585700);
 		this.lbSecondTitle.Size = new System.Drawing.Size(197, 24);
 		this.lbSecondTitle.TabIndex = 0;
-		this.lbSecondTitle.Text = StringLookup.lo(-1993585715);
+		this.lbSecondTitle.Text = StringLookup.DecodeString(-1993585715);
 		// 
 		// lbThirdInfo
 		// 
@@ -167,22 +167,22 @@ public sealed class AccountSetupForm : frmBase
 		this.lbThirdInfo.BackColor = System.Drawing.Color.Transparent;
 		this.lbThirdInfo.ForeColor = System.Drawing.Color.White;
 		this.lbThirdInfo.Location = new System.Drawing.Point(98, 49);
-		this.lbThirdInfo.Name = StringLookup.lo(-1993585681);
+		this.lbThirdInfo.Name = StringLookup.DecodeString(-1993585681);
 		this.lbThirdInfo.Size = new System.Drawing.Size(337, 13);
 		this.lbThirdInfo.TabIndex = 18;
-		this.lbThirdInfo.Text = StringLookup.lo(-1993585768);
+		this.lbThirdInfo.Text = StringLookup.DecodeString(-1993585768);
 		// 
 		// lbThirdTitle
 		// 
 		this.lbThirdTitle.AutoSize = true;
 		this.lbThirdTitle.BackColor = System.Drawing.Color.Transparent;
-		this.lbThirdTitle.Font = new System.Drawing.Font(StringLookup.lo(-1993581187), 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+		this.lbThirdTitle.Font = new System.Drawing.Font(StringLookup.DecodeString(-1993581187), 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
 		this.lbThirdTitle.ForeColor = System.Drawing.Color.White;
 		this.lbThirdTitle.Location = new System.Drawing.Point(68, 25);
-		this.lbThirdTitle.Name = StringLookup.lo(-1993585589);
+		this.lbThirdTitle.Name = StringLookup.DecodeString(-1993585589);
 		this.lbThirdTitle.Size = new System.Drawing.Size(396, 24);
 		this.lbThirdTitle.TabIndex = 17;
-		this.lbThirdTitle.Text = StringLookup.lo(-1993585548);
+		this.lbThirdTitle.Text = StringLookup.DecodeString(-1993585548);
 		// 
 		// panFirstScreen
 		// 
@@ -192,25 +192,25 @@ public sealed class AccountSetupForm : frmBase
 		this.panFirstScreen.Controls.Add(this.tb_name);
 		this.panFirstScreen.Dock = System.Windows.Forms.DockStyle.Top;
 		this.panFirstScreen.Location = new System.Drawing.Point(0, 0);
-		this.panFirstScreen.Name = StringLookup.lo(-1993585655);
+		this.panFirstScreen.Name = StringLookup.DecodeString(-1993585655);
 		this.panFirstScreen.Size = new System.Drawing.Size(515, 180);
 		this.panFirstScreen.TabIndex = 0;
 		// 
 		// btAuthorise
 		// 
 		this.btAuthorise.ColorTexto = System.Drawing.Color.Black;
-		this.btAuthorise.Fuente = new System.Drawing.Font(StringLookup.lo(-1993582269), 10F, System.Drawing.FontStyle.Bold);
+		this.btAuthorise.Fuente = new System.Drawing.Font(StringLookup.DecodeString(-1993582269), 10F, System.Drawing.FontStyle.Bold);
 		this.btAuthorise.ImagenDesactivada = null;
 		this.btAuthorise.ImagenOn = null;
 		this.btAuthorise.ImagenPulsado = null;
 		this.btAuthorise.ImagenRaton = null;
 		this.btAuthorise.Location = new System.Drawing.Point(318, 88);
-		this.btAuthorise.Name = StringLookup.lo(-1993585604);
+		this.btAuthorise.Name = StringLookup.DecodeString(-1993585604);
 		this.btAuthorise.Seleccionado = false;
 		this.btAuthorise.Size = new System.Drawing.Size(140, 28);
 		this.btAuthorise.TabIndex = 10;
-		this.btAuthorise.Text = StringLookup.lo(-1993582257);
-		this.btAuthorise.Texto = StringLookup.lo(-1993585451);
+		this.btAuthorise.Text = StringLookup.DecodeString(-1993582257);
+		this.btAuthorise.Texto = StringLookup.DecodeString(-1993585451);
 		this.btAuthorise.Click += new System.EventHandler(this.InitClickAuthorise);
 		// 
 		// panSecondScreen
@@ -222,25 +222,25 @@ public sealed class AccountSetupForm : frmBase
 		this.panSecondScreen.Controls.Add(this.lbSecondInfo);
 		this.panSecondScreen.Dock = System.Windows.Forms.DockStyle.Top;
 		this.panSecondScreen.Location = new System.Drawing.Point(0, 180);
-		this.panSecondScreen.Name = StringLookup.lo(-1993585461);
+		this.panSecondScreen.Name = StringLookup.DecodeString(-1993585461);
 		this.panSecondScreen.Size = new System.Drawing.Size(515, 180);
 		this.panSecondScreen.TabIndex = 1;
 		// 
 		// btNext
 		// 
 		this.btNext.ColorTexto = System.Drawing.Color.Black;
-		this.btNext.Fuente = new System.Drawing.Font(StringLookup.lo(-1993582269), 10F, System.Drawing.FontStyle.Bold);
+		this.btNext.Fuente = new System.Drawing.Font(StringLookup.DecodeString(-1993582269), 10F, System.Drawing.FontStyle.Bold);
 		this.btNext.ImagenDesactivada = null;
 		this.btNext.ImagenOn = null;
 		this.btNext.ImagenPulsado = null;
 		this.btNext.ImagenRaton = null;
 		this.btNext.Location = new System.Drawing.Point(318, 74);
-		this.btNext.Name = StringLookup.lo(-1993585411);
+		this.btNext.Name = StringLookup.DecodeString(-1993585411);
 		this.btNext.Seleccionado = false;
 		this.btNext.Size = new System.Drawing.Size(140, 28);
 		this.btNext.TabIndex = 18;
-		this.btNext.Text = StringLookup.lo(-1993585411);
-		this.btNext.Texto = StringLookup.lo(-1993585513);
+		this.btNext.Text = StringLookup.DecodeString(-1993585411);
+		this.btNext.Texto = StringLookup.DecodeString(-1993585513);
 		this.btNext.Click += new System.EventHandler(this.InitClickNext);
 		// 
 		// panThirdScreen
@@ -251,42 +251,42 @@ public sealed class AccountSetupForm : frmBase
 		this.panThirdScreen.Controls.Add(this.lbThirdTitle);
 		this.panThirdScreen.Dock = System.Windows.Forms.DockStyle.Top;
 		this.panThirdScreen.Location = new System.Drawing.Point(0, 360);
-		this.panThirdScreen.Name = StringLookup.lo(-1993585529);
+		this.panThirdScreen.Name = StringLookup.DecodeString(-1993585529);
 		this.panThirdScreen.Size = new System.Drawing.Size(515, 180);
 		this.panThirdScreen.TabIndex = 2;
 		// 
 		// btCancel
 		// 
 		this.btCancel.ColorTexto = System.Drawing.Color.Black;
-		this.btCancel.Fuente = new System.Drawing.Font(StringLookup.lo(-1993582269), 10F, System.Drawing.FontStyle.Bold);
+		this.btCancel.Fuente = new System.Drawing.Font(StringLookup.DecodeString(-1993582269), 10F, System.Drawing.FontStyle.Bold);
 		this.btCancel.ImagenDesactivada = null;
 		this.btCancel.ImagenOn = null;
 		this.btCancel.ImagenPulsado = null;
 		this.btCancel.ImagenRaton = null;
 		this.btCancel.Location = new System.Drawing.Point(283, 89);
-		this.btCancel.Name = StringLookup.lo(-1993585477);
+		this.btCancel.Name = StringLookup.DecodeString(-1993585477);
 		this.btCancel.Seleccionado = false;
 		this.btCancel.Size = new System.Drawing.Size(125, 28);
 		this.btCancel.TabIndex = 21;
-		this.btCancel.Text = StringLookup.lo(-1993585490);
-		this.btCancel.Texto = StringLookup.lo(-1993582329);
+		this.btCancel.Text = StringLookup.DecodeString(-1993585490);
+		this.btCancel.Texto = StringLookup.DecodeString(-1993582329);
 		this.btCancel.Click += new System.EventHandler(this.InitCancel);
 		// 
 		// btConnect
 		// 
 		this.btConnect.ColorTexto = System.Drawing.Color.Black;
-		this.btConnect.Fuente = new System.Drawing.Font(StringLookup.lo(-1993582269), 10F, System.Drawing.FontStyle.Bold);
+		this.btConnect.Fuente = new System.Drawing.Font(StringLookup.DecodeString(-1993582269), 10F, System.Drawing.FontStyle.Bold);
 		this.btConnect.ImagenDesactivada = null;
 		this.btConnect.ImagenOn = null;
 		this.btConnect.ImagenPulsado = null;
 		this.btConnect.ImagenRaton = null;
 		this.btConnect.Location = new System.Drawing.Point(124, 89);
-		this.btConnect.Name = StringLookup.lo(-1993585320);
+		this.btConnect.Name = StringLookup.DecodeString(-1993585320);
 		this.btConnect.Seleccionado = false;
 		this.btConnect.Size = new System.Drawing.Size(124, 28);
 		this.btConnect.TabIndex = 20;
-		this.btConnect.Text = StringLookup.lo(-1993582315);
-		this.btConnect.Texto = StringLookup.lo(-1993582229);
+		this.btConnect.Text = StringLookup.DecodeString(-1993582315);
+		this.btConnect.Texto = StringLookup.DecodeString(-1993582229);
 		this.btConnect.Click += new System.EventHandler(this.InitConnection);
 		// 
 		// AccountSetupForm
@@ -297,11 +297,11 @@ public sealed class AccountSetupForm : frmBase
 		this.BotonMinimizar = false;
 		this.BotonRestaurar = false;
 		this.ClientSize = new System.Drawing.Size(515, 776);
-		this.Name = StringLookup.lo(-1993585332);
+		this.Name = StringLookup.DecodeString(-1993585332);
 		this.ShowInTaskbar = false;
 		this.SubTitulo = string.Empty;
-		this.Text = StringLookup.lo(-1993585305);
-		this.Titulo = StringLookup.lo(-1993585305);
+		this.Text = StringLookup.DecodeString(-1993585305);
+		this.Titulo = StringLookup.DecodeString(-1993585305);
 		this.Load += new System.EventHandler(this.InitLoad);
 		this.Controls.SetChildIndex(this.pnApp, 0);
 		this.pnApp.ResumeLayout(false);
@@ -324,10 +324,10 @@ public sealed class AccountSetupForm : frmBase
 		if (accounts.gy())
 			accounts.rz();
 		var values = new ValueMap();
-		values.Add(StringLookup.lo(-1993582379), this.objAccount.md());
-		values.Add(StringLookup.lo(-1993585408), this.objAccount.mc());
-		values.Add(StringLookup.lo(-1993582399), this.objAccount.mf());
-		values.Add(StringLookup.lo(-1993582345), this.tbOauthAccess.Text.Trim());
+		values.Add(StringLookup.DecodeString(-1993582379), this.objAccount.md());
+		values.Add(StringLookup.DecodeString(-1993585408), this.objAccount.mc());
+		values.Add(StringLookup.DecodeString(-1993582399), this.objAccount.mf());
+		values.Add(StringLookup.DecodeString(-1993582345), this.tbOauthAccess.Text.Trim());
 		// No Remove precedes this Add, unlike InitConnection, so an existing name is not replaced
 		// first.
 		accounts.Add(this.tb_name.Text, values);
@@ -360,7 +360,7 @@ public sealed class AccountSetupForm : frmBase
 			string requestUrl = this.objAccount.mg();
 			// Cancelling here leaves the wizard on the first screen with the consumer values
 			// already set.
-			if (DialogResult.Cancel == MessageBox.Show(this, this.msgInformation + Environment.NewLine + this.msgInformationDetail, StringLookup.lo(-1993585360), MessageBoxButtons.OKCancel)) {
+			if (DialogResult.Cancel == MessageBox.Show(this, this.msgInformation + Environment.NewLine + this.msgInformationDetail, StringLookup.DecodeString(-1993585360), MessageBoxButtons.OKCancel)) {
 			  return;
 			}
 			// The PIN screen is shown before the browser opens, so it is ready when the user
@@ -374,7 +374,7 @@ public sealed class AccountSetupForm : frmBase
 			this.objAccount.ma(string.Empty);
 			this.objAccount.mb(string.Empty);
 			ShowScreen(PanelView.First);
-			MessageBox.Show (this, this.msgConnectionError + Environment.NewLine + ex.Message, StringLookup.lo(-1993585365), MessageBoxButtons.OK);
+			MessageBox.Show (this, this.msgConnectionError + Environment.NewLine + ex.Message, StringLookup.DecodeString(-1993585365), MessageBoxButtons.OK);
 		}
 	}
 	
@@ -385,7 +385,7 @@ public sealed class AccountSetupForm : frmBase
 			this.objAccount.ma(this.objAccount.mc(), this.tbOauthAccess.Text.Trim());
 			ShowScreen(PanelView.Third);
 		} catch (Exception ex) {
-			MessageBox.Show (this, this.msgConnectionError + Environment.NewLine + ex.Message, StringLookup.lo(-1993585365), MessageBoxButtons.OK);
+			MessageBox.Show (this, this.msgConnectionError + Environment.NewLine + ex.Message, StringLookup.DecodeString(-1993585365), MessageBoxButtons.OK);
 		}
 	}
 	
@@ -397,10 +397,10 @@ public sealed class AccountSetupForm : frmBase
 		// Removing first lets the same name be saved again, replacing its earlier values.
 		accounts.Remove(this.tb_name.Text);
 		var values = new ValueMap();
-		values.Add(StringLookup.lo(-1993582379), this.objAccount.md());
-		values.Add(StringLookup.lo(-1993585408), this.objAccount.mc());
-		values.Add(StringLookup.lo(-1993582399), this.objAccount.mf());
-		values.Add(StringLookup.lo(-1993582345), this.tbOauthAccess.Text.Trim());
+		values.Add(StringLookup.DecodeString(-1993582379), this.objAccount.md());
+		values.Add(StringLookup.DecodeString(-1993585408), this.objAccount.mc());
+		values.Add(StringLookup.DecodeString(-1993582399), this.objAccount.mf());
+		values.Add(StringLookup.DecodeString(-1993582345), this.tbOauthAccess.Text.Trim());
 		// An empty name is not rejected; it is saved as an account key as typed.
 		accounts.Add(this.tb_name.Text, values);
 		accounts.gx();
@@ -462,21 +462,21 @@ public sealed class AccountSetupForm : frmBase
 	
 	void InitLanguage()
 	{
-		this.Titulo = Localizer.kg.GetString(StringLookup.lo(-1993585188));
-		this.lbFirstTitle.Text = Localizer.kg.GetString(StringLookup.lo(-1993585976));
-		this.lbFirstInfo.Text = Localizer.kg.GetString(StringLookup.lo(-1993586149));
-		this.btAuthorise.Texto = Localizer.kg.GetString(StringLookup.lo(-1993585153));
-		this.lbSecondTitle.Text = Localizer.kg.GetString(StringLookup.lo(-1993585700));
-		this.lbSecondInfo.Text = Localizer.kg.GetString(StringLookup.lo(-1993585827));
-		this.btNext.Texto = Localizer.kg.GetString(StringLookup.lo(-1993585170));
-		this.lbBack.Text = Localizer.kg.GetString(StringLookup.lo(-1993586035));
-		this.lbThirdTitle.Text = Localizer.kg.GetString(StringLookup.lo(-1993585589));
-		this.lbThirdInfo.Text = Localizer.kg.GetString(StringLookup.lo(-1993585681));
-		this.btConnect.Texto = Localizer.kg.GetString(StringLookup.lo(-1993582215));
-		this.btCancel.Texto = Localizer.kg.GetString(StringLookup.lo(-1993581707));
-		this.msgConnectionError = Localizer.kg.GetString(StringLookup.lo(-1993585250));
-		this.msgInformation = Localizer.kg.GetString(StringLookup.lo(-1993585221));
-		this.msgInformationDetail = Localizer.kg.GetString(StringLookup.lo(-1993585235));
+		this.Titulo = Localizer.kg.GetString(StringLookup.DecodeString(-1993585188));
+		this.lbFirstTitle.Text = Localizer.kg.GetString(StringLookup.DecodeString(-1993585976));
+		this.lbFirstInfo.Text = Localizer.kg.GetString(StringLookup.DecodeString(-1993586149));
+		this.btAuthorise.Texto = Localizer.kg.GetString(StringLookup.DecodeString(-1993585153));
+		this.lbSecondTitle.Text = Localizer.kg.GetString(StringLookup.DecodeString(-1993585700));
+		this.lbSecondInfo.Text = Localizer.kg.GetString(StringLookup.DecodeString(-1993585827));
+		this.btNext.Texto = Localizer.kg.GetString(StringLookup.DecodeString(-1993585170));
+		this.lbBack.Text = Localizer.kg.GetString(StringLookup.DecodeString(-1993586035));
+		this.lbThirdTitle.Text = Localizer.kg.GetString(StringLookup.DecodeString(-1993585589));
+		this.lbThirdInfo.Text = Localizer.kg.GetString(StringLookup.DecodeString(-1993585681));
+		this.btConnect.Texto = Localizer.kg.GetString(StringLookup.DecodeString(-1993582215));
+		this.btCancel.Texto = Localizer.kg.GetString(StringLookup.DecodeString(-1993581707));
+		this.msgConnectionError = Localizer.kg.GetString(StringLookup.DecodeString(-1993585250));
+		this.msgInformation = Localizer.kg.GetString(StringLookup.DecodeString(-1993585221));
+		this.msgInformationDetail = Localizer.kg.GetString(StringLookup.DecodeString(-1993585235));
 		// Runs after every text is replaced so the new captions are drawn at once.
 		this.Refresh();
 	}

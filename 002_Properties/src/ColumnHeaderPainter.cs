@@ -80,9 +80,9 @@ public sealed class ColumnHeaderPainter : AListViewCabecera {
         
         // ---------------- ESCRITURA DE LAS CABEZERAS -----
         SolidBrush cabeçaRelatorioTextBrush = new SolidBrush(textColor);
-        // Font family name is read through StringLookup.lo. If that family is not installed, GDI+
+        // Font family name is read through StringLookup.DecodeString. If that family is not installed, GDI+
         // substitutes a default family.
-        Font headerFont = new Font(StringLookup.lo(-1993582269), 8f, System.Drawing.FontStyle.Regular);
+        Font headerFont = new Font(StringLookup.DecodeString(-1993582269), 8f, System.Drawing.FontStyle.Regular);
         
         StringFormat sf = new StringFormat();
         // Only vertical centring is set, so the text is left-aligned in each box and centred on
@@ -91,9 +91,9 @@ public sealed class ColumnHeaderPainter : AListViewCabecera {
         
         // The first two captions join a common prefix to a localized string fetched by key. The
         // third caption is a fixed looked-up string that is not passed through Localizer.
-        g.DrawString(StringLookup.lo(-1993587659) + Localizer.kg.GetString(StringLookup.lo(-1993587652)), headerFont, cabeçaRelatorioTextBrush, firstColumn, sf);
-        g.DrawString(StringLookup.lo(-1993587659) + Localizer.kg.GetString(StringLookup.lo(-1993587080)), headerFont, cabeçaRelatorioTextBrush, secondColumn, sf);
-        g.DrawString(StringLookup.lo(-1993586829), headerFont, cabeçaRelatorioTextBrush, thirdColumn, sf);
+        g.DrawString(StringLookup.DecodeString(-1993587659) + Localizer.kg.GetString(StringLookup.DecodeString(-1993587652)), headerFont, cabeçaRelatorioTextBrush, firstColumn, sf);
+        g.DrawString(StringLookup.DecodeString(-1993587659) + Localizer.kg.GetString(StringLookup.DecodeString(-1993587080)), headerFont, cabeçaRelatorioTextBrush, secondColumn, sf);
+        g.DrawString(StringLookup.DecodeString(-1993586829), headerFont, cabeçaRelatorioTextBrush, thirdColumn, sf);
         backgroundBrush.Dispose();
         columnBrush.Dispose();
         borderPen.Dispose();

@@ -125,7 +125,7 @@ public sealed class DirectMessageListItem : DMEraser.AListViewItem
 		}
 		
 		SolidBrush userbrush = new SolidBrush(colorBlack);
-		Font userFont = new Font(StringLookup.lo(-1993582269), 8, FontStyle.Regular);
+		Font userFont = new Font(StringLookup.DecodeString(-1993582269), 8, FontStyle.Regular);
 		// The text area starts at cx and is w - cx wide; offsets below are added from that start.
 		RectangleF userLayout = new RectangleF(cx, cy, w - cx, ItemHeight);
 		userLayout.X += 70;

@@ -130,8 +130,8 @@ public sealed partial class MainForm
         foreach (KeyValuePair<string, ValueMap> cuenta in cuentas)
         {
             string token, secreto;
-            cuenta.Value.TryGetValue(StringLookup.lo(-1993582379), out token);
-            cuenta.Value.TryGetValue(StringLookup.lo(-1993582399), out secreto);
+            cuenta.Value.TryGetValue(StringLookup.DecodeString(-1993582379), out token);
+            cuenta.Value.TryGetValue(StringLookup.DecodeString(-1993582399), out secreto);
             OAuthTokens tokens = new OAuthTokens();
             tokens.ConsumerKey = AppState.ni;
             tokens.ConsumerSecret = AppState.nj;

@@ -36,10 +36,10 @@ internal sealed class ResourceStrings {
         // until some text is first requested. There is no lock, so two threads arriving together
         // may each build a manager. The one assigned last is kept.
         if (object.ReferenceEquals(resourceMan, null)) {
-            // The base name comes from StringLookup.lo rather than a literal, and it must match
+            // The base name comes from StringLookup.DecodeString rather than a literal, and it must match
             // the embedded resource's name in this assembly. If it does not, GetString throws
             // MissingManifestResourceException on first use instead of returning text.
-            global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager(StringLookup.lo(-1993588649), typeof(ResourceStrings).Assembly);
+            global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager(StringLookup.DecodeString(-1993588649), typeof(ResourceStrings).Assembly);
             resourceMan = temp;
         }
         // Always non-null here. Either an earlier call or the branch above has assigned it.
@@ -65,96 +65,96 @@ internal sealed class ResourceStrings {
     }
     
     /// <summary>
-    /// Each ResourceTextNN accessor reads its key through StringLookup.lo and fetches the string
+    /// Each ResourceTextNN accessor reads its key through StringLookup.DecodeString and fetches the string
     /// again on every call. A change of resourceCulture therefore shows up on the next call.
     /// GetString returns null when the key exists in no culture along the fallback chain, so
     /// callers may receive null.
     /// </summary>
     internal static string ResourceText01() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993582215), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993582215), resourceCulture);
     }
     
     internal static string ResourceText02() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993582734), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993582734), resourceCulture);
     }
     
     internal static string ResourceText03() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993588514), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993588514), resourceCulture);
     }
     
     internal static string ResourceText04() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993583889), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993583889), resourceCulture);
     }
     
     internal static string ResourceText05() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993581759), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993581759), resourceCulture);
     }
     
     internal static string ResourceText06() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993581907), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993581907), resourceCulture);
     }
     
     internal static string ResourceText07() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993582749), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993582749), resourceCulture);
     }
     
     internal static string ResourceText08() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993585170), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993585170), resourceCulture);
     }
     
     internal static string ResourceText09() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993582826), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993582826), resourceCulture);
     }
     
     internal static string ResourceText10() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993585035), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993585035), resourceCulture);
     }
     
     internal static string ResourceText11() {
         // Dead key numbering is not kept in order. The numeric argument, not the accessor's
         // number, decides which string is returned. Renumbering the accessors changes nothing, but
         // changing an argument does.
-        return GetResourceManager().GetString(StringLookup.lo(-1993582788), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993582788), resourceCulture);
     }
     
     internal static string ResourceText12() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993581707), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993581707), resourceCulture);
     }
     
     internal static string ResourceText13() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993585188), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993585188), resourceCulture);
     }
     
     internal static string ResourceText14() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993582839), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993582839), resourceCulture);
     }
     
     internal static string ResourceText15() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586570), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586570), resourceCulture);
     }
     
     internal static string ResourceText16() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993580770), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993580770), resourceCulture);
     }
     
     internal static string ResourceText17() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993582688), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993582688), resourceCulture);
     }
     
     internal static string ResourceText18() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586600), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586600), resourceCulture);
     }
     
     internal static string ResourceText19() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993581354), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993581354), resourceCulture);
     }
     
     internal static string ResourceText20() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993581510), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993581510), resourceCulture);
     }
     
     internal static string ResourceText21() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993584519), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993584519), resourceCulture);
     }
     
     /// <summary>
@@ -162,267 +162,267 @@ internal sealed class ResourceStrings {
     /// column.
     /// </summary>
     internal static string ResourceText22() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993587080), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993587080), resourceCulture);
     }
     
     internal static string ResourceText23() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993580735), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993580735), resourceCulture);
     }
     
     internal static string ResourceText24() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993582690), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993582690), resourceCulture);
     }
     
     internal static string ResourceText25() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993580701), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993580701), resourceCulture);
     }
     
     internal static string ResourceText26() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993587100), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993587100), resourceCulture);
     }
     
     internal static string ResourceText27() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993580916), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993580916), resourceCulture);
     }
     
     internal static string ResourceText28() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993588617), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993588617), resourceCulture);
     }
     
     internal static string ResourceText29() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993585976), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993585976), resourceCulture);
     }
     
     internal static string ResourceText30() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586149), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586149), resourceCulture);
     }
     
     internal static string ResourceText31() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993585700), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993585700), resourceCulture);
     }
     
     internal static string ResourceText32() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993585827), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993585827), resourceCulture);
     }
     
     internal static string ResourceText33() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586035), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586035), resourceCulture);
     }
     
     internal static string ResourceText34() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993585589), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993585589), resourceCulture);
     }
     
     internal static string ResourceText35() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993585681), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993585681), resourceCulture);
     }
     
     internal static string ResourceText36() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993581561), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993581561), resourceCulture);
     }
     
     internal static string ResourceText37() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993582637), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993582637), resourceCulture);
     }
     
     internal static string ResourceText38() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993582652), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993582652), resourceCulture);
     }
     
     internal static string ResourceText39() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993587175), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993587175), resourceCulture);
     }
     
     internal static string ResourceText40() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586369), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586369), resourceCulture);
     }
     
     internal static string ResourceText41() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586307), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586307), resourceCulture);
     }
     
     internal static string ResourceText42() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586558), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586558), resourceCulture);
     }
     
     internal static string ResourceText43() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586583), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586583), resourceCulture);
     }
     
     internal static string ResourceText44() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586458), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586458), resourceCulture);
     }
     
     internal static string ResourceText45() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586651), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586651), resourceCulture);
     }
     
     internal static string ResourceText46() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586688), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586688), resourceCulture);
     }
     
     internal static string ResourceText47() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993587190), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993587190), resourceCulture);
     }
     
     internal static string ResourceText48() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993587569), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993587569), resourceCulture);
     }
     
     internal static string ResourceText49() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993587148), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993587148), resourceCulture);
     }
     
     internal static string ResourceText50() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993587162), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993587162), resourceCulture);
     }
     
     internal static string ResourceText51() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586992), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586992), resourceCulture);
     }
     
     internal static string ResourceText52() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993587006), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993587006), resourceCulture);
     }
     
     internal static string ResourceText53() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586996), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586996), resourceCulture);
     }
     
     internal static string ResourceText54() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586946), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586946), resourceCulture);
     }
     
     internal static string ResourceText55() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586968), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586968), resourceCulture);
     }
     
     internal static string ResourceText56() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993587046), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993587046), resourceCulture);
     }
     
     internal static string ResourceText57() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993587464), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993587464), resourceCulture);
     }
     
     internal static string ResourceText58() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993585250), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993585250), resourceCulture);
     }
     
     internal static string ResourceText59() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586339), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586339), resourceCulture);
     }
     
     internal static string ResourceText60() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586421), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586421), resourceCulture);
     }
     
     internal static string ResourceText61() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586392), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586392), resourceCulture);
     }
     
     internal static string ResourceText62() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993587564), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993587564), resourceCulture);
     }
     
     internal static string ResourceText63() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586413), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586413), resourceCulture);
     }
     
     internal static string ResourceText64() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993587068), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993587068), resourceCulture);
     }
     
     internal static string ResourceText65() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993581366), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993581366), resourceCulture);
     }
     
     internal static string ResourceText66() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586232), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586232), resourceCulture);
     }
     
     internal static string ResourceText67() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586206), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586206), resourceCulture);
     }
     
     internal static string ResourceText68() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586284), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586284), resourceCulture);
     }
     
     internal static string ResourceText69() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993587019), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993587019), resourceCulture);
     }
     
     internal static string ResourceText70() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586504), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586504), resourceCulture);
     }
     
     internal static string ResourceText71() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586290), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586290), resourceCulture);
     }
     
     internal static string ResourceText72() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993585221), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993585221), resourceCulture);
     }
     
     internal static string ResourceText73() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993585235), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993585235), resourceCulture);
     }
     
     internal static string ResourceText74() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993587036), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993587036), resourceCulture);
     }
     
     internal static string ResourceText75() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586485), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586485), resourceCulture);
     }
     
     internal static string ResourceText76() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993581319), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993581319), resourceCulture);
     }
     
     internal static string ResourceText77() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993585145), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993585145), resourceCulture);
     }
     
     internal static string ResourceText78() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993588629), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993588629), resourceCulture);
     }
     
     internal static string ResourceText79() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993588722), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993588722), resourceCulture);
     }
     
     internal static string ResourceText80() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993588701), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993588701), resourceCulture);
     }
     
     internal static string ResourceText81() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993585153), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993585153), resourceCulture);
     }
     
     internal static string ResourceText82() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993582014), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993582014), resourceCulture);
     }
     
     internal static string ResourceText83() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993581489), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993581489), resourceCulture);
     }
     
     internal static string ResourceText84() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993586854), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993586854), resourceCulture);
     }
     
     internal static string ResourceText85() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993582611), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993582611), resourceCulture);
     }
     
     internal static string ResourceText86() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993581481), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993581481), resourceCulture);
     }
     
     internal static string ResourceText87() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993581920), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993581920), resourceCulture);
     }
     
     /// <summary>
@@ -430,18 +430,18 @@ internal sealed class ResourceStrings {
     /// column.
     /// </summary>
     internal static string ResourceText88() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993587652), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993587652), resourceCulture);
     }
     
     internal static string ResourceText89() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993581859), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993581859), resourceCulture);
     }
     
     internal static string ResourceText90() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993588710), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993588710), resourceCulture);
     }
     
     internal static string ResourceText91() {
-        return GetResourceManager().GetString(StringLookup.lo(-1993582596), resourceCulture);
+        return GetResourceManager().GetString(StringLookup.DecodeString(-1993582596), resourceCulture);
     }
 }

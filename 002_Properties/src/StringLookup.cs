@@ -15,11 +15,6 @@ internal static class StringLookup
     private static byte[] publicKeyToken;
     private static readonly Dictionary<int, string> cache = new Dictionary<int, string>(367);
 
-    internal static string lo(int token)
-    {
-        return DecodeString(token);
-    }
-
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal static string DecodeString(int token)
     {

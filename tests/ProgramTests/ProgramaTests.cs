@@ -139,7 +139,7 @@ namespace ProgramTests
         [Fact]
         public void UnaCadenaOcultaSinSuRecursoEsSuFormaHexadecimal()
         {
-            Assert.Equal("892C5943", StringLookup.lo(-1993582269));
+            Assert.Equal("892C5943", StringLookup.DecodeString(-1993582269));
             Assert.Equal(AppState.Fuente, StringLookup.DecodeString(-1993582269));
         }
 
