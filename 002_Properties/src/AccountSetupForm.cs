@@ -462,21 +462,21 @@ public sealed class AccountSetupForm : frmBase
 	
 	void InitLanguage()
 	{
-		this.Titulo = Localizer.kg.GetString(StringLookup.DecodeString(-1993585188));
-		this.lbFirstTitle.Text = Localizer.kg.GetString(StringLookup.DecodeString(-1993585976));
-		this.lbFirstInfo.Text = Localizer.kg.GetString(StringLookup.DecodeString(-1993586149));
-		this.btAuthorise.Texto = Localizer.kg.GetString(StringLookup.DecodeString(-1993585153));
-		this.lbSecondTitle.Text = Localizer.kg.GetString(StringLookup.DecodeString(-1993585700));
-		this.lbSecondInfo.Text = Localizer.kg.GetString(StringLookup.DecodeString(-1993585827));
-		this.btNext.Texto = Localizer.kg.GetString(StringLookup.DecodeString(-1993585170));
-		this.lbBack.Text = Localizer.kg.GetString(StringLookup.DecodeString(-1993586035));
-		this.lbThirdTitle.Text = Localizer.kg.GetString(StringLookup.DecodeString(-1993585589));
-		this.lbThirdInfo.Text = Localizer.kg.GetString(StringLookup.DecodeString(-1993585681));
-		this.btConnect.Texto = Localizer.kg.GetString(StringLookup.DecodeString(-1993582215));
-		this.btCancel.Texto = Localizer.kg.GetString(StringLookup.DecodeString(-1993581707));
-		this.msgConnectionError = Localizer.kg.GetString(StringLookup.DecodeString(-1993585250));
-		this.msgInformation = Localizer.kg.GetString(StringLookup.DecodeString(-1993585221));
-		this.msgInformationDetail = Localizer.kg.GetString(StringLookup.DecodeString(-1993585235));
+		this.Titulo = Localizer.Resources.GetString(StringLookup.DecodeString(-1993585188));
+		this.lbFirstTitle.Text = Localizer.Resources.GetString(StringLookup.DecodeString(-1993585976));
+		this.lbFirstInfo.Text = Localizer.Resources.GetString(StringLookup.DecodeString(-1993586149));
+		this.btAuthorise.Texto = Localizer.Resources.GetString(StringLookup.DecodeString(-1993585153));
+		this.lbSecondTitle.Text = Localizer.Resources.GetString(StringLookup.DecodeString(-1993585700));
+		this.lbSecondInfo.Text = Localizer.Resources.GetString(StringLookup.DecodeString(-1993585827));
+		this.btNext.Texto = Localizer.Resources.GetString(StringLookup.DecodeString(-1993585170));
+		this.lbBack.Text = Localizer.Resources.GetString(StringLookup.DecodeString(-1993586035));
+		this.lbThirdTitle.Text = Localizer.Resources.GetString(StringLookup.DecodeString(-1993585589));
+		this.lbThirdInfo.Text = Localizer.Resources.GetString(StringLookup.DecodeString(-1993585681));
+		this.btConnect.Texto = Localizer.Resources.GetString(StringLookup.DecodeString(-1993582215));
+		this.btCancel.Texto = Localizer.Resources.GetString(StringLookup.DecodeString(-1993581707));
+		this.msgConnectionError = Localizer.Resources.GetString(StringLookup.DecodeString(-1993585250));
+		this.msgInformation = Localizer.Resources.GetString(StringLookup.DecodeString(-1993585221));
+		this.msgInformationDetail = Localizer.Resources.GetString(StringLookup.DecodeString(-1993585235));
 		// Runs after every text is replaced so the new captions are drawn at once.
 		this.Refresh();
 	}

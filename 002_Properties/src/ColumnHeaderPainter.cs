@@ -91,8 +91,8 @@ public sealed class ColumnHeaderPainter : AListViewCabecera {
         
         // The first two captions join a common prefix to a localized string fetched by key. The
         // third caption is a fixed looked-up string that is not passed through Localizer.
-        g.DrawString(StringLookup.DecodeString(-1993587659) + Localizer.kg.GetString(StringLookup.DecodeString(-1993587652)), headerFont, cabeçaRelatorioTextBrush, firstColumn, sf);
-        g.DrawString(StringLookup.DecodeString(-1993587659) + Localizer.kg.GetString(StringLookup.DecodeString(-1993587080)), headerFont, cabeçaRelatorioTextBrush, secondColumn, sf);
+        g.DrawString(StringLookup.DecodeString(-1993587659) + Localizer.Resources.GetString(StringLookup.DecodeString(-1993587652)), headerFont, cabeçaRelatorioTextBrush, firstColumn, sf);
+        g.DrawString(StringLookup.DecodeString(-1993587659) + Localizer.Resources.GetString(StringLookup.DecodeString(-1993587080)), headerFont, cabeçaRelatorioTextBrush, secondColumn, sf);
         g.DrawString(StringLookup.DecodeString(-1993586829), headerFont, cabeçaRelatorioTextBrush, thirdColumn, sf);
         backgroundBrush.Dispose();
         columnBrush.Dispose();

@@ -205,13 +205,13 @@ public sealed partial class ListEditorForm
     /// </summary>
     private void Translate()
     {
-        this.Titulo = Localizer.kg.GetString("LISTAS_TITULO");
-        this.lblTitulo.Text = Localizer.kg.GetString("LISTAS_TITULO");
-        this.lblDescripcion.Text = Localizer.kg.GetString("LISTAS_DESCRIPCION");
-        this.lblDisponibles.Text = Localizer.kg.GetString("LISTAS_DISPONIBLES");
-        this.lblSeleccionados.Text = Localizer.kg.GetString("LISTAS_SELECCIONADOS");
-        this.btnAceptar.Texto = Localizer.kg.GetString("MAIN_ACEPTAR");
-        this.btnCancelar.Texto = Localizer.kg.GetString("MAIN_CANCELAR");
+        this.Titulo = Localizer.Resources.GetString("LISTAS_TITULO");
+        this.lblTitulo.Text = Localizer.Resources.GetString("LISTAS_TITULO");
+        this.lblDescripcion.Text = Localizer.Resources.GetString("LISTAS_DESCRIPCION");
+        this.lblDisponibles.Text = Localizer.Resources.GetString("LISTAS_DISPONIBLES");
+        this.lblSeleccionados.Text = Localizer.Resources.GetString("LISTAS_SELECCIONADOS");
+        this.btnAceptar.Texto = Localizer.Resources.GetString("MAIN_ACEPTAR");
+        this.btnCancelar.Texto = Localizer.Resources.GetString("MAIN_CANCELAR");
     }
 
     /// <summary>

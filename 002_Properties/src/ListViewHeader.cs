@@ -65,7 +65,7 @@ public sealed class ListViewHeader : DMEraser.AListViewCabecera
         System.Drawing.Font fuenteTabla = new System.Drawing.Font(StringLookup.DecodeString(-1993582269), 8, System.Drawing.FontStyle.Regular);
         System.Drawing.StringFormat format = new System.Drawing.StringFormat();
         format.LineAlignment = System.Drawing.StringAlignment.Center;
-        g.DrawString(StringLookup.DecodeString(-1993587659) + Localizer.kg.GetString(StringLookup.DecodeString(-1993587652)), fuenteTabla, textBrush, rectangleMoneda, format);
+        g.DrawString(StringLookup.DecodeString(-1993587659) + Localizer.Resources.GetString(StringLookup.DecodeString(-1993587652)), fuenteTabla, textBrush, rectangleMoneda, format);
         bgBrush.Dispose();
         monedaBrush.Dispose();
         pen.Dispose();

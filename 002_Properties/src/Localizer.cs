@@ -8,10 +8,5 @@ internal static class Localizer
     /// <summary>
     /// Administrador de los textos. Una clave que no está en el fichero devuelve null.
     /// </summary>
-    public static readonly ResourceManager kg = new ResourceManager("Localizer", typeof(Localizer).Assembly);
-
-    public static ResourceManager Resources
-    {
-        get { return kg; }
-    }
+    public static readonly ResourceManager Resources = new ResourceManager("Localizer", typeof(Localizer).Assembly);
 }

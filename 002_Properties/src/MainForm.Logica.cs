@@ -92,7 +92,7 @@ public sealed partial class MainForm
 
     private static string Texto(string clave)
     {
-        return Localizer.kg.GetString(clave);
+        return Localizer.Resources.GetString(clave);
     }
 
     private void MostrarAviso(string aviso)

@@ -158,8 +158,8 @@ internal sealed class ResourceStrings {
     }
     
     /// <summary>
-    /// This key is the same one the header painter passes to Localizer.kg.GetString for its second
-    /// column.
+    /// This key is the same one the header painter passes to Localizer.Resources.GetString for its
+    /// second column.
     /// </summary>
     internal static string ResourceText22() {
         return GetResourceManager().GetString(StringLookup.DecodeString(-1993587080), resourceCulture);
@@ -426,8 +426,8 @@ internal sealed class ResourceStrings {
     }
     
     /// <summary>
-    /// This key is the same one the header painter passes to Localizer.kg.GetString for its first
-    /// column.
+    /// This key is the same one the header painter passes to Localizer.Resources.GetString for its
+    /// first column.
     /// </summary>
     internal static string ResourceText88() {
         return GetResourceManager().GetString(StringLookup.DecodeString(-1993587652), resourceCulture);

@@ -92,10 +92,10 @@ public sealed partial class TweetComposeForm
     /// </summary>
     private void Translate()
     {
-        this.Titulo = Localizer.kg.GetString("COMPOSE_TITULO");
-        this.lblMensaje.Text = Localizer.kg.GetString("COMPOSE_MENSAJE");
-        this.lblError.Text = Localizer.kg.GetString("COMPOSE_ERROR");
-        this.btnEnviar.Texto = Localizer.kg.GetString("COMPOSE_ENVIAR");
+        this.Titulo = Localizer.Resources.GetString("COMPOSE_TITULO");
+        this.lblMensaje.Text = Localizer.Resources.GetString("COMPOSE_MENSAJE");
+        this.lblError.Text = Localizer.Resources.GetString("COMPOSE_ERROR");
+        this.btnEnviar.Texto = Localizer.Resources.GetString("COMPOSE_ENVIAR");
     }
 
     /// <summary>

@@ -21,13 +21,13 @@ public sealed class UpdateDialog : frmBase
     public UpdateDialog(string versionActual, string versionServidor, string notas)
     {
         InitializeComponent();
-        this.Titulo = Localizer.kg.GetString("UPDATE_TITULO");
-        this.lblVersionActual.Text = string.Format(Localizer.kg.GetString("UPDATE_VERSION_ACTUAL"), versionActual);
-        this.lblVersionServidor.Text = string.Format(Localizer.kg.GetString("UPDATE_VERSION_SERVIDOR"), versionServidor);
-        this.lblNotas.Text = Localizer.kg.GetString("UPDATE_NOTAS");
+        this.Titulo = Localizer.Resources.GetString("UPDATE_TITULO");
+        this.lblVersionActual.Text = string.Format(Localizer.Resources.GetString("UPDATE_VERSION_ACTUAL"), versionActual);
+        this.lblVersionServidor.Text = string.Format(Localizer.Resources.GetString("UPDATE_VERSION_SERVIDOR"), versionServidor);
+        this.lblNotas.Text = Localizer.Resources.GetString("UPDATE_NOTAS");
         this.txtNotas.Text = notas;
-        this.btnAceptar.Texto = Localizer.kg.GetString("MAIN_ACEPTAR");
-        this.btnCancelar.Texto = Localizer.kg.GetString("MAIN_CANCELAR");
+        this.btnAceptar.Texto = Localizer.Resources.GetString("MAIN_ACEPTAR");
+        this.btnCancelar.Texto = Localizer.Resources.GetString("MAIN_CANCELAR");
     }
     #endregion
 

@@ -79,7 +79,7 @@ internal sealed partial class Updater
         }
         else if (checkOnly)
         {
-            MessageBox.Show(Localizer.kg.GetString(StringLookup.DecodeString(-1993585145)));
+            MessageBox.Show(Localizer.Resources.GetString(StringLookup.DecodeString(-1993585145)));
         }
 
         var frm = new DMEraser.Controls.Forms.FormProgreso(Updater.progressMessage, string.Empty);
@@ -133,10 +133,10 @@ internal sealed partial class Updater
 
     private static void LoadMessages()
     {
-        Updater.statusMessage = Localizer.kg.GetString(StringLookup.DecodeString(-1993586290));
-        Updater.downloadErrorMessage = Localizer.kg.GetString(StringLookup.DecodeString(-1993587464));
-        Updater.updateReadyMessage = Localizer.kg.GetString(StringLookup.DecodeString(-1993587564));
-        Updater.progressMessage = Localizer.kg.GetString(StringLookup.DecodeString(-1993587569));
+        Updater.statusMessage = Localizer.Resources.GetString(StringLookup.DecodeString(-1993586290));
+        Updater.downloadErrorMessage = Localizer.Resources.GetString(StringLookup.DecodeString(-1993587464));
+        Updater.updateReadyMessage = Localizer.Resources.GetString(StringLookup.DecodeString(-1993587564));
+        Updater.progressMessage = Localizer.Resources.GetString(StringLookup.DecodeString(-1993587569));
     }
 
     public static string GetCurrentVersion()

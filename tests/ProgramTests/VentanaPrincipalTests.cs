@@ -133,7 +133,7 @@ namespace ProgramTests
             File.WriteAllText(AppState.tempDataFolder, File.ReadAllText(AppState.tempDataFolder).Replace("tok-ana-7f3a", "tok-desconocido"));
             ventana = new MainForm();
             ventana.Show();
-            Assert.Equal(string.Format(Localizer.kg.GetString("MAIN_ERROR_MENSAJES_AUTH"), "ana"), Aviso);
+            Assert.Equal(string.Format(Localizer.Resources.GetString("MAIN_ERROR_MENSAJES_AUTH"), "ana"), Aviso);
             Assert.Empty(Lista("lb_MensajesRecibidos").Items);
             Assert.Empty(Lista("lb_templateMensajes").Items);
         }
@@ -142,7 +142,7 @@ namespace ProgramTests
         public void SinCuentasGuardadasLasListasQuedanVaciasYLaVentanaLoDice()
         {
             Abrir(null);
-            Assert.Equal(Localizer.kg.GetString("MAIN_SIN_CUENTAS"), Aviso);
+            Assert.Equal(Localizer.Resources.GetString("MAIN_SIN_CUENTAS"), Aviso);
             Assert.Empty(Lista("lb_MensajesRecibidos").Items);
             Assert.Empty(Lista("lb_MensajesEnviados").Items);
             Assert.Empty(Lista("lb_Contactos").Items);
@@ -154,7 +154,7 @@ namespace ProgramTests
             carpeta = Ayudantes.PrepararDatos();
             Environment.SetEnvironmentVariable("TWITTERIZER_DATA", Path.Combine(carpeta, "no-existe.txt"));
             ventana = new MainForm();
-            Assert.Equal(Localizer.kg.GetString("MAIN_ERROR_CONEXION"), Aviso);
+            Assert.Equal(Localizer.Resources.GetString("MAIN_ERROR_CONEXION"), Aviso);
             Assert.Equal("ana", Control<Label>("lblUsuario").Text);
         }
 
@@ -197,7 +197,7 @@ namespace ProgramTests
                 Assert.DoesNotContain(m.Text, datos);
                 Assert.DoesNotContain(m.Id, Filas("lb_MensajesRecibidos").Concat(Filas("lb_MensajesEnviados")).Select(f => f.Id));
             }
-            Assert.Equal(string.Format(Localizer.kg.GetString("MAIN_MENSAJES_BORRADOS"), 2), Aviso);
+            Assert.Equal(string.Format(Localizer.Resources.GetString("MAIN_MENSAJES_BORRADOS"), 2), Aviso);
         }
 
         [Fact]
@@ -265,7 +265,7 @@ namespace ProgramTests
             Pulsar("btnBorrarSeleccionados");
             File.Move(Path.Combine(carpeta, "service.txt"), Path.Combine(carpeta, "otro.txt"));
             Aceptar();
-            Assert.Equal(Localizer.kg.GetString("MAIN_ERROR_CONEXION"), Aviso);
+            Assert.Equal(Localizer.Resources.GetString("MAIN_ERROR_CONEXION"), Aviso);
             Assert.Equal(7, Filas("lb_MensajesRecibidos").Count);
         }
         #endregion
@@ -315,7 +315,7 @@ namespace ProgramTests
 
             Filtrar(palabras: "zzz");
             Assert.Empty(Filas("lb_MensajesRecibidos"));
-            Assert.Equal(Localizer.kg.GetString("MAIN_SIN_RESULTADOS"), Aviso);
+            Assert.Equal(Localizer.Resources.GetString("MAIN_SIN_RESULTADOS"), Aviso);
 
             Filtrar();
             Assert.Equal(7, Filas("lb_MensajesRecibidos").Count);
@@ -331,7 +331,7 @@ namespace ProgramTests
             Filtrar(hasta: new DateTime(2026, 12, 1));
             Assert.Equal(new long[] { 1 }, Filas("lb_MensajesRecibidos").Select(m => (long)m.Id));
             Filtrar(desde: new DateTime(2026, 12, 8), hasta: new DateTime(2026, 12, 1));
-            Assert.Equal(Localizer.kg.GetString("MAIN_FILTRO_ERROR"), Aviso);
+            Assert.Equal(Localizer.Resources.GetString("MAIN_FILTRO_ERROR"), Aviso);
         }
 
         [Fact]
@@ -381,8 +381,8 @@ namespace ProgramTests
 
             PulsarContacto(1);
             Assert.Empty(Filas("lb_MensajesRecibidos"));
-            Assert.Equal(string.Format(Localizer.kg.GetString("MAIN_ERROR_MENSAJES_AUTH"), "bruno"), Aviso);
-            Assert.Equal(Localizer.kg.GetString("MAIN_QUITAR_CONTACTO"), Control<CBotonMediano>("btnContactos").Texto);
+            Assert.Equal(string.Format(Localizer.Resources.GetString("MAIN_ERROR_MENSAJES_AUTH"), "bruno"), Aviso);
+            Assert.Equal(Localizer.Resources.GetString("MAIN_QUITAR_CONTACTO"), Control<CBotonMediano>("btnContactos").Texto);
 
             PulsarContacto(0);
             Assert.Equal(7, Filas("lb_MensajesRecibidos").Count);
@@ -399,7 +399,7 @@ namespace ProgramTests
             Aceptar();
             Assert.Equal(new[] { "[ana]" }, CuentasGuardadas());
             Assert.Single(Lista("lb_Contactos").Items);
-            Assert.Equal(Localizer.kg.GetString("MAIN_ANADIR_CONTACTO"), Control<CBotonMediano>("btnContactos").Texto);
+            Assert.Equal(Localizer.Resources.GetString("MAIN_ANADIR_CONTACTO"), Control<CBotonMediano>("btnContactos").Texto);
         }
 
         [Fact]
