@@ -319,7 +319,7 @@ public sealed class AccountSetupForm : frmBase
 	/// </summary>
 	private void InitAll(object sender, EventArgs e)
 	{
-		var accounts = new NamedEntryDictionary(AppState.nd);
+		var accounts = new NamedEntryDictionary(AppState.accountsFile);
 		// An existing store is loaded first so adding this entry keeps the other accounts.
 		if (accounts.gy())
 			accounts.rz();
@@ -351,8 +351,8 @@ public sealed class AccountSetupForm : frmBase
 	
 	void InitClickAuthorise(object sender, EventArgs e)
 	{
-		string consumerKey = AppState.ni;
-		string consumerSecret = AppState.nj;
+		string consumerKey = AppState.ConsumerKey;
+		string consumerSecret = AppState.ConsumerSecret;
 		try {
 			// Consumer values must be set before mg builds the request URL.
 			this.objAccount.ma(consumerKey);
@@ -391,7 +391,7 @@ public sealed class AccountSetupForm : frmBase
 	
 	void InitConnection(object sender, EventArgs e)
 	{
-		var accounts = new NamedEntryDictionary(AppState.nd);
+		var accounts = new NamedEntryDictionary(AppState.accountsFile);
 		if (accounts.gy())
 			accounts.rz();
 		// Removing first lets the same name be saved again, replacing its earlier values.

@@ -26,24 +26,15 @@ public sealed class AppState
     public static string VersionInfoUrl = updateBaseUrl + versionFileName;
     public static string UpdateDownloadUrl = updateBaseUrl + installerFileName;
     public static string ReleaseNotesUrl = updateBaseUrl + releaseNotesFileName;
-    public static string tempDataFolder = Path.Combine(appDataFolder, StringLookup.DecodeString(-1993587208));
+    public static string accountsFile = Path.Combine(appDataFolder, StringLookup.DecodeString(-1993587208));
     public static string cacheFolder = Path.Combine(appDataFolder, StringLookup.DecodeString(-1993587305));
     public static string updateFolder = Path.Combine(appDataFolder, StringLookup.DecodeString(-1993587328));
     public static string UpdateInstallerPath = Path.Combine(updateFolder, installerFileName);
     public static string ConfigSection = StringLookup.DecodeString(-1993584133);
-    public static string ConfigCultureKey = StringLookup.DecodeString(-1993587314);
-    public static string ConfigKeyName = StringLookup.DecodeString(-1993587287);
+    public static string ConsumerKey = StringLookup.DecodeString(-1993587314);
+    public static string ConsumerSecret = StringLookup.DecodeString(-1993587287);
     public static Dictionary<string, Image> ImageCache = new Dictionary<string, Image>();
     public static Dictionary<string, Image> IconCache = new Dictionary<string, Image>();
-    public static string mv { get { return resourcesFolder; } }
-    public static string nd { get { return tempDataFolder; } }
-    public static string ni { get { return ConfigCultureKey; } }
-    public static string nj { get { return ConfigKeyName; } }
-    public static Dictionary<string, Image> nk { get { return ImageCache; } }
-    public static string AplicationFolder { get { return appDataFolder; } }
-    public static string AplicationPath { get { return assemblyFolder; } }
-    public static Dictionary<string, Image> _TwitterUsuariosImagenes { get { return ImageCache; } }
-    public static Dictionary<string, Image> _TwitterContactosImagenes { get { return IconCache; } }
     /// <summary>
     /// Familia de fuente con la que pintan las etiquetas y las filas de las listas.
     /// </summary>

@@ -74,9 +74,9 @@ public sealed class DirectMessageListItem : DMEraser.AListViewItem
 			// The mail image is read from disk on every paint and freed once drawn; Checked picks the
 			// marked variant.
 			if (this.Checked){
-				correo = Image.FromFile(Path.Combine(AppState.mv, "correoMarcado.png"));
+				correo = Image.FromFile(Path.Combine(AppState.resourcesFolder, "correoMarcado.png"));
 			}else{
-				correo = Image.FromFile(Path.Combine(AppState.mv, "correo.png"));
+				correo = Image.FromFile(Path.Combine(AppState.resourcesFolder, "correo.png"));
 			}
 			
 			graf.DrawImage(correo, cx+10, cy+10);
@@ -88,16 +88,16 @@ public sealed class DirectMessageListItem : DMEraser.AListViewItem
 	    Image message_user_img_Sender = null;
 		// Only cached pictures are drawn; a missing one leaves a 26x26 filled square in the same
 		// place.
-		if (AppState.nk.ContainsKey (GetMessage().SenderScreenName)) {
-			message_user_img_Sender = AppState.nk [GetMessage().SenderScreenName];
+		if (AppState.ImageCache.ContainsKey (GetMessage().SenderScreenName)) {
+			message_user_img_Sender = AppState.ImageCache [GetMessage().SenderScreenName];
 		}
 		
 		// En caso de Directo personal si es un mensaje enviado la imagen es diferente.
 		Image message_user_img_Recipient = null;
 		// The recipient picture is looked up only for sent messages, whose row shows the
 		// recipient.
-		if (IsOutgoing && AppState.nk.ContainsKey (GetMessage().RecipientScreenName)) {
-			message_user_img_Recipient = AppState.nk [GetMessage().RecipientScreenName];
+		if (IsOutgoing && AppState.ImageCache.ContainsKey (GetMessage().RecipientScreenName)) {
+			message_user_img_Recipient = AppState.ImageCache [GetMessage().RecipientScreenName];
 		}
 		
 		// Imagen del remitente.

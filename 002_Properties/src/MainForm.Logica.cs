@@ -126,15 +126,15 @@ public sealed partial class MainForm
         _ResultadosCuentas = new List<RequestResult>();
         _TwitterUsuario = new List<TwitterUser>();
         _TwitterUsuario_OAuthTokens = new List<OAuthTokens>();
-        NamedEntryDictionary cuentas = NamedEntryDictionary.Leer(AppState.nd);
+        NamedEntryDictionary cuentas = NamedEntryDictionary.Leer(AppState.accountsFile);
         foreach (KeyValuePair<string, ValueMap> cuenta in cuentas)
         {
             string token, secreto;
             cuenta.Value.TryGetValue(StringLookup.DecodeString(-1993582379), out token);
             cuenta.Value.TryGetValue(StringLookup.DecodeString(-1993582399), out secreto);
             OAuthTokens tokens = new OAuthTokens();
-            tokens.ConsumerKey = AppState.ni;
-            tokens.ConsumerSecret = AppState.nj;
+            tokens.ConsumerKey = AppState.ConsumerKey;
+            tokens.ConsumerSecret = AppState.ConsumerSecret;
             tokens.AccessToken = token;
             tokens.AccessTokenSecret = secreto;
             TwitterResponse<TwitterUser> respuesta = TwitterUser.GetAccount(tokens);
@@ -614,7 +614,7 @@ public sealed partial class MainForm
     /// </summary>
     private void QuitarCuenta(string nombre)
     {
-        NamedEntryDictionary cuentas = NamedEntryDictionary.Leer(AppState.nd);
+        NamedEntryDictionary cuentas = NamedEntryDictionary.Leer(AppState.accountsFile);
         cuentas.Remove(nombre);
         cuentas.gx();
         _CuentaActual = 0;

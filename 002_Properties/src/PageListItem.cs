@@ -42,11 +42,11 @@ public sealed class PageListItem : AListViewItem
         // freed once drawn.
         if (this.Checked)
         {
-            mensaje = Image.FromFile(Path.Combine(AppState.AplicationPath, "_Textures", "mensaje.png"));
+            mensaje = Image.FromFile(Path.Combine(AppState.assemblyFolder, "_Textures", "mensaje.png"));
         }
         else
         {
-            mensaje = Image.FromFile(Path.Combine(AppState.AplicationPath, "_Textures", "nomensaje.png"));
+            mensaje = Image.FromFile(Path.Combine(AppState.assemblyFolder, "_Textures", "nomensaje.png"));
         }
 
         g.DrawImage(mensaje, auxx + 10, aux + 10);
@@ -58,9 +58,9 @@ public sealed class PageListItem : AListViewItem
 
         Image imagenUsuario = null;
 
-        if (AppState._TwitterUsuariosImagenes.ContainsKey(this.PageKey))
+        if (AppState.ImageCache.ContainsKey(this.PageKey))
         {
-            imagenUsuario = AppState._TwitterUsuariosImagenes[this.PageKey];
+            imagenUsuario = AppState.ImageCache[this.PageKey];
         }
 
         if (imagenUsuario != null)

@@ -10,9 +10,9 @@ public sealed class StorageBootstrap
     {
         // The data folder is created before anything else reads or writes it; CreateDirectory also
         // builds any missing parent folders.
-        if (!Directory.Exists(AppState.AplicationFolder))
+        if (!Directory.Exists(AppState.appDataFolder))
         {
-            Directory.CreateDirectory(AppState.AplicationFolder);
+            Directory.CreateDirectory(AppState.appDataFolder);
         }
     }
     #endregion

@@ -40,9 +40,9 @@ public sealed partial class UserListItem : AListViewItem
         Image imagenUsuario = null;
         // The avatar cache is keyed by screen name, so a user with no loaded data never shows an
         // image.
-        if (this.ObtenerDatosUsuario() != null && AppState._TwitterContactosImagenes.ContainsKey(this.ObtenerDatosUsuario().ScreenName))
+        if (this.ObtenerDatosUsuario() != null && AppState.IconCache.ContainsKey(this.ObtenerDatosUsuario().ScreenName))
         {
-            imagenUsuario = AppState._TwitterContactosImagenes[this.ObtenerDatosUsuario().ScreenName];
+            imagenUsuario = AppState.IconCache[this.ObtenerDatosUsuario().ScreenName];
         }
 
         //Color de fondo

@@ -30,11 +30,11 @@ namespace ProgramTests
                 File.Copy(imagen, Path.Combine(carpeta, "pictures", Path.GetFileName(imagen)));
             }
             Environment.SetEnvironmentVariable("TWITTERIZER_DATA", Path.Combine(carpeta, "service.txt"));
-            AppState.tempDataFolder = Path.Combine(carpeta, "cuentas.ini");
+            AppState.accountsFile = Path.Combine(carpeta, "cuentas.ini");
             AppState.settingsFile = Path.Combine(carpeta, "config", "settings.ini");
             if (cuentas != null)
             {
-                File.Copy(Path.Combine(Ejemplo, cuentas), AppState.tempDataFolder);
+                File.Copy(Path.Combine(Ejemplo, cuentas), AppState.accountsFile);
             }
             return carpeta;
         }

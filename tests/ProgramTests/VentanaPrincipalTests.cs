@@ -130,7 +130,7 @@ namespace ProgramTests
         public void UnaCuentaConTokensRechazadosSeDiceSinRomperLaVentana()
         {
             carpeta = Ayudantes.PrepararDatos();
-            File.WriteAllText(AppState.tempDataFolder, File.ReadAllText(AppState.tempDataFolder).Replace("tok-ana-7f3a", "tok-desconocido"));
+            File.WriteAllText(AppState.accountsFile, File.ReadAllText(AppState.accountsFile).Replace("tok-ana-7f3a", "tok-desconocido"));
             ventana = new MainForm();
             ventana.Show();
             Assert.Equal(string.Format(Localizer.Resources.GetString("MAIN_ERROR_MENSAJES_AUTH"), "ana"), Aviso);
@@ -364,7 +364,7 @@ namespace ProgramTests
 
         private string[] CuentasGuardadas()
         {
-            return File.ReadAllLines(AppState.tempDataFolder).Where(l => l.StartsWith("[")).ToArray();
+            return File.ReadAllLines(AppState.accountsFile).Where(l => l.StartsWith("[")).ToArray();
         }
 
         [Fact]
