@@ -321,8 +321,8 @@ public sealed class AccountSetupForm : frmBase
 	{
 		var accounts = new NamedEntryDictionary(AppState.accountsFile);
 		// An existing store is loaded first so adding this entry keeps the other accounts.
-		if (accounts.gy())
-			accounts.rz();
+		if (accounts.Existe())
+			accounts.Cargar();
 		var values = new ValueMap();
 		values.Add(StringLookup.DecodeString(-1993582379), this.objAccount.md());
 		values.Add(StringLookup.DecodeString(-1993585408), this.objAccount.mc());
@@ -331,7 +331,7 @@ public sealed class AccountSetupForm : frmBase
 		// No Remove precedes this Add, unlike InitConnection, so an existing name is not replaced
 		// first.
 		accounts.Add(this.tb_name.Text, values);
-		accounts.gx();
+		accounts.Guardar();
 	}
 	void TbQuitClick(object sender, EventArgs e)
 	{
@@ -392,8 +392,8 @@ public sealed class AccountSetupForm : frmBase
 	void InitConnection(object sender, EventArgs e)
 	{
 		var accounts = new NamedEntryDictionary(AppState.accountsFile);
-		if (accounts.gy())
-			accounts.rz();
+		if (accounts.Existe())
+			accounts.Cargar();
 		// Removing first lets the same name be saved again, replacing its earlier values.
 		accounts.Remove(this.tb_name.Text);
 		var values = new ValueMap();
@@ -403,7 +403,7 @@ public sealed class AccountSetupForm : frmBase
 		values.Add(StringLookup.DecodeString(-1993582345), this.tbOauthAccess.Text.Trim());
 		// An empty name is not rejected; it is saved as an account key as typed.
 		accounts.Add(this.tb_name.Text, values);
-		accounts.gx();
+		accounts.Guardar();
 		// Setting DialogResult closes the modal form and reports success to the caller.
 		base.DialogResult = DialogResult.OK;
 	}

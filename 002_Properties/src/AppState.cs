@@ -52,13 +52,13 @@ public sealed class AppState
 
     public static void SetCulture(string lang)
     {
-        global::NamedEntryDictionary settings = new global::NamedEntryDictionary(settingsFile);
-        if (settings.gy())
+        NamedEntryDictionary settings = new NamedEntryDictionary(settingsFile);
+        if (settings.Existe())
         {
-            settings.rz();
+            settings.Cargar();
         }
         settings[StringLookup.DecodeString(-1993582611)][StringLookup.DecodeString(-1993583917)] = lang;
-        settings.gx();
+        settings.Guardar();
         System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(lang);
     }
 }

@@ -234,7 +234,7 @@ public sealed partial class ListEditorForm
         NamedEntryDictionary configuracion = NamedEntryDictionary.Leer(AppState.settingsFile);
         configuracion[SeccionDisponibles] = ValoresDe(this.lstDisponibles);
         configuracion[SeccionSeleccionados] = ValoresDe(this.lstSeleccionados);
-        configuracion.gx();
+        configuracion.Guardar();
     }
 
     private static ValueMap ValoresDe(ListBox lista)

@@ -616,7 +616,7 @@ public sealed partial class MainForm
     {
         NamedEntryDictionary cuentas = NamedEntryDictionary.Leer(AppState.accountsFile);
         cuentas.Remove(nombre);
-        cuentas.gx();
+        cuentas.Guardar();
         _CuentaActual = 0;
         Reset();
         AñadirEliminarContacto(true);

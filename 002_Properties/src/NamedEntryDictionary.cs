@@ -17,16 +17,17 @@ public sealed class NamedEntryDictionary : Dictionary<string, ValueMap>
 {
     #region Constructores
     /// <summary>
-    /// Entries are keyed by string; the given user is only stored alongside them.
+    /// Entries are keyed by section name; the given path is the file they are read from and
+    /// written to.
     /// </summary>
-    public NamedEntryDictionary(string user)
+    public NamedEntryDictionary(string ruta)
     {
-        this._User = user;
+        this._Ruta = ruta;
     }
     #endregion
 
     #region Campos
-    private string _User;
+    private string _Ruta;
     #endregion
 
     #region Fichero
@@ -36,9 +37,9 @@ public sealed class NamedEntryDictionary : Dictionary<string, ValueMap>
     public static NamedEntryDictionary Leer(string ruta)
     {
         NamedEntryDictionary entradas = new NamedEntryDictionary(ruta);
-        if (entradas.gy())
+        if (entradas.Existe())
         {
-            entradas.rz();
+            entradas.Cargar();
         }
         return entradas;
     }
@@ -64,18 +65,18 @@ public sealed class NamedEntryDictionary : Dictionary<string, ValueMap>
     /// <summary>
     /// Indica si el fichero existe.
     /// </summary>
-    public bool gy()
+    public bool Existe()
     {
-        return File.Exists(this._User);
+        return File.Exists(this._Ruta);
     }
 
     /// <summary>
     /// Carga el fichero: líneas [sección] seguidas de sus líneas clave=valor.
     /// </summary>
-    public void rz()
+    public void Cargar()
     {
         ValueMap actual = null;
-        foreach (string linea in File.ReadAllLines(this._User, Encoding.UTF8))
+        foreach (string linea in File.ReadAllLines(this._Ruta, Encoding.UTF8))
         {
             if (linea.StartsWith("[") && linea.EndsWith("]"))
             {
@@ -92,9 +93,9 @@ public sealed class NamedEntryDictionary : Dictionary<string, ValueMap>
     /// <summary>
     /// Escribe el fichero, creando su carpeta si no existe.
     /// </summary>
-    public void gx()
+    public void Guardar()
     {
-        Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(this._User)));
+        Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(this._Ruta)));
         StringBuilder texto = new StringBuilder();
         foreach (KeyValuePair<string, ValueMap> seccion in this)
         {
@@ -104,7 +105,7 @@ public sealed class NamedEntryDictionary : Dictionary<string, ValueMap>
                 texto.AppendLine(valor.Key + "=" + valor.Value);
             }
         }
-        File.WriteAllText(this._User, texto.ToString(), new UTF8Encoding(false));
+        File.WriteAllText(this._Ruta, texto.ToString(), new UTF8Encoding(false));
     }
     #endregion
 }

@@ -38,7 +38,7 @@ namespace ProgramTests
         private static string IdiomaGuardado()
         {
             NamedEntryDictionary configuracion = new NamedEntryDictionary(AppState.settingsFile);
-            configuracion.rz();
+            configuracion.Cargar();
             return configuracion[StringLookup.DecodeString(-1993582611)][StringLookup.DecodeString(-1993583917)];
         }
 
@@ -48,15 +48,15 @@ namespace ProgramTests
             string carpeta = Ayudantes.PrepararDatos(null);
             string ruta = Path.Combine(carpeta, "nueva", "datos.ini");
             NamedEntryDictionary escrito = new NamedEntryDictionary(ruta);
-            Assert.False(escrito.gy());
+            Assert.False(escrito.Existe());
             escrito["uno"]["clave"] = "valor=con igual";
             escrito["dos"]["a"] = "1";
             escrito["dos"]["b"] = string.Empty;
-            escrito.gx();
+            escrito.Guardar();
 
             NamedEntryDictionary leido = new NamedEntryDictionary(ruta);
-            Assert.True(leido.gy());
-            leido.rz();
+            Assert.True(leido.Existe());
+            leido.Cargar();
             Assert.Equal(new[] { "uno", "dos" }, new System.Collections.Generic.List<string>(leido.Keys).ToArray());
             Assert.Equal("valor=con igual", leido["uno"]["clave"]);
             Assert.Equal(string.Empty, leido["dos"]["b"]);
@@ -69,9 +69,9 @@ namespace ProgramTests
             NamedEntryDictionary datos = new NamedEntryDictionary(ruta);
             Assert.Empty(datos["nada"]);
             datos["nada"]["k"] = "v";
-            datos.gx();
+            datos.Guardar();
             NamedEntryDictionary leido = new NamedEntryDictionary(ruta);
-            leido.rz();
+            leido.Cargar();
             Assert.Equal("v", leido["nada"]["k"]);
         }
 
