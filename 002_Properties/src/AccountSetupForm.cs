@@ -324,9 +324,9 @@ public sealed class AccountSetupForm : frmBase
 		if (accounts.Existe())
 			accounts.Cargar();
 		var values = new ValueMap();
-		values.Add(StringLookup.DecodeString(-1993582379), this.objAccount.md());
-		values.Add(StringLookup.DecodeString(-1993585408), this.objAccount.mc());
-		values.Add(StringLookup.DecodeString(-1993582399), this.objAccount.mf());
+		values.Add(StringLookup.DecodeString(-1993582379), this.objAccount.GetAccessToken());
+		values.Add(StringLookup.DecodeString(-1993585408), this.objAccount.GetRequestToken());
+		values.Add(StringLookup.DecodeString(-1993582399), this.objAccount.GetTokenSecret());
 		values.Add(StringLookup.DecodeString(-1993582345), this.tbOauthAccess.Text.Trim());
 		// No Remove precedes this Add, unlike InitConnection, so an existing name is not replaced
 		// first.
@@ -340,7 +340,7 @@ public sealed class AccountSetupForm : frmBase
 
 	void InitReset(object sender, EventArgs e)
 	{
-		this.objAccount.si();
+		this.objAccount.ClearCredentials();
 		ShowScreen(PanelView.First);
 	}
 	
@@ -354,10 +354,10 @@ public sealed class AccountSetupForm : frmBase
 		string consumerKey = AppState.ConsumerKey;
 		string consumerSecret = AppState.ConsumerSecret;
 		try {
-			// Consumer values must be set before mg builds the request URL.
-			this.objAccount.ma(consumerKey);
-			this.objAccount.mb(consumerSecret);
-			string requestUrl = this.objAccount.mg();
+			// Consumer values must be set before GetAuthorizeUrl builds the request URL.
+			this.objAccount.SetConsumerKey(consumerKey);
+			this.objAccount.SetConsumerSecret(consumerSecret);
+			string requestUrl = this.objAccount.GetAuthorizeUrl();
 			// Cancelling here leaves the wizard on the first screen with the consumer values
 			// already set.
 			if (DialogResult.Cancel == MessageBox.Show(this, this.msgInformation + Environment.NewLine + this.msgInformationDetail, StringLookup.DecodeString(-1993585360), MessageBoxButtons.OKCancel)) {
@@ -371,8 +371,8 @@ public sealed class AccountSetupForm : frmBase
 		} catch (Exception ex) {
 			// Clearing both values means a later attempt starts from empty consumer values, from
 			// the first screen.
-			this.objAccount.ma(string.Empty);
-			this.objAccount.mb(string.Empty);
+			this.objAccount.SetConsumerKey(string.Empty);
+			this.objAccount.SetConsumerSecret(string.Empty);
 			ShowScreen(PanelView.First);
 			MessageBox.Show (this, this.msgConnectionError + Environment.NewLine + ex.Message, StringLookup.DecodeString(-1993585365), MessageBoxButtons.OK);
 		}
@@ -381,8 +381,8 @@ public sealed class AccountSetupForm : frmBase
 	void InitClickNext(object sender, EventArgs e)
 	{
 		try {
-			// Passes mc and the typed PIN; a failure keeps the user on the second screen.
-			this.objAccount.ma(this.objAccount.mc(), this.tbOauthAccess.Text.Trim());
+			// Passes the request token and the typed PIN; a failure keeps the user on the second screen.
+			this.objAccount.SetTokens(this.objAccount.GetRequestToken(), this.tbOauthAccess.Text.Trim());
 			ShowScreen(PanelView.Third);
 		} catch (Exception ex) {
 			MessageBox.Show (this, this.msgConnectionError + Environment.NewLine + ex.Message, StringLookup.DecodeString(-1993585365), MessageBoxButtons.OK);
@@ -397,9 +397,9 @@ public sealed class AccountSetupForm : frmBase
 		// Removing first lets the same name be saved again, replacing its earlier values.
 		accounts.Remove(this.tb_name.Text);
 		var values = new ValueMap();
-		values.Add(StringLookup.DecodeString(-1993582379), this.objAccount.md());
-		values.Add(StringLookup.DecodeString(-1993585408), this.objAccount.mc());
-		values.Add(StringLookup.DecodeString(-1993582399), this.objAccount.mf());
+		values.Add(StringLookup.DecodeString(-1993582379), this.objAccount.GetAccessToken());
+		values.Add(StringLookup.DecodeString(-1993585408), this.objAccount.GetRequestToken());
+		values.Add(StringLookup.DecodeString(-1993582399), this.objAccount.GetTokenSecret());
 		values.Add(StringLookup.DecodeString(-1993582345), this.tbOauthAccess.Text.Trim());
 		// An empty name is not rejected; it is saved as an account key as typed.
 		accounts.Add(this.tb_name.Text, values);

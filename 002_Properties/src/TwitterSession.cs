@@ -15,8 +15,8 @@ public sealed class TwitterSession : SignedRequestBase
     string consumerKey = string.Empty;
     string consumerSecret = string.Empty;
     string accessToken = string.Empty;
-    string verifier = string.Empty;
     string tokenSecret = string.Empty;
+    string verifier = string.Empty;
     string requestToken = string.Empty;
 
     #endregion
@@ -77,16 +77,6 @@ public sealed class TwitterSession : SignedRequestBase
         this.accessToken = value;
     }
 
-    public string GetTokenSecret()
-    {
-        return this.tokenSecret;
-    }
-
-    public void SetTokenSecret(string value)
-    {
-        this.tokenSecret = value;
-    }
-
     public string GetVerifier()
     {
         return this.verifier;
@@ -95,6 +85,16 @@ public sealed class TwitterSession : SignedRequestBase
     public void SetVerifier(string value)
     {
         this.verifier = value;
+    }
+
+    public string GetTokenSecret()
+    {
+        return this.tokenSecret;
+    }
+
+    public void SetTokenSecret(string value)
+    {
+        this.tokenSecret = value;
     }
 
     public string GetAuthorizeUrl()
@@ -113,10 +113,10 @@ public sealed class TwitterSession : SignedRequestBase
         return authorizeUrl;
     }
 
-    public void SetTokens(string token, string secret)
+    public void SetTokens(string token, string verifier)
     {
         SetAccessToken(token);
-        this.tokenSecret = secret;
+        this.verifier = verifier;
         string response = SendRequest(TwitterSession.HttpMethod.GET, StringLookup.DecodeString(-1993587825), string.Empty);
         if (response.Length > 0)
         {
@@ -127,7 +127,7 @@ public sealed class TwitterSession : SignedRequestBase
             }
             if (query[StringLookup.DecodeString(-1993587618)] != null)
             {
-                SetVerifier(query[StringLookup.DecodeString(-1993587618)]);
+                SetTokenSecret(query[StringLookup.DecodeString(-1993587618)]);
             }
         }
     }
@@ -174,7 +174,7 @@ public sealed class TwitterSession : SignedRequestBase
         System.Uri uri = new System.Uri(url);
         string nonce = this.GenerateNonce();
         string timeStamp = this.GenerateTimestamp();
-        string signature = SignUrl(uri, GetConsumerKey(), GetConsumerSecret(), GetAccessToken(), GetVerifier(), method.ToString(), timeStamp, nonce, GetTokenSecret(), out outUrl, out queryString);
+        string signature = SignUrl(uri, GetConsumerKey(), GetConsumerSecret(), GetAccessToken(), GetTokenSecret(), method.ToString(), timeStamp, nonce, GetVerifier(), out outUrl, out queryString);
         queryString = queryString + StringLookup.DecodeString(-1993587595) + global::System.Web.HttpUtility.UrlEncode(signature);
         if (method == TwitterSession.HttpMethod.POST)
         {
@@ -205,10 +205,6 @@ public sealed class TwitterSession : SignedRequestBase
             {
                 requestWriter.Write(postData);
             }
-            catch
-            {
-                throw;
-            }
             finally
             {
                 requestWriter.Close();
@@ -231,10 +227,6 @@ public sealed class TwitterSession : SignedRequestBase
             responseReader = new System.IO.StreamReader(response.GetResponseStream());
             responseData = responseReader.ReadToEnd();
         }
-        catch
-        {
-            throw;
-        }
         finally
         {
             if (response != null)
@@ -250,24 +242,14 @@ public sealed class TwitterSession : SignedRequestBase
         return responseData;
     }
 
-    public void ma(string value) { SetConsumerKey(value); }
-    public void mb(string value) { SetConsumerSecret(value); }
-    public string mg() { return GetAuthorizeUrl(); }
-    public void ma(string token, string secret) { SetTokens(token, secret); }
-    public string mc() { return GetRequestToken(); }
-    public string md() { return GetAccessToken(); }
-    public string mf() { return GetVerifier(); }
-    public void si() { ClearCredentials(); }
-
     public void ClearCredentials()
     {
-        string emptyValue = string.Empty;
-        SetTokenSecret(emptyValue);
-        SetVerifier(emptyValue);
-        SetAccessToken(emptyValue);
-        SetRequestToken(emptyValue);
-        SetConsumerSecret(emptyValue);
-        SetConsumerKey(emptyValue);
+        SetVerifier(string.Empty);
+        SetTokenSecret(string.Empty);
+        SetAccessToken(string.Empty);
+        SetRequestToken(string.Empty);
+        SetConsumerSecret(string.Empty);
+        SetConsumerKey(string.Empty);
     }
 
     #endregion
