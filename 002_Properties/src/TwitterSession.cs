@@ -100,10 +100,10 @@ public sealed class TwitterSession : SignedRequestBase
     public string GetAuthorizeUrl()
     {
         string authorizeUrl = null;
-        string response = SendRequest(TwitterSession.HttpMethod.GET, StringLookup.DecodeString(-1993587908), string.Empty);
+        string response = SendRequest(HttpMethod.GET, StringLookup.DecodeString(-1993587908), string.Empty);
         if (response.Length > 0)
         {
-            System.Collections.Specialized.NameValueCollection query = global::System.Web.HttpUtility.ParseQueryString(response);
+            NameValueCollection query = HttpUtility.ParseQueryString(response);
             if (query[StringLookup.DecodeString(-1993588005)] != null)
             {
                 SetRequestToken(query[StringLookup.DecodeString(-1993588005)]);
@@ -117,10 +117,10 @@ public sealed class TwitterSession : SignedRequestBase
     {
         SetAccessToken(token);
         this.verifier = verifier;
-        string response = SendRequest(TwitterSession.HttpMethod.GET, StringLookup.DecodeString(-1993587825), string.Empty);
+        string response = SendRequest(HttpMethod.GET, StringLookup.DecodeString(-1993587825), string.Empty);
         if (response.Length > 0)
         {
-            System.Collections.Specialized.NameValueCollection query = global::System.Web.HttpUtility.ParseQueryString(response);
+            NameValueCollection query = HttpUtility.ParseQueryString(response);
             if (query[StringLookup.DecodeString(-1993588005)] != null)
             {
                 SetAccessToken(query[StringLookup.DecodeString(-1993588005)]);
@@ -132,16 +132,16 @@ public sealed class TwitterSession : SignedRequestBase
         }
     }
 
-    public string SendRequest(TwitterSession.HttpMethod method, string url, string postData)
+    public string SendRequest(HttpMethod method, string url, string postData)
     {
         string outUrl = string.Empty;
         string queryString = string.Empty;
         string response = string.Empty;
-        if (method == TwitterSession.HttpMethod.POST)
+        if (method == HttpMethod.POST)
         {
             if (postData.Length > 0)
             {
-                System.Collections.Specialized.NameValueCollection query = global::System.Web.HttpUtility.ParseQueryString(postData);
+                NameValueCollection query = HttpUtility.ParseQueryString(postData);
                 postData = string.Empty;
                 foreach (string key in query.AllKeys)
                 {
@@ -149,7 +149,7 @@ public sealed class TwitterSession : SignedRequestBase
                     {
                         postData += StringLookup.DecodeString(-1993588322);
                     }
-                    query[key] = global::System.Web.HttpUtility.UrlDecode(query[key]);
+                    query[key] = HttpUtility.UrlDecode(query[key]);
                     query[key] = PercentEncode(query[key]);
                     postData = postData + key + StringLookup.DecodeString(-1993586056) + query[key];
                 }
@@ -166,17 +166,17 @@ public sealed class TwitterSession : SignedRequestBase
         }
         else
         {
-            if (method == TwitterSession.HttpMethod.GET && !string.IsNullOrEmpty(postData))
+            if (method == HttpMethod.GET && !string.IsNullOrEmpty(postData))
             {
                 url = url + StringLookup.DecodeString(-1993588274) + postData;
             }
         }
-        System.Uri uri = new System.Uri(url);
+        Uri uri = new Uri(url);
         string nonce = this.GenerateNonce();
         string timeStamp = this.GenerateTimestamp();
         string signature = SignUrl(uri, GetConsumerKey(), GetConsumerSecret(), GetAccessToken(), GetTokenSecret(), method.ToString(), timeStamp, nonce, GetVerifier(), out outUrl, out queryString);
-        queryString = queryString + StringLookup.DecodeString(-1993587595) + global::System.Web.HttpUtility.UrlEncode(signature);
-        if (method == TwitterSession.HttpMethod.POST)
+        queryString = queryString + StringLookup.DecodeString(-1993587595) + HttpUtility.UrlEncode(signature);
+        if (method == HttpMethod.POST)
         {
             postData = queryString;
             queryString = string.Empty;
@@ -189,18 +189,18 @@ public sealed class TwitterSession : SignedRequestBase
         return response;
     }
 
-    public string SendWebRequest(TwitterSession.HttpMethod method, string url, string postData)
+    public string SendWebRequest(HttpMethod method, string url, string postData)
     {
-        System.Net.HttpWebRequest webRequest = null;
-        System.IO.StreamWriter requestWriter = null;
+        HttpWebRequest webRequest = null;
+        StreamWriter requestWriter = null;
         string responseData = string.Empty;
-        webRequest = System.Net.WebRequest.Create(url) as System.Net.HttpWebRequest;
+        webRequest = WebRequest.Create(url) as HttpWebRequest;
         webRequest.Method = method.ToString();
         webRequest.ServicePoint.Expect100Continue = false;
-        if (method == TwitterSession.HttpMethod.POST)
+        if (method == HttpMethod.POST)
         {
             webRequest.ContentType = StringLookup.DecodeString(-1993587603);
-            requestWriter = new System.IO.StreamWriter(webRequest.GetRequestStream());
+            requestWriter = new StreamWriter(webRequest.GetRequestStream());
             try
             {
                 requestWriter.Write(postData);
@@ -208,23 +208,21 @@ public sealed class TwitterSession : SignedRequestBase
             finally
             {
                 requestWriter.Close();
-                requestWriter = null;
             }
         }
         responseData = ReadResponse(webRequest);
-        webRequest = null;
         return responseData;
     }
 
-    public string ReadResponse(System.Net.HttpWebRequest webRequest)
+    public string ReadResponse(HttpWebRequest webRequest)
     {
-        System.IO.StreamReader responseReader = null;
-        System.Net.WebResponse response = null;
+        StreamReader responseReader = null;
+        WebResponse response = null;
         string responseData = string.Empty;
         try
         {
             response = webRequest.GetResponse();
-            responseReader = new System.IO.StreamReader(response.GetResponseStream());
+            responseReader = new StreamReader(response.GetResponseStream());
             responseData = responseReader.ReadToEnd();
         }
         finally
@@ -237,7 +235,6 @@ public sealed class TwitterSession : SignedRequestBase
             {
                 responseReader.Close();
             }
-            responseReader = null;
         }
         return responseData;
     }
