@@ -32,13 +32,13 @@ public partial class SignedRequestBase
         return Convert.ToBase64String(hashBytes);
     }
 
-    private List<SignedRequestBase.QueryParameter> ParseQueryParameters(string query)
+    private List<QueryParameter> ParseQueryParameters(string query)
     {
         if (query.StartsWith(StringLookup.DecodeString(-1993588274)))
         {
             query = query.Remove(0, 1);
         }
-        System.Collections.Generic.List<SignedRequestBase.QueryParameter> result = new System.Collections.Generic.List<SignedRequestBase.QueryParameter>();
+        List<QueryParameter> result = new List<QueryParameter>();
         if (!string.IsNullOrEmpty(query))
         {
             string[] pairs = query.Split('&');
@@ -49,11 +49,11 @@ public partial class SignedRequestBase
                     if (pair.IndexOf('=') > -1)
                     {
                         string[] parts = pair.Split('=');
-                        result.Add(new SignedRequestBase.QueryParameter(parts[0], parts[1]));
+                        result.Add(new QueryParameter(parts[0], parts[1]));
                     }
                     else
                     {
-                        result.Add(new SignedRequestBase.QueryParameter(pair, string.Empty));
+                        result.Add(new QueryParameter(pair, string.Empty));
                     }
                 }
             }
@@ -63,7 +63,7 @@ public partial class SignedRequestBase
 
     protected string PercentEncode(string value)
     {
-        System.Text.StringBuilder encoded = new System.Text.StringBuilder();
+        StringBuilder encoded = new StringBuilder();
         foreach (char symbol in value)
         {
             if (unreservedChars.IndexOf(symbol) != -1)
@@ -78,14 +78,14 @@ public partial class SignedRequestBase
         return encoded.ToString();
     }
 
-    protected string BuildQueryString(IList<SignedRequestBase.QueryParameter> parameters)
+    protected string BuildQueryString(IList<QueryParameter> parameters)
     {
-        System.Text.StringBuilder builder = new System.Text.StringBuilder();
-        SignedRequestBase.QueryParameter parameter = null;
+        StringBuilder builder = new StringBuilder();
+        QueryParameter parameter = null;
         for (int index = 0; index < parameters.Count; index++)
         {
             parameter = parameters[index];
-            builder.AppendFormat(StringLookup.DecodeString(-1993588244), parameter.lr(), parameter.ls());
+            builder.AppendFormat(StringLookup.DecodeString(-1993588244), parameter.GetName(), parameter.GetValue());
             if (index < (parameters.Count - 1))
             {
                 builder.Append(StringLookup.DecodeString(-1993588322));
@@ -116,23 +116,23 @@ public partial class SignedRequestBase
         {
             throw new ArgumentNullException(StringLookup.DecodeString(-1993588309));
         }
-        normalizedUrl = (null);
-        normalizedRequestParameters = (null);
-        System.Collections.Generic.List<SignedRequestBase.QueryParameter> parameters = ParseQueryParameters(url.Query);
-        parameters.Add(new SignedRequestBase.QueryParameter(StringLookup.DecodeString(-1993588129), StringLookup.DecodeString(-1993588109)));
-        parameters.Add(new SignedRequestBase.QueryParameter(StringLookup.DecodeString(-1993588103), nonce));
-        parameters.Add(new SignedRequestBase.QueryParameter(StringLookup.DecodeString(-1993588113), timeStamp));
-        parameters.Add(new SignedRequestBase.QueryParameter(StringLookup.DecodeString(-1993588223), signatureType));
-        parameters.Add(new SignedRequestBase.QueryParameter(StringLookup.DecodeString(-1993588164), consumerKey));
+        normalizedUrl = null;
+        normalizedRequestParameters = null;
+        List<QueryParameter> parameters = ParseQueryParameters(url.Query);
+        parameters.Add(new QueryParameter(StringLookup.DecodeString(-1993588129), StringLookup.DecodeString(-1993588109)));
+        parameters.Add(new QueryParameter(StringLookup.DecodeString(-1993588103), nonce));
+        parameters.Add(new QueryParameter(StringLookup.DecodeString(-1993588113), timeStamp));
+        parameters.Add(new QueryParameter(StringLookup.DecodeString(-1993588223), signatureType));
+        parameters.Add(new QueryParameter(StringLookup.DecodeString(-1993588164), consumerKey));
         if (!string.IsNullOrEmpty(token))
         {
-            parameters.Add(new SignedRequestBase.QueryParameter(StringLookup.DecodeString(-1993588005), token));
+            parameters.Add(new QueryParameter(StringLookup.DecodeString(-1993588005), token));
         }
         if (!string.IsNullOrEmpty(verifier))
         {
-            parameters.Add(new SignedRequestBase.QueryParameter(StringLookup.DecodeString(-1993588023), verifier));
+            parameters.Add(new QueryParameter(StringLookup.DecodeString(-1993588023), verifier));
         }
-        parameters.Sort(new SignedRequestBase.QueryParameterComparer());
+        parameters.Sort(new QueryParameterComparer());
         normalizedUrl = string.Format(StringLookup.DecodeString(-1993587972), url.Scheme, url.Host);
         if (((url.Scheme == StringLookup.DecodeString(-1993587988)) && (url.Port == 80)) || ((url.Scheme == StringLookup.DecodeString(-1993588071)) && (url.Port == 443)))
         {
@@ -143,7 +143,7 @@ public partial class SignedRequestBase
         }
         normalizedUrl = string.Concat(normalizedUrl, url.AbsolutePath);
         normalizedRequestParameters = BuildQueryString(parameters);
-        System.Text.StringBuilder signatureBase = new System.Text.StringBuilder();
+        StringBuilder signatureBase = new StringBuilder();
         signatureBase.AppendFormat(StringLookup.DecodeString(-1993588091), httpMethod.ToUpper());
         signatureBase.AppendFormat(StringLookup.DecodeString(-1993588091), PercentEncode(normalizedUrl));
         signatureBase.AppendFormat(StringLookup.DecodeString(-1993588046), PercentEncode(normalizedRequestParameters));
@@ -157,21 +157,21 @@ public partial class SignedRequestBase
 
     public string SignUrl(Uri url, string consumerKey, string consumerSecret, string token, string tokenSecret, string httpMethod, string timeStamp, string nonce, string verifier, out string normalizedUrl, out string normalizedRequestParameters)
     {
-        return SignUrlWithMethod(url, consumerKey, consumerSecret, token, tokenSecret, httpMethod, timeStamp, nonce, verifier, SignedRequestBase.SignatureMethod.HMACSHA1, out normalizedUrl, out normalizedRequestParameters);
+        return SignUrlWithMethod(url, consumerKey, consumerSecret, token, tokenSecret, httpMethod, timeStamp, nonce, verifier, SignatureMethod.HMACSHA1, out normalizedUrl, out normalizedRequestParameters);
     }
 
-    public string SignUrlWithMethod(Uri url, string consumerKey, string consumerSecret, string token, string tokenSecret, string httpMethod, string timeStamp, string nonce, string verifier, SignedRequestBase.SignatureMethod signatureMethod, out string normalizedUrl, out string normalizedRequestParameters)
+    public string SignUrlWithMethod(Uri url, string consumerKey, string consumerSecret, string token, string tokenSecret, string httpMethod, string timeStamp, string nonce, string verifier, SignatureMethod signatureMethod, out string normalizedUrl, out string normalizedRequestParameters)
     {
-        normalizedUrl = (null);
-        normalizedRequestParameters = (null);
+        normalizedUrl = null;
+        normalizedRequestParameters = null;
         switch (signatureMethod)
         {
-            case SignedRequestBase.SignatureMethod.PLAINTEXT:
+            case SignatureMethod.PLAINTEXT:
                 return global::System.Web.HttpUtility.UrlEncode(string.Format(StringLookup.DecodeString(-1993588040), consumerSecret, tokenSecret));
-            case SignedRequestBase.SignatureMethod.HMACSHA1:
+            case SignatureMethod.HMACSHA1:
                 string signatureBase = this.BuildSignatureBase(url, consumerKey, token, tokenSecret, httpMethod, timeStamp, nonce, verifier, StringLookup.DecodeString(-1993588054), out normalizedUrl, out normalizedRequestParameters);
-                System.Security.Cryptography.HMACSHA1 hmacsha1 = new System.Security.Cryptography.HMACSHA1();
-                hmacsha1.Key = System.Text.Encoding.ASCII.GetBytes(string.Format(StringLookup.DecodeString(-1993588040), this.PercentEncode(consumerSecret), string.IsNullOrEmpty(tokenSecret) ? string.Empty : this.PercentEncode(tokenSecret)));
+                HMACSHA1 hmacsha1 = new HMACSHA1();
+                hmacsha1.Key = Encoding.ASCII.GetBytes(string.Format(StringLookup.DecodeString(-1993588040), this.PercentEncode(consumerSecret), string.IsNullOrEmpty(tokenSecret) ? string.Empty : this.PercentEncode(tokenSecret)));
                 return this.ComputeSignature(signatureBase, hmacsha1);
         }
         throw new ArgumentException(StringLookup.DecodeString(-1993587878), StringLookup.DecodeString(-1993588309));
@@ -179,7 +179,7 @@ public partial class SignedRequestBase
 
     public virtual string GenerateTimestamp()
     {
-        return Convert.ToInt64((System.DateTime.UtcNow - new System.DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds).ToString();
+        return Convert.ToInt64((DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds).ToString();
     }
 
     public virtual string GenerateNonce()
@@ -193,31 +193,31 @@ public partial class SignedRequestBase
 
     protected sealed partial class QueryParameter
     {
-        private string lp;
-        private string lq;
+        private string name;
+        private string value;
 
         public QueryParameter(string name, string value)
         {
-            this.lp = name;
-            this.lq = value;
+            this.name = name;
+            this.value = value;
         }
     }
 
-    protected sealed class QueryParameterComparer : System.Collections.Generic.IComparer<SignedRequestBase.QueryParameter>
+    protected sealed class QueryParameterComparer : IComparer<QueryParameter>
     {
         public QueryParameterComparer()
         {
         }
 
-        public int Compare(SignedRequestBase.QueryParameter first, SignedRequestBase.QueryParameter second)
+        public int Compare(QueryParameter first, QueryParameter second)
         {
-            if (first.lr() == second.lr())
+            if (first.GetName() == second.GetName())
             {
-                return string.CompareOrdinal(first.ls(), second.ls());
+                return string.CompareOrdinal(first.GetValue(), second.GetValue());
             }
             else
             {
-                return System.String.CompareOrdinal(first.lr(), second.lr());
+                return string.CompareOrdinal(first.GetName(), second.GetName());
             }
         }
     }

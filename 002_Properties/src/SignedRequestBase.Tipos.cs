@@ -17,17 +17,17 @@ public partial class SignedRequestBase
         /// <summary>
         /// Nombre del parámetro.
         /// </summary>
-        public string lr()
+        public string GetName()
         {
-            return this.lp;
+            return this.name;
         }
 
         /// <summary>
         /// Valor del parámetro.
         /// </summary>
-        public string ls()
+        public string GetValue()
         {
-            return this.lq;
+            return this.value;
         }
     }
 
