@@ -20,11 +20,11 @@ public sealed class ColumnHeaderPainter : AListViewCabecera {
     public ColumnHeaderPainter () {}
 
     /// <summary>
-    /// Paints the header at (nX, nY) across ibuf pixels and returns its height, so the caller can
+    /// Paints the header at (nX, nY) across ancho pixels and returns its height, so the caller can
     /// place the rows below it. HeaderHeight is only assigned here, which means HitTest sees 0
     /// until the first paint.
     /// </summary>
-    public override int Pintar (Graphics g, int nX, int nY, int ibuf, int nLevel) {
+    public override int Pintar (Graphics g, int nX, int nY, int ancho, int margen) {
         int y = nY;
         int x = nX;
         
@@ -38,7 +38,7 @@ public sealed class ColumnHeaderPainter : AListViewCabecera {
         Pen highlightPen = new Pen(highlightColor);
         // The background covers the full width, 40 pixels tall. The column boxes are then drawn
         // over it, inset 10 pixels from the top.
-        Rectangle headerRect = new Rectangle(x, y, ibuf, HeaderHeight);
+        Rectangle headerRect = new Rectangle(x, y, ancho, HeaderHeight);
         
         g.FillRectangle(backgroundBrush, headerRect);
         
@@ -57,10 +57,10 @@ public sealed class ColumnHeaderPainter : AListViewCabecera {
         Rectangle secondColumn = new Rectangle(x, y + 10, secondWidth, 20);
         x += secondWidth + 2;
         
-        // The third box takes the remaining width. With ibuf = 500 the width is 500 − 164 − 99 − 5
-        // = 232, so its right edge is at nX + 498 and its outline reaches nX + 499. If ibuf is
+        // The third box takes the remaining width. With ancho = 500 the width is 500 − 164 − 99 − 5
+        // = 232, so its right edge is at nX + 498 and its outline reaches nX + 499. If ancho is
         // below 268 the width is zero or negative.
-        Rectangle thirdColumn = new Rectangle(x, y + 10, ibuf - firstWidth - secondWidth - 5, 20);
+        Rectangle thirdColumn = new Rectangle(x, y + 10, ancho - firstWidth - secondWidth - 5, 20);
         
         //------- FIN CALCULO DE LAS DIMENSIONES DE LOS TRES ITEMS DE LA CABEZERA --------
         
@@ -79,7 +79,7 @@ public sealed class ColumnHeaderPainter : AListViewCabecera {
         g.DrawLine(highlightPen, thirdColumn.X + 1, thirdColumn.Y + 1, thirdColumn.X + thirdColumn.Width - 2, thirdColumn.Y + 1);
         
         // ---------------- ESCRITURA DE LAS CABEZERAS -----
-        SolidBrush cabeçaRelatorioTextBrush = new SolidBrush(textColor);
+        SolidBrush textBrush = new SolidBrush(textColor);
         // Font family name is read through StringLookup.DecodeString. If that family is not installed, GDI+
         // substitutes a default family.
         Font headerFont = new Font(StringLookup.DecodeString(-1993582269), 8f, System.Drawing.FontStyle.Regular);
@@ -91,14 +91,14 @@ public sealed class ColumnHeaderPainter : AListViewCabecera {
         
         // The first two captions join a common prefix to a localized string fetched by key. The
         // third caption is a fixed looked-up string that is not passed through Localizer.
-        g.DrawString(StringLookup.DecodeString(-1993587659) + Localizer.Resources.GetString(StringLookup.DecodeString(-1993587652)), headerFont, cabeçaRelatorioTextBrush, firstColumn, sf);
-        g.DrawString(StringLookup.DecodeString(-1993587659) + Localizer.Resources.GetString(StringLookup.DecodeString(-1993587080)), headerFont, cabeçaRelatorioTextBrush, secondColumn, sf);
-        g.DrawString(StringLookup.DecodeString(-1993586829), headerFont, cabeçaRelatorioTextBrush, thirdColumn, sf);
+        g.DrawString(StringLookup.DecodeString(-1993587659) + Localizer.Resources.GetString(StringLookup.DecodeString(-1993587652)), headerFont, textBrush, firstColumn, sf);
+        g.DrawString(StringLookup.DecodeString(-1993587659) + Localizer.Resources.GetString(StringLookup.DecodeString(-1993587080)), headerFont, textBrush, secondColumn, sf);
+        g.DrawString(StringLookup.DecodeString(-1993586829), headerFont, textBrush, thirdColumn, sf);
         backgroundBrush.Dispose();
         columnBrush.Dispose();
         borderPen.Dispose();
         highlightPen.Dispose();
-        cabeçaRelatorioTextBrush.Dispose();
+        textBrush.Dispose();
         headerFont.Dispose();
         sf.Dispose();
         
@@ -109,17 +109,17 @@ public sealed class ColumnHeaderPainter : AListViewCabecera {
     
     /// <summary>
     /// Reports whether the point lies within the header band, which starts at x = 0 and y = nY and
-    /// is i pixels wide by HeaderHeight tall. The out parameter d receives the header height even
-    /// when the result is false.
+    /// is ancho pixels wide by HeaderHeight tall. The out parameter alto receives the header height
+    /// even when the result is false.
     /// </summary>
-    public override bool HitTest (Point po, int nY, ref int d, int i) {
-        d = HeaderHeight;
+    public override bool HitTest (Point po, int nY, ref int alto, int ancho) {
+        alto = HeaderHeight;
         
         // The point is widened to a 1×1 rectangle so that Rectangle.IntersectsWith can test it. A
         // band of zero height or width intersects nothing, so the result is false before the first
-        // paint or when i ≤ 0.
+        // paint or when ancho ≤ 0.
         Rectangle rect = new Rectangle (po.X, po.Y, 1, 1);
-        Rectangle rct1 = new Rectangle (0, nY, i, d);
+        Rectangle rct1 = new Rectangle (0, nY, ancho, alto);
         
         if (rect.IntersectsWith(rct1)) return true;
         

@@ -57,7 +57,7 @@ public sealed class DirectMessageListItem : DMEraser.AListViewItem
 	#endregion
 
 	#region "Metodos Redimensionables.
-	public override int Pintar(Graphics graf, int x, int y, int w, int maxHeigth)
+	public override int Pintar(Graphics graf, int x, int y, int w, int margen)
 	{
 		int cy = y;
 		int cx = x;

@@ -11,14 +11,14 @@ public sealed class ListViewHeader : DMEraser.AListViewCabecera
     #region Atributos
 
     public int Height;
-    System.Drawing.Color darkColor = System.Drawing.Color.FromArgb(56, 56, 56);
-    System.Drawing.Color accentColor = System.Drawing.Color.FromArgb(255, 132, 0);
-    System.Drawing.Color textColor = System.Drawing.Color.Black;
-    System.Drawing.Color backgroundColor = System.Drawing.Color.FromArgb(212, 212, 212);
-    System.Drawing.Color cellColor = System.Drawing.Color.FromArgb(179, 179, 179);
-    System.Drawing.Color borderColor = System.Drawing.Color.FromArgb(160, 158, 158);
-    System.Drawing.Color highlightColor = System.Drawing.Color.White;
-    System.Drawing.Image iconImage;
+    Color darkColor = Color.FromArgb(56, 56, 56);
+    Color accentColor = Color.FromArgb(255, 132, 0);
+    Color textColor = Color.Black;
+    Color backgroundColor = Color.FromArgb(212, 212, 212);
+    Color cellColor = Color.FromArgb(179, 179, 179);
+    Color borderColor = Color.FromArgb(160, 158, 158);
+    Color highlightColor = Color.White;
+    Image iconImage;
 
     #endregion
 
@@ -31,43 +31,43 @@ public sealed class ListViewHeader : DMEraser.AListViewCabecera
     #endregion
     #region implementacion IListViewCabecera
 
-    public override int Pintar(System.Drawing.Graphics g, int y, int x, int width, int height)
+    public override int Pintar(Graphics g, int x, int y, int width, int margen)
     {
-        int yDesde = x;
-        int xDesde = y;
+        int yDesde = y;
+        int xDesde = x;
 
         this.Height = 30;
 
-        System.Drawing.Brush bgBrush = new System.Drawing.SolidBrush(this.backgroundColor);
-        System.Drawing.Brush monedaBrush = new System.Drawing.SolidBrush(this.cellColor);
-        System.Drawing.Pen pen = new System.Drawing.Pen(this.borderColor);
-        System.Drawing.Pen penBlanco = new System.Drawing.Pen(this.highlightColor);
+        Brush bgBrush = new SolidBrush(this.backgroundColor);
+        Brush cellBrush = new SolidBrush(this.cellColor);
+        Pen pen = new Pen(this.borderColor);
+        Pen penBlanco = new Pen(this.highlightColor);
 
-        System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(xDesde, yDesde, width, this.Height);
+        Rectangle rectangle = new Rectangle(xDesde, yDesde, width, this.Height);
         g.FillRectangle(bgBrush, rectangle);
 
-        int weightMoneda = width - 30;
+        int firstWidth = width - 30;
 
-        System.Drawing.Rectangle rectangleMoneda = new System.Drawing.Rectangle(xDesde, (yDesde + 5), weightMoneda, (this.Height - 10));
+        Rectangle firstCell = new Rectangle(xDesde, (yDesde + 5), firstWidth, (this.Height - 10));
 
-        xDesde += (weightMoneda + 2);
+        xDesde += (firstWidth + 2);
 
-        System.Drawing.Rectangle rectangleMonedaFecha = new System.Drawing.Rectangle(xDesde, (yDesde + 5), width - weightMoneda - 3, (this.Height - 10));
+        Rectangle secondCell = new Rectangle(xDesde, (yDesde + 5), width - firstWidth - 3, (this.Height - 10));
 
 
-        g.FillRectangle(monedaBrush, rectangleMoneda);
-        g.DrawRectangle(pen, rectangleMoneda);
-        g.DrawLine(penBlanco, (rectangleMoneda.X + 1), (rectangleMoneda.Y + 1), rectangleMoneda.X + rectangleMoneda.Width - 2, rectangleMoneda.Y + 1);
-        g.FillRectangle(monedaBrush, rectangleMonedaFecha);
-        g.DrawRectangle(pen, rectangleMonedaFecha);
-        g.DrawLine(penBlanco, (rectangleMonedaFecha.X + 1), (rectangleMonedaFecha.Y + 1), rectangleMonedaFecha.X + rectangleMonedaFecha.Width - 2, rectangleMonedaFecha.Y + 1);
-        System.Drawing.SolidBrush textBrush = new System.Drawing.SolidBrush(this.textColor);
-        System.Drawing.Font fuenteTabla = new System.Drawing.Font(StringLookup.DecodeString(-1993582269), 8, System.Drawing.FontStyle.Regular);
-        System.Drawing.StringFormat format = new System.Drawing.StringFormat();
-        format.LineAlignment = System.Drawing.StringAlignment.Center;
-        g.DrawString(StringLookup.DecodeString(-1993587659) + Localizer.Resources.GetString(StringLookup.DecodeString(-1993587652)), fuenteTabla, textBrush, rectangleMoneda, format);
+        g.FillRectangle(cellBrush, firstCell);
+        g.DrawRectangle(pen, firstCell);
+        g.DrawLine(penBlanco, (firstCell.X + 1), (firstCell.Y + 1), firstCell.X + firstCell.Width - 2, firstCell.Y + 1);
+        g.FillRectangle(cellBrush, secondCell);
+        g.DrawRectangle(pen, secondCell);
+        g.DrawLine(penBlanco, (secondCell.X + 1), (secondCell.Y + 1), secondCell.X + secondCell.Width - 2, secondCell.Y + 1);
+        SolidBrush textBrush = new SolidBrush(this.textColor);
+        Font fuenteTabla = new Font(StringLookup.DecodeString(-1993582269), 8, FontStyle.Regular);
+        StringFormat format = new StringFormat();
+        format.LineAlignment = StringAlignment.Center;
+        g.DrawString(StringLookup.DecodeString(-1993587659) + Localizer.Resources.GetString(StringLookup.DecodeString(-1993587652)), fuenteTabla, textBrush, firstCell, format);
         bgBrush.Dispose();
-        monedaBrush.Dispose();
+        cellBrush.Dispose();
         pen.Dispose();
         penBlanco.Dispose();
         textBrush.Dispose();
@@ -76,20 +76,20 @@ public sealed class ListViewHeader : DMEraser.AListViewCabecera
 
         if (iconImage == null)
         {
-            iconImage = global::System.Drawing.Image.FromFile(Path.Combine(AppState.resourcesFolder, StringLookup.DecodeString(-1993587666)));
+            iconImage = Image.FromFile(Path.Combine(AppState.resourcesFolder, StringLookup.DecodeString(-1993587666)));
         }
 
-        g.DrawImage(iconImage, rectangleMonedaFecha.X + 7, rectangleMonedaFecha.Y + 5);
+        g.DrawImage(iconImage, secondCell.X + 7, secondCell.Y + 5);
 
         return Height;
     }
 
-    public override bool HitTest(System.Drawing.Point point, int y, ref int height, int width)
+    public override bool HitTest(Point point, int y, ref int height, int width)
     {
         height = this.Height;
-        System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X, point.Y, 1, 1);
+        Rectangle rectangle = new Rectangle(point.X, point.Y, 1, 1);
 
-        if (rectangle.IntersectsWith(new System.Drawing.Rectangle(0, y, width, height)))
+        if (rectangle.IntersectsWith(new Rectangle(0, y, width, height)))
         {
             return true;
         }

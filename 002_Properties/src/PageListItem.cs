@@ -23,7 +23,7 @@ public sealed class PageListItem : AListViewItem
     /// Draws one page row of fixed 30 px height: background, message icon, 26x26 avatar slot,
     /// handle and count; returns the height used.
     /// </summary>
-    public override int Pintar(System.Drawing.Graphics g, int x, int y, int anchoTemplate, int posx)
+    public override int Pintar(System.Drawing.Graphics g, int x, int y, int anchoTemplate, int margen)
     {
         int aux = y;
         int auxx = x;
@@ -76,7 +76,7 @@ public sealed class PageListItem : AListViewItem
         }
 
 
-        RectangleF rect = new RectangleF(auxx, aux, anchoTemplate - posx * 2, this.ItemHeight);
+        RectangleF rect = new RectangleF(auxx, aux, anchoTemplate - margen * 2, this.ItemHeight);
         SolidBrush sb = new SolidBrush(this.fuenteNormal);
         Font fuente = new Font(AppState.Fuente, 8, FontStyle.Regular);
 
@@ -93,14 +93,14 @@ public sealed class PageListItem : AListViewItem
     }
 
     /// <summary>
-    /// A point hits when it falls inside the band from anchoTest_x to anchoTest_x plus the last
+    /// A point hits when it falls inside the band from topItem to topItem plus the last
     /// painted height, across the full width.
     /// </summary>
-    public override bool HitTest(Point p, int anchoTest_x, ref int retAltura, int ancho)
+    public override bool HitTest(Point p, int topItem, ref int retAltura, int ancho)
     {
         retAltura = ItemHeight;
 
-        if (new Rectangle(p.X, p.Y, 1, 1).IntersectsWith(new Rectangle(0, anchoTest_x, ancho, retAltura)))
+        if (new Rectangle(p.X, p.Y, 1, 1).IntersectsWith(new Rectangle(0, topItem, ancho, retAltura)))
         {
             return true;
         }

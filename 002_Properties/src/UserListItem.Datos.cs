@@ -13,7 +13,7 @@ public sealed partial class UserListItem
     /// </summary>
     public string ObtenerUserId()
     {
-        return this._TextSendRequest;
+        return this._UserId;
     }
 
     public RequestResult ObtenerRequestResult()
@@ -33,7 +33,7 @@ public sealed partial class UserListItem
 
     public void EstablecerUserId(string userId)
     {
-        this._TextSendRequest = userId;
+        this._UserId = userId;
     }
 
     public void EstablecerRequestResult(RequestResult resultado)

@@ -21,7 +21,7 @@ public sealed partial class UserListItem : AListViewItem
     private Color FondoSeleccionado = Color.FromArgb(255, 132, 0);
     private RequestResult _RequestResult;
     private bool _EstáSiendoAñadido;
-    private string _TextSendRequest;
+    private string _UserId;
     private TwitterUser _DatosUsuario;
     #endregion
 
@@ -30,7 +30,7 @@ public sealed partial class UserListItem : AListViewItem
     /// Draws one contact row: a 54 px avatar frame, text lines to its right and a two-line
     /// separator; returns the row height plus 5 px spacing.
     /// </summary>
-    public override int Pintar(Graphics g, int x, int y, int anchoTemplate, int posx)
+    public override int Pintar(Graphics g, int x, int y, int anchoTemplate, int margen)
     {
         int aux = y;
         int auxx = x;
@@ -46,7 +46,7 @@ public sealed partial class UserListItem : AListViewItem
         }
 
         //Color de fondo
-        aux = y + posx; auxx = x + posx;
+        aux = y + margen; auxx = x + margen;
         Color Fondo = base.Seleccionado ? FondoSeleccionado : FondoNormal;
         using (SolidBrush fondoBrush = new SolidBrush(Fondo)) g.FillRectangle(fondoBrush, new Rectangle(auxx, aux, anch + 4, a + 4));
         if (imagenUsuario != null)
@@ -55,13 +55,13 @@ public sealed partial class UserListItem : AListViewItem
         }
 
         //Escribimos el texto
-        RowHeight = 54 + posx * 2;
-        // Text begins past the padding, the 50 px avatar, its 4 px frame and a 3 px gap; with posx
+        RowHeight = 54 + margen * 2;
+        // Text begins past the padding, the 50 px avatar, its 4 px frame and a 3 px gap; with margen
         // 4, x + 4 + 4 + 54 + 3 = x + 65.
-        auxx += posx + anch + 4 + 3;
+        auxx += margen + anch + 4 + 3;
         int tam = anch + 10;
 
-        RectangleF rect = new RectangleF(auxx, aux, anchoTemplate - tam - posx * 2, a + 4);
+        RectangleF rect = new RectangleF(auxx, aux, anchoTemplate - tam - margen * 2, a + 4);
         Font fuenteBold = new Font(AppState.Fuente, 8, FontStyle.Bold);
         // Changes here alter the shared GenericTypographic instance used by the rest of the
         // process.
@@ -114,8 +114,8 @@ public sealed partial class UserListItem : AListViewItem
 
         //Linea horizontal para definir la separación
         aux += RowHeight;
-        using (Pen linea = new Pen(Color.FromArgb(126, 126, 126))) g.DrawLine(linea, posx, aux, (anchoTemplate - posx * 2), aux);
-        using (Pen linea = new Pen(Color.FromArgb(75, 75, 75))) g.DrawLine(linea, posx, aux + 1, (anchoTemplate - posx * 2), aux + 1);
+        using (Pen linea = new Pen(Color.FromArgb(126, 126, 126))) g.DrawLine(linea, margen, aux, (anchoTemplate - margen * 2), aux);
+        using (Pen linea = new Pen(Color.FromArgb(75, 75, 75))) g.DrawLine(linea, margen, aux + 1, (anchoTemplate - margen * 2), aux + 1);
         sb.Dispose();
         fuenteBold.Dispose();
 
@@ -127,11 +127,11 @@ public sealed partial class UserListItem : AListViewItem
     /// <summary>
     /// Same hit rule as the page rows, based on the height set by the last paint.
     /// </summary>
-    public override bool HitTest(Point p, int anchoTest_x, ref int retAltura, int ancho)
+    public override bool HitTest(Point p, int topItem, ref int retAltura, int ancho)
     {
         retAltura = RowHeight;
 
-        if (new Rectangle(p.X, p.Y, 1, 1).IntersectsWith(new Rectangle(0, anchoTest_x, ancho, retAltura)))
+        if (new Rectangle(p.X, p.Y, 1, 1).IntersectsWith(new Rectangle(0, topItem, ancho, retAltura)))
         {
             return true;
         }
