@@ -5,7 +5,7 @@ using DMEraser;
 
 public sealed partial class MainForm
 {
-    #region Controles añadidos
+    #region Controles de la cabecera y de la pregunta
     private System.Windows.Forms.Label lblUsuario;
     private System.Windows.Forms.Label lblAviso;
     private System.Windows.Forms.Label lblPregunta;
@@ -37,8 +37,8 @@ public sealed partial class MainForm
         this.btnActualizar = new CBotonMediano();
         this.btnContactos = new CBotonMediano();
         this.pnlCentral = new CPanelTextura();
-        this.lb_templateMensajes = new CListView();
-        this.sb_Recibidos = new CScrollBar();
+        this.lb_Emisores = new CListView();
+        this.sb_Emisores = new CScrollBar();
         this.pnlMensajesRecibidos = new CPanelTextura();
         this.lblMensajesRecibidos = new System.Windows.Forms.Label();
         this.lb_MensajesRecibidos = new CListView();
@@ -242,24 +242,24 @@ public sealed partial class MainForm
         this.pnlCentral.Controls.Add(this.lblContactos);
         this.pnlCentral.Controls.Add(this.pnlMensajesEnviados);
         this.pnlCentral.Controls.Add(this.pnlMensajesRecibidos);
-        this.pnlCentral.Controls.Add(this.sb_Recibidos);
-        this.pnlCentral.Controls.Add(this.lb_templateMensajes);
+        this.pnlCentral.Controls.Add(this.sb_Emisores);
+        this.pnlCentral.Controls.Add(this.lb_Emisores);
         this.pnlCentral.Dock = System.Windows.Forms.DockStyle.Fill;
         this.pnlCentral.Name = "pnlCentral";
         this.pnlCentral.Padding = new System.Windows.Forms.Padding(4);
         this.pnlCentral.Resize += new System.EventHandler(this.pnlCentral_Resize);
         // 
-        // lb_templateMensajes
+        // lb_Emisores
         // 
-        this.lb_templateMensajes.Dock = System.Windows.Forms.DockStyle.Left;
-        this.lb_templateMensajes.Name = "lb_templateMensajes";
-        this.lb_templateMensajes.TituloFont = new System.Drawing.Font(AppState.Fuente, 12F, System.Drawing.FontStyle.Bold);
-        this.lb_templateMensajes.Width = 300;
+        this.lb_Emisores.Dock = System.Windows.Forms.DockStyle.Left;
+        this.lb_Emisores.Name = "lb_Emisores";
+        this.lb_Emisores.TituloFont = new System.Drawing.Font(AppState.Fuente, 12F, System.Drawing.FontStyle.Bold);
+        this.lb_Emisores.Width = 300;
         // 
-        // sb_Recibidos
+        // sb_Emisores
         // 
-        this.sb_Recibidos.Dock = System.Windows.Forms.DockStyle.Left;
-        this.sb_Recibidos.Name = "sb_Recibidos";
+        this.sb_Emisores.Dock = System.Windows.Forms.DockStyle.Left;
+        this.sb_Emisores.Name = "sb_Emisores";
         // 
         // pnlMensajesRecibidos
         // 

@@ -11,7 +11,7 @@ using Twitterizer;
 
 public sealed partial class MainForm
 {
-    #region Miembros añadidos
+    #region Estado de la ventana
     /// <summary>
     /// Nombres con que se guardaron las cuentas, en el orden de _TwitterUsuario_OAuthTokens.
     /// </summary>
@@ -58,7 +58,7 @@ public sealed partial class MainForm
         _FiltrarMensajes_AllMessage = Texto("MAIN_TODOS_MENSAJES");
         _FiltrarMensajes_Emisores = Texto("MAIN_EMISORES");
         _FiltrarMensajes_Receptores = Texto("MAIN_RECEPTORES");
-        _FiltrarMensajes_ErrorGanerico = Texto("MAIN_FILTRO_ERROR");
+        _FiltrarMensajes_ErrorGenerico = Texto("MAIN_FILTRO_ERROR");
         _Error_Auth_NoPuedeAnadirse = Texto("MAIN_ERROR_NO_ANADIDA");
         _FiltrarMensajes_SinResultados = Texto("MAIN_SIN_RESULTADOS");
 
@@ -73,7 +73,7 @@ public sealed partial class MainForm
         lblMensajesRecibidos.Text = Texto("MAIN_MENSAJES_RECIBIDOS");
         lblMensajesEnviados.Text = Texto("MAIN_MENSAJES_ENVIADOS");
         lblContactos.Text = Texto("MAIN_CONTACTOS");
-        lb_templateMensajes.Titulo = _FiltrarMensajes_AllMessage;
+        lb_Emisores.Titulo = _FiltrarMensajes_AllMessage;
         lblFiltroTitulo.Text = Texto("MAIN_FILTRO_FECHAS");
         lblDesde.Text = Texto("MAIN_DESDE");
         lblHasta.Text = Texto("MAIN_HASTA");
@@ -255,27 +255,27 @@ public sealed partial class MainForm
     {
         _RecibidosFiltrados = _TwitterUsuario_TotalRecibidos.Where(CumpleFiltro).ToList();
         _EnviadosFiltrados = _TwitterUsuario_TotalEnviados.Where(CumpleFiltro).ToList();
-        _RecudiosUsuario = new Dictionary<string, int>();
+        _RecibidosPorEmisor = new Dictionary<string, int>();
         foreach (TwitterDirectMessage mensaje in _RecibidosFiltrados)
         {
             int cuenta;
-            _RecudiosUsuario.TryGetValue(mensaje.SenderScreenName, out cuenta);
-            _RecudiosUsuario[mensaje.SenderScreenName] = cuenta + 1;
+            _RecibidosPorEmisor.TryGetValue(mensaje.SenderScreenName, out cuenta);
+            _RecibidosPorEmisor[mensaje.SenderScreenName] = cuenta + 1;
         }
-        if (_EmisorElegido != null && !_RecudiosUsuario.ContainsKey(_EmisorElegido))
+        if (_EmisorElegido != null && !_RecibidosPorEmisor.ContainsKey(_EmisorElegido))
         {
             _EmisorElegido = null;
         }
-        lb_templateMensajes.Clear();
-        lb_templateMensajes.IndiceItemSeleccionado = -1;
-        foreach (KeyValuePair<string, int> emisor in _RecudiosUsuario)
+        lb_Emisores.Clear();
+        lb_Emisores.IndiceItemSeleccionado = -1;
+        foreach (KeyValuePair<string, int> emisor in _RecibidosPorEmisor)
         {
             PageListItem fila = new PageListItem();
             fila.PageKey = emisor.Key;
             fila.ItemCount = emisor.Value;
             fila.IsSelected = emisor.Key == _EmisorElegido;
             fila.Checked = fila.IsSelected;
-            lb_templateMensajes.AddItem(fila);
+            lb_Emisores.AddItem(fila);
         }
         lb_MensajesEnviados.Clear();
         foreach (TwitterDirectMessage mensaje in _EnviadosFiltrados)
@@ -330,13 +330,13 @@ public sealed partial class MainForm
     /// </summary>
     private void logicaBotonesGestor(int indiceItem)
     {
-        PageListItem fila = indiceItem >= 0 && indiceItem < lb_templateMensajes.Items.Count ? lb_templateMensajes.Items[indiceItem] as PageListItem : null;
+        PageListItem fila = indiceItem >= 0 && indiceItem < lb_Emisores.Items.Count ? lb_Emisores.Items[indiceItem] as PageListItem : null;
         _EmisorElegido = fila != null && fila.Checked ? fila.PageKey : null;
-        foreach (PageListItem emisor in lb_templateMensajes.Items.OfType<PageListItem>())
+        foreach (PageListItem emisor in lb_Emisores.Items.OfType<PageListItem>())
         {
             emisor.IsSelected = emisor.PageKey == _EmisorElegido;
         }
-        lb_templateMensajes.Invalidate();
+        lb_Emisores.Invalidate();
         LlenarRecibidos();
         ActualizarBotones();
     }
@@ -360,7 +360,7 @@ public sealed partial class MainForm
     /// </summary>
     private List<TwitterDirectMessage> MensajesMarcados()
     {
-        HashSet<string> emisores = new HashSet<string>(lb_templateMensajes.Items.OfType<PageListItem>().Where(f => f.Checked).Select(f => f.PageKey));
+        HashSet<string> emisores = new HashSet<string>(lb_Emisores.Items.OfType<PageListItem>().Where(f => f.Checked).Select(f => f.PageKey));
         return lb_MensajesRecibidos.Items.Concat(lb_MensajesEnviados.Items).OfType<DirectMessageListItem>()
             .Where(f => f.Checked).Select(f => f.GetMessage())
             .Concat(_RecibidosFiltrados.Where(m => emisores.Contains(m.SenderScreenName)))
@@ -405,7 +405,7 @@ public sealed partial class MainForm
         MostrarAviso(null);
         if (dtpDesde.Checked && dtpHasta.Checked && dtpDesde.Value.Date > dtpHasta.Value.Date)
         {
-            MostrarAviso(_FiltrarMensajes_ErrorGanerico);
+            MostrarAviso(_FiltrarMensajes_ErrorGenerico);
             return;
         }
         MostrarMensajes();
@@ -424,7 +424,7 @@ public sealed partial class MainForm
     {
         _SeccionActual = seccion;
         bool mensajes = seccion == Seccion.Mensajes;
-        foreach (Control control in new Control[] { lb_templateMensajes, sb_Recibidos, pnlMensajesRecibidos, pnlMensajesEnviados, btnBorrarSeleccionados, btnBorrarTodos, btnFiltrar })
+        foreach (Control control in new Control[] { lb_Emisores, sb_Emisores, pnlMensajesRecibidos, pnlMensajesEnviados, btnBorrarSeleccionados, btnBorrarTodos, btnFiltrar })
         {
             control.Visible = mensajes;
         }

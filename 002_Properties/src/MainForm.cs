@@ -24,7 +24,7 @@ public sealed partial class MainForm : frmBase
     private CBotonMediano btnFiltrar;
     private CBotonMediano btnActualizar;
     private CBotonPequeño btnCerrarSesion;
-    private CListView lb_templateMensajes;
+    private CListView lb_Emisores;
     private CPanelColoraplicacion pnlFiltroFechas;
     private System.Windows.Forms.Label lblFiltroTitulo;
     private System.Windows.Forms.Label lblDesde;
@@ -46,7 +46,7 @@ public sealed partial class MainForm : frmBase
     private System.Windows.Forms.TextBox txtContiene;
     private CBoton btnBuscar;
     private CScrollBar sb_MensajesEnviados;
-    private CScrollBar sb_Recibidos;
+    private CScrollBar sb_Emisores;
     private CScrollBar sb_Contactos;
     private CBotonMediano btnContactos;
     private CBotonPestaña tabMensajes;
@@ -99,7 +99,7 @@ public sealed partial class MainForm : frmBase
     /// guarda los mensajes recibidos buscados por el filtro.
     /// </summary>
     private List<TwitterDirectMessage> _TwitterMensajes_MensajesRecibidos;
-    private Dictionary<string, int> _RecudiosUsuario;
+    private Dictionary<string, int> _RecibidosPorEmisor;
     private Seccion _SeccionActual;
     private string _IdUsuarioNoTieneImagen = string.Empty;
     private string _ErrorResponseMensajesAuth;
@@ -111,7 +111,7 @@ public sealed partial class MainForm : frmBase
     private string _FiltrarMensajes_AllMessage;
     private string _FiltrarMensajes_Emisores;
     private string _FiltrarMensajes_Receptores;
-    private string _FiltrarMensajes_ErrorGanerico;
+    private string _FiltrarMensajes_ErrorGenerico;
     private string _Error_Auth_NoPuedeAnadirse;
     private string _FiltrarMensajes_SinResultados;
     private string _TextoCargandoMensajes;
@@ -148,10 +148,10 @@ public sealed partial class MainForm : frmBase
         Reset();
         MostrarSeccion(Seccion.Mensajes);
 
-        // Row selection in the template list drives which manager buttons are enabled.
-        lb_templateMensajes.OnItemSeleccionado += new CListView.DelegateItemSeleccionado(logicaBotonesGestor);
+        // Row selection in the senders list drives which manager buttons are enabled.
+        lb_Emisores.OnItemSeleccionado += new CListView.DelegateItemSeleccionado(logicaBotonesGestor);
         //Scrolls
-        sb_Recibidos.Destino = lb_templateMensajes; lb_templateMensajes.Destino = sb_Recibidos;
+        sb_Emisores.Destino = lb_Emisores; lb_Emisores.Destino = sb_Emisores;
         sb_MensajesRecibidos.Destino = lb_MensajesRecibidos; lb_MensajesRecibidos.Destino = sb_MensajesRecibidos;
         sb_MensajesEnviados.Destino = lb_MensajesEnviados; lb_MensajesEnviados.Destino = sb_MensajesEnviados;
         sb_Contactos.Destino = lb_Contactos; lb_Contactos.Destino = sb_Contactos;

@@ -25,7 +25,7 @@ namespace ProgramTests
             ventana = new MainForm();
             ventana.Show();
             Application.DoEvents();
-            foreach (string lista in new[] { "lb_templateMensajes", "lb_MensajesRecibidos", "lb_MensajesEnviados" })
+            foreach (string lista in new[] { "lb_Emisores", "lb_MensajesRecibidos", "lb_MensajesEnviados" })
             {
                 Ventanas.Pintar(Lista(lista));
             }
@@ -67,7 +67,7 @@ namespace ProgramTests
 
         private Dictionary<string, int> Emisores()
         {
-            return Lista("lb_templateMensajes").Items.Cast<PageListItem>().ToDictionary(f => f.PageKey, f => f.ItemCount);
+            return Lista("lb_Emisores").Items.Cast<PageListItem>().ToDictionary(f => f.PageKey, f => f.ItemCount);
         }
 
         /// <summary>
@@ -83,7 +83,7 @@ namespace ProgramTests
         /// </summary>
         private void PulsarEmisor(int fila)
         {
-            Ayudantes.PulsarEn(Lista("lb_templateMensajes"), 50, 36 + 30 * fila + 15);
+            Ayudantes.PulsarEn(Lista("lb_Emisores"), 50, 36 + 30 * fila + 15);
         }
 
         private void Aceptar()
@@ -113,7 +113,7 @@ namespace ProgramTests
         {
             Abrir();
             Assert.False(Control<Control>("btnBorrarSeleccionados").Enabled);
-            string emisor = ((PageListItem)Lista("lb_templateMensajes").Items[0]).PageKey;
+            string emisor = ((PageListItem)Lista("lb_Emisores").Items[0]).PageKey;
 
             PulsarEmisor(0);
             List<TwitterDirectMessage> filas = Filas("lb_MensajesRecibidos");
@@ -135,7 +135,7 @@ namespace ProgramTests
             ventana.Show();
             Assert.Equal(string.Format(Localizer.Resources.GetString("MAIN_ERROR_MENSAJES_AUTH"), "ana"), Aviso);
             Assert.Empty(Lista("lb_MensajesRecibidos").Items);
-            Assert.Empty(Lista("lb_templateMensajes").Items);
+            Assert.Empty(Lista("lb_Emisores").Items);
         }
 
         [Fact]
@@ -164,7 +164,7 @@ namespace ProgramTests
             Abrir();
             Pulsar("tabContactos");
             Assert.True(Lista("lb_Contactos").Visible);
-            Assert.False(Lista("lb_templateMensajes").Visible);
+            Assert.False(Lista("lb_Emisores").Visible);
             Assert.True(Control<CBotonPestaña>("tabContactos").Seleccionado);
             Assert.False(Control<CBotonPestaña>("tabMensajes").Seleccionado);
 
@@ -225,7 +225,7 @@ namespace ProgramTests
             Aceptar();
             Assert.Empty(Lista("lb_MensajesRecibidos").Items);
             Assert.Empty(Lista("lb_MensajesEnviados").Items);
-            Assert.Empty(Lista("lb_templateMensajes").Items);
+            Assert.Empty(Lista("lb_Emisores").Items);
             string[] mensajes = File.ReadAllLines(Path.Combine(carpeta, "service.txt")).Where(l => l.StartsWith("dm\t")).ToArray();
             Assert.Equal(2, mensajes.Length);
             Assert.All(mensajes, l => Assert.DoesNotContain("ana_lopez", l));
@@ -236,7 +236,7 @@ namespace ProgramTests
         public void UnEmisorMarcadoLlevaTodosSusMensajesRecibidosQueCumplenElFiltro()
         {
             Abrir();
-            string emisor = ((PageListItem)Lista("lb_templateMensajes").Items[0]).PageKey;
+            string emisor = ((PageListItem)Lista("lb_Emisores").Items[0]).PageKey;
             PulsarEmisor(0);
             PulsarMensaje("lb_MensajesEnviados", 0);
             Pulsar("btnBorrarSeleccionados");
@@ -248,7 +248,7 @@ namespace ProgramTests
             Pulsar("btnFiltrar");
             Control<TextBox>("txtBuscar").Text = "presupuesto";
             Pulsar("btnBuscar");
-            Ventanas.Pintar(Lista("lb_templateMensajes"));
+            Ventanas.Pintar(Lista("lb_Emisores"));
             Assert.Equal(new Dictionary<string, int> { { "bruno_diaz", 3 } }, Emisores());
             PulsarEmisor(0);
             Pulsar("btnBorrarSeleccionados");
