@@ -48,14 +48,14 @@ internal sealed partial class Updater
             {
                 line = sr.ReadLine();
                 releaseNotes.AppendLine(line);
-                if ((serverVersion == string.Empty) && (line != null))
+                if (serverVersion == string.Empty && line != null)
                 {
                     if ((line.ToUpper().IndexOf(StringLookup.DecodeString(-1993587490)) != -1) || (line.ToUpper().IndexOf(StringLookup.DecodeString(-1993587505)) != -1))
                     {
                         serverVersion = line.Split(' ')[0].Substring(8);
                     }
                 }
-            } while ((line != null));
+            } while (line != null);
         }
         finally
         {
@@ -66,12 +66,12 @@ internal sealed partial class Updater
 
         bool hayNuevaVersion = false;
 
-        long intVersionVieja = Updater.ParseVersion(serverVersion);
+        long intVersionServidor = Updater.ParseVersion(serverVersion);
         long intVersionActual = Updater.ParseVersion(Updater.GetCurrentVersion());
 
-        if ((intVersionActual < intVersionVieja))
+        if (intVersionActual < intVersionServidor)
         {
-            if ((DialogResult.OK == new UpdateDialog(Updater.GetCurrentVersion(), serverVersion, releaseNotes.ToString()).ShowDialog()))
+            if (DialogResult.OK == new UpdateDialog(Updater.GetCurrentVersion(), serverVersion, releaseNotes.ToString()).ShowDialog())
             {
                 hayNuevaVersion = true;
                 Application.DoEvents();
@@ -101,13 +101,13 @@ internal sealed partial class Updater
             }
         }
 
-        if ((updateResult == Updater.UpdateStatus.UCA_INTERNET_OR_SERVER_ERROR_1))
+        if (updateResult == Updater.UpdateStatus.UCA_INTERNET_OR_SERVER_ERROR_1)
         {
             frm.Dispose();
             MessageBox.Show(Updater.downloadErrorMessage);
         }
 
-        if ((updateResult == Updater.UpdateStatus.UPDATE_SUCCESSFUL))
+        if (updateResult == Updater.UpdateStatus.UPDATE_SUCCESSFUL)
         {
             try
             {
