@@ -421,9 +421,9 @@ public sealed class AccountSetupForm : frmBase
 	}
 	
 	#region Tools
-	public void ShowScreen(PanelView en)
+	public void ShowScreen(PanelView vista)
 	{
-		switch (en) {
+		switch (vista) {
 			case PanelView.First:
 				this.ShowFirstScreen();
 				break;

@@ -12,7 +12,7 @@ public sealed partial class TweetComposeForm
         this.txtMensaje = new System.Windows.Forms.TextBox();
         this.lblMensaje = new System.Windows.Forms.Label();
         this.lblError = new System.Windows.Forms.Label();
-        this.lblMessageError = new System.Windows.Forms.TextBox();
+        this.txtMensajeError = new System.Windows.Forms.TextBox();
         this.btnEnviar = new CBoton();
         this.pnApp.SuspendLayout();
         this.SuspendLayout();
@@ -22,7 +22,7 @@ public sealed partial class TweetComposeForm
         this.pnApp.Controls.Add(this.lblMensaje);
         this.pnApp.Controls.Add(this.txtMensaje);
         this.pnApp.Controls.Add(this.lblError);
-        this.pnApp.Controls.Add(this.lblMessageError);
+        this.pnApp.Controls.Add(this.txtMensajeError);
         this.pnApp.Controls.Add(this.btnEnviar);
         this.pnApp.Size = new System.Drawing.Size(440, 243);
         // 
@@ -52,15 +52,15 @@ public sealed partial class TweetComposeForm
         this.lblError.Location = new System.Drawing.Point(16, 132);
         this.lblError.Name = "lblError";
         // 
-        // lblMessageError
+        // txtMensajeError
         // 
-        this.lblMessageError.ForeColor = System.Drawing.Color.Red;
-        this.lblMessageError.Location = new System.Drawing.Point(16, 152);
-        this.lblMessageError.Multiline = true;
-        this.lblMessageError.Name = "lblMessageError";
-        this.lblMessageError.ReadOnly = true;
-        this.lblMessageError.Size = new System.Drawing.Size(408, 40);
-        this.lblMessageError.TabStop = false;
+        this.txtMensajeError.ForeColor = System.Drawing.Color.Red;
+        this.txtMensajeError.Location = new System.Drawing.Point(16, 152);
+        this.txtMensajeError.Multiline = true;
+        this.txtMensajeError.Name = "txtMensajeError";
+        this.txtMensajeError.ReadOnly = true;
+        this.txtMensajeError.Size = new System.Drawing.Size(408, 40);
+        this.txtMensajeError.TabStop = false;
         // 
         // btnEnviar
         // 
@@ -125,7 +125,7 @@ public sealed partial class TweetComposeForm
         }
         else
         {
-            this.lblMessageError.Text = FormatHelper.GetErrorMessage(respuesta.Result);
+            this.txtMensajeError.Text = FormatHelper.GetErrorMessage(respuesta.Result);
         }
     }
     #endregion

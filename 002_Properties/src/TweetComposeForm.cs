@@ -11,7 +11,7 @@ public sealed partial class TweetComposeForm : frmBase
     private System.Windows.Forms.TextBox txtMensaje;
     private System.Windows.Forms.Label lblMensaje;
     private System.Windows.Forms.Label lblError;
-    private System.Windows.Forms.TextBox lblMessageError;
+    private System.Windows.Forms.TextBox txtMensajeError;
     private CBoton btnEnviar;
     private string nsreply_userscreenname = String.Empty;
     private string nsreply_cmopost = String.Empty;
@@ -22,15 +22,15 @@ public sealed partial class TweetComposeForm : frmBase
     /// The user argument is not stored; only the tokens are kept, and the given error text is shown
     /// straight away.
     /// </summary>
-    public TweetComposeForm(TwitterUser usuario, OAuthTokens OAuthTokens, string error_message)
+    public TweetComposeForm(TwitterUser usuario, OAuthTokens tokens, string mensajeError)
     {
         InitializeComponent();
         Translate();
         Ready();
 
-        this._TokenUsuario = OAuthTokens;
+        this._TokenUsuario = tokens;
         
-        lblMessageError.Text = error_message;
+        txtMensajeError.Text = mensajeError;
     }
     #endregion
 

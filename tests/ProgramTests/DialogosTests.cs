@@ -31,7 +31,7 @@ namespace ProgramTests
             using (TweetComposeForm dialogo = new TweetComposeForm(null, TokensDeAna(), "aviso previo"))
             {
                 dialogo.Show();
-                Assert.Equal("aviso previo", Ventanas.Control<TextBox>(dialogo, "lblMessageError").Text);
+                Assert.Equal("aviso previo", Ventanas.Control<TextBox>(dialogo, "txtMensajeError").Text);
                 Assert.False(Ventanas.Control<Control>(dialogo, "btnEnviar").Enabled);
                 Ventanas.Control<TextBox>(dialogo, "txtMensaje").Text = "Hola a todos";
                 Assert.True(Ventanas.Control<Control>(dialogo, "btnEnviar").Enabled);
@@ -51,7 +51,7 @@ namespace ProgramTests
                 dialogo.Show();
                 Ventanas.Control<TextBox>(dialogo, "txtMensaje").Text = "Hola";
                 Ayudantes.Pulsar(Ventanas.Control<Control>(dialogo, "btnEnviar"));
-                Assert.Equal(FormatHelper.GetErrorMessage(RequestResult.Unauthorized), Ventanas.Control<TextBox>(dialogo, "lblMessageError").Text);
+                Assert.Equal(FormatHelper.GetErrorMessage(RequestResult.Unauthorized), Ventanas.Control<TextBox>(dialogo, "txtMensajeError").Text);
                 Assert.NotEqual(DialogResult.OK, dialogo.DialogResult);
             }
             Assert.EndsWith("\t1204\tpictures/ana.png", LineaDeAna(carpeta));
