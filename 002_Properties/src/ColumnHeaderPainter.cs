@@ -80,8 +80,8 @@ public sealed class ColumnHeaderPainter : AListViewCabecera {
         
         // ---------------- ESCRITURA DE LAS CABEZERAS -----
         SolidBrush textBrush = new SolidBrush(textColor);
-        // Font family name is read through StringLookup.DecodeString. If that family is not installed, GDI+
-        // substitutes a default family.
+        // Font family name is read through StringLookup.DecodeString. If that family is not
+        // installed, GDI+ substitutes a default family.
         Font headerFont = new Font(StringLookup.DecodeString(-1993582269), 8f, System.Drawing.FontStyle.Regular);
         
         StringFormat sf = new StringFormat();

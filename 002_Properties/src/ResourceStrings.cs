@@ -36,8 +36,8 @@ internal sealed class ResourceStrings {
         // until some text is first requested. There is no lock, so two threads arriving together
         // may each build a manager. The one assigned last is kept.
         if (object.ReferenceEquals(resourceMan, null)) {
-            // The base name comes from StringLookup.DecodeString rather than a literal, and it must match
-            // the embedded resource's name in this assembly. If it does not, GetString throws
+            // The base name comes from StringLookup.DecodeString rather than a literal, and it must
+            // match the embedded resource's name in this assembly. If it does not, GetString throws
             // MissingManifestResourceException on first use instead of returning text.
             global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager(StringLookup.DecodeString(-1993588649), typeof(ResourceStrings).Assembly);
             resourceMan = temp;
@@ -65,8 +65,8 @@ internal sealed class ResourceStrings {
     }
     
     /// <summary>
-    /// Each ResourceTextNN accessor reads its key through StringLookup.DecodeString and fetches the string
-    /// again on every call. A change of resourceCulture therefore shows up on the next call.
+    /// Each ResourceTextNN accessor reads its key through StringLookup.DecodeString and fetches the
+    /// string again on every call. A change of resourceCulture therefore shows up on the next call.
     /// GetString returns null when the key exists in no culture along the fallback chain, so
     /// callers may receive null.
     /// </summary>
